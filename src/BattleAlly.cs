@@ -241,7 +241,7 @@ public class BattleAlly : BattleChar
 		}
 	}
 
-	public override int Damage(BattleChar User, int Dmg, bool Cri, bool NODEF = false, bool NOEFFECT = false, int PlusPenetration = 0, bool IgnorehealPro = false, bool HealingPro = false)
+	public override int Damage(BattleChar User, int Dmg, bool Cri = false, bool NODEF = false, bool NOEFFECT = false, int PlusPenetration = 0, bool IgnorehealPro = false, bool HealingPro = false)
 	{
 		// Dummies and Lucy never take damage, and return 0.
 		if (Dummy || IsLucy)
@@ -290,7 +290,7 @@ public class BattleAlly : BattleChar
 		DeadCheck = false;
 	}
 
-	public override int Heal(BattleChar User, float Hel, bool Cri, bool force = false, BattleChar.ChineHeal chineHeal = null)
+	public override int Heal(BattleChar User, float Hel, bool Cri = false, bool force = false, BattleChar.ChineHeal chineHeal = null)
 	{
 		return base.Heal(User, Hel, Cri, force, chineHeal);
 	}
@@ -518,7 +518,7 @@ public class BattleAlly : BattleChar
 			base.Recovery = 1;
 			GameObject gameObject = Misc.UIInst(base.BattleInfo.EffectView);
 			gameObject.transform.position = GetPos();
-			gameObject.GetComponent<EffectView>().HeldOut(val: true);
+			gameObject.GetComponent<EffectView>().HeldOut(true);
 			return;
 		}
 		UI.CharAni.SetBool("NearDead", value: false);

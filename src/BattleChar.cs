@@ -89,7 +89,7 @@ public class BattleChar : MonoBehaviour
     /// non-debuffs. ALLDEBUFF keeps every debuff. CC, DEBUFF and DOT keep only debuffs carrying
     /// that tag.
     /// </summary>
-    public List<Buff> GetBuffs(BattleChar.GETBUFFTYPE bufftype, bool IsDisable, bool ishide = false)
+    public List<Buff> GetBuffs(BattleChar.GETBUFFTYPE bufftype, bool IsDisable = false, bool ishide = false)
     {
         List<Buff> list = new List<Buff>();
         foreach (Buff buff in this.Buffs)
@@ -746,7 +746,7 @@ public class BattleChar : MonoBehaviour
     /// Returns the amount healed after all modifiers. It returns 0 for dummy, Lucy or dead targets,
     /// and when a chain heal has already visited this character.
     /// </summary>
-    public virtual int Heal(BattleChar User, float Hel, bool Cri, bool Force = false, BattleChar.ChineHeal heal = null)
+    public virtual int Heal(BattleChar User, float Hel, bool Cri = false, bool Force = false, BattleChar.ChineHeal heal = null)
     {
         if (Dummy || IsLucy || IsDead)
         {
@@ -908,7 +908,7 @@ public class BattleChar : MonoBehaviour
     /// Returns the damage dealt after all modifiers, or 0 when the hit is ignored or avoided.
     /// Damage is never below 1 once it passes the invincibility and avoidance checks.
     /// </summary>
-    public virtual int Damage(BattleChar User, int Dmg, bool Cri, bool NODEF = false, bool NOEFFECT = false, int PlusPenetration = 0, bool IgnoreHealingPro = false, bool HealingPro = false)
+    public virtual int Damage(BattleChar User, int Dmg, bool Cri = false, bool NODEF = false, bool NOEFFECT = false, int PlusPenetration = 0, bool IgnoreHealingPro = false, bool HealingPro = false)
     {
         if (this.Dummy || IsDead || IsLucy)
         {
@@ -1050,7 +1050,7 @@ public class BattleChar : MonoBehaviour
     /// Applies damage through the barriers, then adjusts Recovery, then lowers HP. An active party
     /// barrier takes the whole hit and records the amount and the target for later.
     /// </summary>
-    public void OnlyDamage(int Dmg, bool Weak, bool IgnoreHealPro = false)
+    public void OnlyDamage(int Dmg, bool Weak = false, bool IgnoreHealPro = false)
     {
         if (this.Dummy || this.IsDead)
         {

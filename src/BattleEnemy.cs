@@ -500,7 +500,7 @@ public class BattleEnemy : BattleChar
         }
     }
 
-    public override int Damage(BattleChar User, int Dmg, bool Cri, bool NODEF = false, bool NOEFFECT = false, int PlusPenetration = 0, bool ignoreHealPro = false, bool HealingPro = false)
+    public override int Damage(BattleChar User, int Dmg, bool Cri = false, bool NODEF = false, bool NOEFFECT = false, int PlusPenetration = 0, bool ignoreHealPro = false, bool HealingPro = false)
     {
         int ShakePlus = 0;
         // Crits add 10 to every shake amplitude.

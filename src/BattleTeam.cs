@@ -921,7 +921,7 @@ public class BattleTeam
     }
 
     //skillins
-    public void Add(Skill skill, bool NotDraw)
+    public void Add(Skill skill, bool NotDraw = false)
     {
         BattleSystem.DelayInput(_Add(skill, NotDraw));
     }

@@ -270,7 +270,7 @@ public class CharStatV3 : UI
 
         SkillButton.SkillClickDel skillClickDel = SkillAdd;
 
-        SelectSkillList.NewSelectSkillList(isGetSkill: false, ScriptLocalization.System_Item.SkillAdd, list, skillClickDel);
+        SelectSkillList.NewSelectSkillList(false, ScriptLocalization.System_Item.SkillAdd, list, skillClickDel);
     }
     /// <summary>
     /// Adds the chosen skill, then rebuilds the whole extra-skill row from the saved list so the

@@ -106,7 +106,7 @@ public class EffectView : MonoBehaviour
 	/// Spawns an EffectView prefab from game data. UI3d true sends false to TextOut, which
 	/// reparents the view to the 3DUICanvas.
 	/// </summary>
-	public static void SimpleTextout(Vector3 Pos, string Text, bool Localposition, float Size = 1f, bool UI3d = false, float speed = 1f)
+	public static void SimpleTextout(Vector3 Pos, string Text, bool Localposition = false, float Size = 1f, bool UI3d = false, float speed = 1f)
 	{
 		GameObject gameObject = Misc.UIInst(new GDEGameobjectDatasData(GDEItemKeys.GameobjectDatas_GUI_EffectView).Gameobject);
 		if (Localposition)

@@ -81,7 +81,7 @@ public class Extended_Joey_11 : Skill_Extended
 		Tempskill.isExcept = true;
 		Tempskill.FreeUse = true;
 		Tempskill.PlusHit = true;
-		this.BChar.ParticleOut(Tempskill, this.BChar.BattleInfo.EnemyList.Random<BattleEnemy>(), false);
+		this.BChar.ParticleOut(Tempskill, this.BChar.BattleInfo.EnemyList.Random<BattleEnemy>());
 		yield break;
 	}
 }

@@ -15,6 +15,6 @@ public class Extended_LucyD_3 : Skill_Extended
 
 	public void Del(SkillButton Mybutton)
 	{
-		Mybutton.Myskill.Master.MyTeam.ForceDraw(Mybutton.Myskill, null);
+		Mybutton.Myskill.Master.MyTeam.ForceDraw(Mybutton.Myskill);
 	}
 }

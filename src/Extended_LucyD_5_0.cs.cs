@@ -23,7 +23,7 @@ public class Extended_LucyD_5_0 : Skill_Extended
 			}
 			else
 			{
-				BattleSystem.instance.AllyTeam.ForceDraw(found, null);
+				BattleSystem.instance.AllyTeam.ForceDraw(found);
 			}
 		}
 	}

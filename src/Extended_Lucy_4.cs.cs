@@ -34,7 +34,7 @@ public class Extended_Lucy_4 : Skill_Extended
 
 	public void Del(SkillButton Mybutton)
 	{
-		Mybutton.Myskill.Master.MyTeam.ForceDraw(Mybutton.Myskill, null);
+		Mybutton.Myskill.Master.MyTeam.ForceDraw(Mybutton.Myskill);
 		Mybutton.Myskill.ExtendedAdd(new Extended_Lucy_3_1());
 		foreach (Skill skill in this.Buttons)
 		{

@@ -62,7 +62,7 @@ public class Extended_Trisha_4 : Skill_Extended
 		// The forced draw takes the first deck card owned by the caster, not a random one.
 		if (BChar.MyTeam.Skills.Find((Skill a) => a.Master == BChar && a != MySkill) == null && BChar.MyTeam.Skills_Deck.Find((Skill a) => a.Master == BChar) != null)
 		{
-			BChar.MyTeam.ForceDraw(BChar.MyTeam.Skills_Deck.Find((Skill a) => a.Master == BChar), null);
+			BChar.MyTeam.ForceDraw(BChar.MyTeam.Skills_Deck.Find((Skill a) => a.Master == BChar));
 		}
 	}
 }

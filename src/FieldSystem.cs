@@ -305,7 +305,7 @@ public class FieldSystem : MonoBehaviour
 		}
 		if (this.PassiveMessgeQueue.Count != 0 && ItemGetMessage.ShowPassiveMessage == null)
 		{
-			ItemGetMessage.ShowPassiveMessage = GetMessage.UIInst();
+			ItemGetMessage.ShowPassiveMessage = Misc.UIInst(GetMessage);
 			ItemGetMessage.ShowPassiveMessage.GetComponent<ItemGetMessage>().Init(this.PassiveMessgeQueue.Dequeue());
 		}
 		if (this.MiniMap.MapMode && (Input.GetKeyDown(KeyCode.M) || Input.GetKeyDown(KeyCode.Escape)) && !this.TargetSelecting)
@@ -400,7 +400,7 @@ public class FieldSystem : MonoBehaviour
 		}
 		for (int i = 0; i < PlayData.TSavedata.Party.Count; i++)
 		{
-			GameObject gameObject = this.AllyWindowPrefab.UIInst(this.FieldAllyAlign.transform);
+			GameObject gameObject = Misc.UIInst(this.AllyWindowPrefab, this.FieldAllyAlign.transform);
 			AllyWindow component = gameObject.GetComponent<AllyWindow>();
 			component.init(PlayData.TSavedata.Party[i]);
 		}

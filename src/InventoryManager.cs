@@ -761,7 +761,7 @@ public class InventoryManager : MonoBehaviour
             }
         }
     }
-    public void DelItem(string key, int num)
+    public void DelItem(string key, int num = 1)
     {
         for (int k = 0; k < num; k++)
         {

@@ -1,7 +1,7 @@
 using System;
 using DarkTonic.MasterAudio;
 using GameDataEditor;
-using TileType;
+using static TileType;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -52,7 +52,7 @@ public class MiniMap : MonoBehaviour
                                         bool fastMode = SaveManager.NowData.GameOptions.FastMode;
                                         if (fastMode)
                                         {
-                                            bool flag4 = this.MapImages[i, j].MyTile.Info.Type.SpriteType != TILESPRITE.DEFAULT;
+                                            bool flag4 = this.MapImages[i, j].MyTile.Info.Type.SpriteType != TILESPRITE.NULL;
                                             if (flag4)
                                             {
                                                 bool flag5 = this.MapImages[i, j].MyTile.Info.Type.SpriteType != TILESPRITE.LIGHT;
@@ -67,7 +67,7 @@ public class MiniMap : MonoBehaviour
                                         }
                                         else
                                         {
-                                            bool flag6 = this.MapImages[i, j].MyTile.Info.Type.SpriteType != TILESPRITE.DEFAULT;
+                                            bool flag6 = this.MapImages[i, j].MyTile.Info.Type.SpriteType != TILESPRITE.NULL;
                                             if (flag6)
                                             {
                                                 bool flag7 = this.MapImages[i, j].MyTile.Info.Type.SpriteType != TILESPRITE.LIGHT;

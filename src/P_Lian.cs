@@ -8,7 +8,7 @@ using GameDataEditor;
 using I2.Loc;
 using TMPro;
 using UI2D;
-using UI.CharactorInfo;
+//using UI.CharactorInfo;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -682,11 +682,11 @@ public class S_Lian_9 : Skill_Extended
 				{
 					Extended_Cri100 extended_Cri = new Extended_Cri100();
 					skill.ExtendedAdd(extended_Cri);
-					this.BChar.ParticleOut(skill, battleChar2, false);
+					this.BChar.ParticleOut(skill, battleChar2);
 				}
 				else
 				{
-					this.BChar.ParticleOut(skill, battleChar2, false);
+					this.BChar.ParticleOut(skill, battleChar2);
 				}
 			}
 		}
@@ -720,7 +720,7 @@ public class B_Lian_10_S : Buff, IP_TargetedAlly
 				Skill Tempskill = Skill.TempSkill(GDEItemKeys.Skill_S_Lian_3_0, this.Usestate_L, this.Usestate_L.MyTeam, false, false);
 				Tempskill.PlusHit = true;
 				Tempskill.FreeUse = true;
-				this.BChar.ParticleOut(Tempskill, Attacker, false);
+				this.BChar.ParticleOut(Tempskill, Attacker);
 				this.SelfStackDestroy();
 				yield return new WaitForSeconds(0.2f);
 				break;

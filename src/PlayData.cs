@@ -281,7 +281,7 @@ public class PlayData
         return temp2;
     }
 
-    public static List<GDESkillData> GetCharacterSkillNoOverLap(Character MyChar, bool Rare)
+    public static List<GDESkillData> GetCharacterSkillNoOverLap(Character MyChar, bool Rare = false)
     {
         List<GDESkillData> temp = PlayData.GetMySkills(MyChar.KeyData, Rare);
 

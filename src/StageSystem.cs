@@ -1648,7 +1648,7 @@ public class StageSystem : MonoBehaviour
                     Map.MapObject[(int)one.x, (int)one.y].Info.Type = new TileTypes.Road();
                     MonsterTileDelete(Map.EventTileList[i].Pos);
 
-                    OutList.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Battle, add: false,finish:true));
+                    OutList.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Battle, false,true));
 
                     break;
                 }
@@ -1659,7 +1659,7 @@ public class StageSystem : MonoBehaviour
                         if (Map.EventTileList[i].TileEventObject.Monster)
                         {
                             Map.EventTileList[i].TileEventObject.MonsterEvent.MonsterEnd();
-                            OutList.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Battle, add: false,finish:true));
+                            OutList.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Battle, false,true));
                             break;
                         }
                     }
@@ -1801,17 +1801,17 @@ public class StageSystem : MonoBehaviour
             case "reward1":
                 CheatEnabled();
                 List<ItemBase> TempReward = new List<ItemBase>();
-                TempReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Jar,add:false,finish:false));
-                TempReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Jar,add:false,finish:false));
-                TempReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_SmallReward,add:false,finish:false));
+                TempReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Jar,false,false));
+                TempReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Jar,false,false));
+                TempReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_SmallReward,false,false));
                 TempReward.Add(ItemBase.GetItem(GDEItemKeys.Item_Misc_Soul, 10));
                 InventoryManager.Reward(TempReward);
                 break;
             case "reward2":
                 CheatEnabled();
-                Item_Equip I1 = InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest4, add: false ,finish: false)[0] as Item_Equip;
-                Item_Equip I2 = InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest4,add:false,finish:false)[0] as Item_Equip;
-                Item_Equip I3 = InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest4,add:false,finish:false)[0] as Item_Equip;
+                Item_Equip I1 = InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest4, false ,false)[0] as Item_Equip;
+                Item_Equip I2 = InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest4,false,false)[0] as Item_Equip;
+                Item_Equip I3 = InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest4,false,false)[0] as Item_Equip;
                 List<ItemBase> TempReward2 = new List<ItemBase>();
                 I2.Curse = EquipCurse.NewCurse(I2,GDEItemKeys.CurseList_Curse_loss_of_will);
                 TempReward2.Add(I1);
@@ -1824,7 +1824,7 @@ public class StageSystem : MonoBehaviour
                 List<ItemBase> TempReward3 = new List<ItemBase>();
                 for(int i = 0; i < 10; i ++)
                 {
-                    TempReward3.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, add: false,finish:false));
+                    TempReward3.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, false,false));
                 }
                 InventoryManager.Reward(TempReward3);
                 InventoryManager.Reward(ItemBase.GetItem(GDEItemKeys.Item_Consume_GoldenApple));
@@ -1877,17 +1877,17 @@ public class StageSystem : MonoBehaviour
                 List<ItemBase> tempd = new List<ItemBase>();
                 tempd.Add(ItemBase.GetItem(GDEItemKeys.Item_Misc_Soul, 20));
 
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Boss, add: false, finish: false));
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Boss, add: false, finish: false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Boss, false, false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_Boss, false, false));
 
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest2,add:false,finish:false));
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest2,add:false,finish:false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest2,false,false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Ancient_Chest2,false,false));
 
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, add: false, finish: false));
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, add: false, finish: false));
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, add: false, finish: false));
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, add: false, finish: false));
-                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, add: false, finish: false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, false, false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, false, false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, false, false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, false, false));
+                tempd.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_R_GetPotion, false, false));
                 tempd.Add(ItemBase.GetItem(GDEItemKeys.Item_Misc_Gold, 1500));
 
                 InventoryManager.Reward(tempd);
@@ -1945,7 +1945,7 @@ public class StageSystem : MonoBehaviour
                         }
                         if (Map.EventTileList[x].Info.Type is TileTypes.Monster)
                         {
-                            LoopReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Battle, add: false, finish: false));
+                            LoopReward.AddRange(InventoryManager.RewardKey(GDEItemKeys.Reward_Battle, false, false));
                         }
                     }
 

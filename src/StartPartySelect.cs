@@ -204,7 +204,7 @@ public class StartPartySelect : UI
         }
     }
 
-    public void Init(int select, int locked, Camp CampEvent = null)
+    public void Init(int select, int locked = 0, Camp CampEvent = null)
     {
         Locked = locked;
         SelectNum = select;

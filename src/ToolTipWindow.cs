@@ -69,7 +69,7 @@ public class ToolTipWindow : MonoBehaviour
     {
         return NewToolTip(ParentTransform, ToolTipString, 300, Vector2.zero, Vector2.zero, Vector2.zero);
     }
-    public static GameObject NewToolTip(Transform ParentTransform, string ToolTipString,int MaxWidth, Vector2 AnchorMin, Vector2 AnchorMax, Vector2 Pivot)
+    public static GameObject NewToolTip(Transform ParentTransform, string ToolTipString,int MaxWidth, Vector2 AnchorMin = default, Vector2 AnchorMax = default, Vector2 Pivot = default)
     {
         // Only one tooltip exists at a time: the previous one is removed before a new one is made.
         ToolTipDestroy();

@@ -119,7 +119,7 @@ namespace AItem
                     if (BC.IsDead)
                     {
                         // Heal is 5 plus 35% of attack, e.g. atk 20 gives 5 + 7 = 12.
-                        return desc.Replace("&a", (5 + (int)Misc.PerToNum(BC.Info.stat.atk, 35)).ToString());
+                        return desc.Replace("&a", (5 + (int)Misc.PerToNum(BC.Info.get_stat.atk, 35)).ToString());
                     }
                     else
                     {
@@ -137,7 +137,7 @@ namespace AItem
                 CharInput();
                 if (Maincharacter != null)
                 {
-                    return desc.Replace("&a", (5 + (int)Misc.PerToNum(Maincharacter.stat.atk, 35)).ToString());
+                    return desc.Replace("&a", (5 + (int)Misc.PerToNum(Maincharacter.get_stat.atk, 35)).ToString());
                 }
                 else
                 {
@@ -163,7 +163,7 @@ namespace AItem
             CharInput();
             if (Maincharacter != null)
             {
-                CharInfo.HealHP(5 + (int)Misc.PerToNum(Maincharacter.stat.atk, 35), false);
+                CharInfo.HealHP(5 + (int)Misc.PerToNum(Maincharacter.get_stat.atk, 35), false);
             }
             else
             {
@@ -200,11 +200,11 @@ public class SkillExtended_ShadowPriest_Thurible : Skill_Extended
             {
                 // Both branches use Info.stat, so unlike the item text this heal ignores battle
                 // stat changes.
-                HealNum = 5 + (int)Misc.PerToNum(Maincharacter.Info.stat.atk, 35);
+                HealNum = 5 + (int)Misc.PerToNum(Maincharacter.Info.get_stat.atk, 35);
             }
             else
             {
-                HealNum = 5 + (int)Misc.PerToNum(Maincharacter.Info.stat.atk, 35);
+                HealNum = 5 + (int)Misc.PerToNum(Maincharacter.Info.get_stat.atk, 35);
             }
         }
         else

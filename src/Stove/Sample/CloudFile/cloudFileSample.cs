@@ -8,6 +8,7 @@ using StoveSDKforUnity.Desktop.DataTransferObject.ClientResult;
 
 namespace Stove.Sample.CloudFile
 {
+    using StoveSDK = StoveSDKforUnity.Desktop.StoveSDK;
     /// <summary>
     /// Test harness for the cloud file client: initializes the SDK, then once a member number is
     /// known, drives upload, read, list, delete and download from IMGUI buttons and logs every

@@ -8,6 +8,7 @@ using UnityEngine;
 
 namespace Stove.Sample.Member
 {
+    using StoveSDK = StoveSDKforUnity.Desktop.StoveSDK;
     public class MemberSample : MonoBehaviour
     {
         [SerializeField] private string applicationKey;

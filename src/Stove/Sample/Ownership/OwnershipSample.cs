@@ -10,6 +10,7 @@ using UnityEngine.Serialization;
 
 namespace Stove.Sample.Ownership
 {
+    using StoveSDK = StoveSDKforUnity.Desktop.StoveSDK;
     public class OwnershipSample : MonoBehaviour
     {
         /// <summary>

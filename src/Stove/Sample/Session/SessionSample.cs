@@ -10,6 +10,7 @@ using StoveSDKforUnity.Desktop.DataTransferObject.ClientResult;
 
 namespace Stove.Sample.Session
 {
+    using StoveSDK = StoveSDKforUnity.Desktop.StoveSDK;
     /// <summary>
     /// Test screen that drives the session client by hand: initialize the SDK, wait for READY, read
     /// member info, then build the domain and JabberId and register the session callbacks.

@@ -6,6 +6,7 @@ using StoveSDKforUnity.Desktop.DataTransferObject.ClientResult;
 
 namespace Stove.Sample.StoveSDK_Sample
 {
+    using StoveSDK = StoveSDKforUnity.Desktop.StoveSDK;
     public class StoveSDKSample : MonoBehaviour
     {
         // 발급받은 APPLICATION KEY 정보 입력

@@ -1,0 +1,7 @@
+/// <summary>
+/// An equipment script that reacts when its item gets an enchantment (ItemEnchant).
+/// </summary>
+public interface EquipItem_Enchent
+{
+	void Enchent();
+}

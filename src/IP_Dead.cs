@@ -1,0 +1,7 @@
+/// <summary>
+/// Called when the owner dies.
+/// </summary>
+public interface IP_Dead
+{
+    void Dead();
+}

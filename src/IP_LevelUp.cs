@@ -1,0 +1,7 @@
+/// <summary>
+/// Called on a member's passive when the member levels up.
+/// </summary>
+public interface IP_LevelUp
+{
+    void LevelUp();
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Called when the player ends the turn.
+/// </summary>
+public interface IP_TurnEnd
+{
+    void TurnEnd();
+}

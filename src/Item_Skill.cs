@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using GameDataEditor;
+using I2.Loc;
+
+/// <summary>
+/// A skill book: the Item_Skill entry of the Item_Misc schema carrying one skill, set by Init
+/// (ItemBase.GetItem(GDESkillData)). LucySkill marks a skill of Lucy's own category.
+/// </summary>
+[Serializable]
+public class Item_Skill : Item_SkillBase
+{
+	public bool LucySkill;
+
+	public void Init(GDESkillData skilldata)
+	{
+		SkillData = skilldata;
+		LucySkill = skilldata.Category.Key == GDEItemKeys.SkillCategory_LucySkill;
+		maxstack = 1;
+		if (skilldata.Rare)
+		{
+			ItemClassNum = 3;
+		}
+	}
+
+	public override string GetName => SkillData.Name;
+
+	public override string GetDescription => SkillData.Description;
+
+	public override string ToolTip()
+	{
+		return base.ToolTip() + "\n" + ScriptLocalization.System_ItemCategory.SkillBook + "\n" + GetDescription + UseRemoveString(true, string.Empty);
+	}
+
+	/// <summary>
+	/// Shows the skill's card in the skill preview window.
+	/// </summary>
+	public void SkillView()
+	{
+		List<Skill> list = new List<Skill>();
+		list.Add(Skill.TempSkill(SkillData.Key));
+		SelectSkillList.NewSelectSkillList(true, ScriptLocalization.System_SkillSelect.SkillPreView, list, null, true, true);
+	}
+}

@@ -1,0 +1,119 @@
+// Stand-in for Unity's UnityEngine (engine runtime): Resources (text assets read from the Resources folder, blank placeholders otherwise).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine.Host;
+
+namespace UnityEngine
+{
+	public class ResourceRequest : AsyncOperation
+	{
+		internal Object m_Asset;
+
+		public Object asset => m_Asset;
+	}
+
+	public static class Resources
+	{
+		private static readonly Dictionary<(string, Type), Object> s_Cache = new Dictionary<(string, Type), Object>();
+
+		internal static void ClearCache() => s_Cache.Clear();
+
+		public static Object Load(string path) => Load(path, typeof(Object));
+
+		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (path == null) return null;
+			Type type = systemTypeInstance ?? typeof(Object);
+			(string, Type) key = (path, type);
+			if (s_Cache.TryGetValue(key, out Object cached) && !Object.IsNull(cached)) return cached;
+			Object asset = LoadUncached(path, type);
+			s_Cache[key] = asset;
+			return asset;
+		}
+
+		private static Object LoadUncached(string path, Type type)
+		{
+			string name = Path.GetFileName(path.TrimEnd('/'));
+			string file = FindFile(path);
+			if (file != null && (type == typeof(Object) || type.IsAssignableFrom(typeof(TextAsset))))
+			{
+				TextAsset ta = new TextAsset(File.ReadAllBytes(file));
+				ta.name = name;
+				return ta;
+			}
+			return Placeholders.Create(type, name);
+		}
+
+		// <ResourcesPath>/<path> with any extension.
+		private static string FindFile(string path)
+		{
+			string root = EngineLoop.ResourcesPath;
+			if (string.IsNullOrEmpty(root)) return null;
+			string full = Path.Combine(root, path.Replace('\\', '/'));
+			if (File.Exists(full)) return full;
+			string dir = Path.GetDirectoryName(full);
+			string name = Path.GetFileName(full);
+			if (dir == null || !Directory.Exists(dir)) return null;
+			string[] files = Directory.GetFiles(dir, name + ".*");
+			Array.Sort(files, StringComparer.Ordinal);
+			foreach (string f in files)
+			{
+				if (!f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase) && Path.GetFileNameWithoutExtension(f) == name) return f;
+			}
+			return null;
+		}
+
+		public static T[] LoadAll<T>(string path) where T : Object
+		{
+			List<T> list = new List<T>();
+			foreach (Object o in LoadAll(path, typeof(T))) list.Add((T)o);
+			return list.ToArray();
+		}
+
+		public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
+
+		// The text assets of a folder (other asset kinds are not held by the project).
+		public static Object[] LoadAll(string path, Type systemTypeInstance)
+		{
+			List<Object> list = new List<Object>();
+			string root = EngineLoop.ResourcesPath;
+			if (string.IsNullOrEmpty(root) || !(systemTypeInstance == typeof(Object) || systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))) return list.ToArray();
+			string dir = Path.Combine(root, path ?? "");
+			if (!Directory.Exists(dir)) return list.ToArray();
+			string[] files = Directory.GetFiles(dir);
+			Array.Sort(files, StringComparer.Ordinal);
+			foreach (string f in files)
+			{
+				if (f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
+				string rel = string.IsNullOrEmpty(path) ? Path.GetFileNameWithoutExtension(f) : path.TrimEnd('/') + "/" + Path.GetFileNameWithoutExtension(f);
+				list.Add(Load(rel, systemTypeInstance));
+			}
+			return list.ToArray();
+		}
+
+		public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
+
+		public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
+
+		public static ResourceRequest LoadAsync(string path, Type type)
+		{
+			ResourceRequest r = new ResourceRequest { m_Asset = Load(path, type) };
+			r.Finish();
+			return r;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			AsyncOperation op = new AsyncOperation();
+			op.Finish();
+			return op;
+		}
+
+		public static void UnloadAsset(Object assetToUnload)
+		{
+		}
+	}
+}
