@@ -24,114 +24,54 @@ namespace UnityEngine
 	{
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
 		public abstract bool keepWaiting { get; }
 
-		public object Current => null;
+		object IEnumerator.Current => null;
 
-		public bool MoveNext() => keepWaiting;
+		bool IEnumerator.MoveNext() => keepWaiting;
 
-		public virtual void Reset()
+		void IEnumerator.Reset()
 		{
 		}
 	}
 
 	public class WaitForSecondsRealtime : CustomYieldInstruction
 	{
+		private readonly float m_WaitTime;
 		private double m_WaitUntil = -1.0;
 
 		public WaitForSecondsRealtime(float time)
 		{
-			waitTime = time;
+			m_WaitTime = time;
 		}
-
-		public float waitTime { get; set; }
 
 		public override bool keepWaiting
 		{
 			get
 			{
-				if (m_WaitUntil < 0.0) m_WaitUntil = Time.s_UnscaledTime + waitTime;
+				if (m_WaitUntil < 0.0) m_WaitUntil = Time.s_UnscaledTime + m_WaitTime;
 				bool wait = Time.s_UnscaledTime + 1e-6 < m_WaitUntil;
 				if (!wait) m_WaitUntil = -1.0;
 				return wait;
 			}
 		}
-
-		public override void Reset()
-		{
-			m_WaitUntil = -1.0;
-		}
-	}
-
-	public sealed class WaitUntil : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-
-		public WaitUntil(Func<bool> predicate)
-		{
-			m_Predicate = predicate;
-		}
-
-		public override bool keepWaiting => !m_Predicate();
-	}
-
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		private readonly Func<bool> m_Predicate;
-
-		public WaitWhile(Func<bool> predicate)
-		{
-			m_Predicate = predicate;
-		}
-
-		public override bool keepWaiting => m_Predicate();
 	}
 
 	public class AsyncOperation : YieldInstruction
 	{
 		internal float m_Progress;
 		private bool m_IsDone;
-		private Action<AsyncOperation> m_Completed;
 
 		public bool isDone => m_IsDone;
 		public float progress => m_IsDone ? 1f : m_Progress;
 		public bool allowSceneActivation { get; set; } = true;
-		public int priority { get; set; }
-
-		public event Action<AsyncOperation> completed
-		{
-			add
-			{
-				if (m_IsDone) value?.Invoke(this);
-				else m_Completed += value;
-			}
-			remove => m_Completed -= value;
-		}
 
 		internal void Finish()
 		{
-			if (m_IsDone) return;
 			m_IsDone = true;
 			m_Progress = 1f;
-			Action<AsyncOperation> c = m_Completed;
-			m_Completed = null;
-			if (c != null)
-			{
-				try
-				{
-					c(this);
-				}
-				catch (Exception e)
-				{
-					Debug.LogException(e);
-				}
-			}
 		}
 	}
 
@@ -143,7 +83,6 @@ namespace UnityEngine
 			NextFrame,
 			Seconds,
 			FixedUpdate,
-			EndOfFrame,
 			Coroutine,
 			Async
 		}
@@ -240,8 +179,6 @@ namespace UnityEngine
 			{
 				case Coroutine.Wait.FixedUpdate:
 					return phase == Coroutine.Wait.FixedUpdate;
-				case Coroutine.Wait.EndOfFrame:
-					return phase == Coroutine.Wait.EndOfFrame;
 				case Coroutine.Wait.NextFrame:
 					return phase == Coroutine.Wait.NextFrame && co.m_YieldFrame < Time.s_FrameCount;
 				case Coroutine.Wait.Seconds:
@@ -300,9 +237,6 @@ namespace UnityEngine
 							break;
 						case WaitForFixedUpdate _:
 							co.m_Wait = Coroutine.Wait.FixedUpdate;
-							break;
-						case WaitForEndOfFrame _:
-							co.m_Wait = Coroutine.Wait.EndOfFrame;
 							break;
 						case Coroutine other when other != co:
 							co.m_Wait = Coroutine.Wait.Coroutine;

@@ -5,19 +5,8 @@ using UnityEngine.Host;
 
 namespace UnityEngine
 {
-	public enum LogType
-	{
-		Error = 0,
-		Assert = 1,
-		Warning = 2,
-		Log = 3,
-		Exception = 4
-	}
-
 	public static class Debug
 	{
-		public static bool isDebugBuild => false;
-
 		private static void Write(string prefix, object message)
 		{
 			string text = message == null ? "Null" : message.ToString();
@@ -26,18 +15,10 @@ namespace UnityEngine
 		}
 
 		public static void Log(object message) => Write("", message);
-		public static void Log(object message, Object context) => Write("", message);
-		public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
 		public static void LogWarning(object message) => Write("Warning: ", message);
-		public static void LogWarning(object message, Object context) => Write("Warning: ", message);
-		public static void LogWarningFormat(string format, params object[] args) => Write("Warning: ", string.Format(format, args));
 		public static void LogError(object message) => Write("Error: ", message);
-		public static void LogError(object message, Object context) => Write("Error: ", message);
-		public static void LogErrorFormat(string format, params object[] args) => Write("Error: ", string.Format(format, args));
 
-		public static void LogException(Exception exception) => LogException(exception, null);
-
-		public static void LogException(Exception exception, Object context)
+		public static void LogException(Exception exception)
 		{
 			if (exception == null)
 			{
@@ -50,56 +31,24 @@ namespace UnityEngine
 			string trace = e.StackTrace;
 			if (!string.IsNullOrEmpty(trace))
 			{
-				string first = trace.Split('\n')[0].Trim();
-				if (first.StartsWith("at ")) first = first.Substring(3);
-				where = " (at " + first + ")";
+				// The top frame, and the first frame of the game's own code when the top is in the runtime.
+				string[] frames = trace.Split('\n');
+				string first = Frame(frames[0]), own = null;
+				foreach (string f in frames)
+				{
+					string t = Frame(f);
+					if (!t.StartsWith("System.") && !t.StartsWith("Microsoft.")) { own = t; break; }
+				}
+				where = " (at " + first + (own != null && own != first ? " <- " + own : "") + ")";
 			}
 			Write("Exception: ", e.GetType().Name + ": " + e.Message + where);
 		}
 
-		public static void Assert(bool condition)
+		private static string Frame(string line)
 		{
-			if (!condition) Write("Assert: ", "Assertion failed");
+			line = line.Trim();
+			return line.StartsWith("at ") ? line.Substring(3) : line;
 		}
-
-		public static void Assert(bool condition, object message)
-		{
-			if (!condition) Write("Assert: ", message);
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color)
-		{
-		}
-
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir)
-		{
-		}
-
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color)
-		{
-		}
-
-		public static void Break()
-		{
-		}
-	}
-
-	public enum RuntimePlatform
-	{
-		OSXEditor = 0,
-		OSXPlayer = 1,
-		WindowsPlayer = 2,
-		WindowsEditor = 7,
-		LinuxPlayer = 13,
-		LinuxEditor = 16
 	}
 
 	public static class Application
@@ -129,19 +78,10 @@ namespace UnityEngine
 			}
 		}
 
-		public static string streamingAssetsPath => Path.Combine(dataPath, "StreamingAssets");
-		public static string temporaryCachePath => Path.GetTempPath();
 		public static bool isEditor => false;
 		public static bool isPlaying => true;
-		public static bool isFocused => true;
-		public static bool isMobilePlatform => false;
-		public static bool runInBackground { get; set; }
-		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+		public static SystemLanguage systemLanguage => SystemLanguage.English;
 		public static string version => "1.0";
-		public static string productName => "Game";
-		public static string companyName => "";
-		public static string unityVersion => "2019.4";
 		public static int targetFrameRate { get; set; } = -1;
 
 		// Ends the player: at the end of the current frame (at once outside a frame), after OnApplicationQuit.
@@ -152,11 +92,6 @@ namespace UnityEngine
 			else EngineLoop.Quit();
 		}
 
-		public static void Quit(int exitCode) => Quit();
-
-		public static void OpenURL(string url)
-		{
-		}
 	}
 
 	public enum SystemLanguage

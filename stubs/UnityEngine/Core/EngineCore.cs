@@ -166,10 +166,8 @@ namespace UnityEngine
 			}
 			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-				{
-					if (req != null && !req.IsAbstract && !HasComponent(go, req)) AddComponent(go, req);
-				}
+				Type req = rc.m_Type;
+				if (req != null && !req.IsAbstract && !HasComponent(go, req)) AddComponent(go, req);
 			}
 			Component c;
 			try

@@ -107,7 +107,6 @@ namespace UnityEngine.Host
 					Debug.LogException(e);
 				}
 				RunPhase("LateUpdate");
-				Coroutines.Resume(Coroutine.Wait.EndOfFrame);
 				EngineCore.ProcessDestroys();
 				EngineCore.CompactBehaviours();
 			}

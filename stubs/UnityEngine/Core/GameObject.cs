@@ -16,22 +16,10 @@ namespace UnityEngine
 		internal bool m_Placeholder;
 		private string m_Tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
-		public GameObject(string name) : this(name, null)
-		{
-		}
-
-		public GameObject(string name, params Type[] components)
+		public GameObject(string name)
 		{
 			Init(name);
 			EngineCore.AddRoot(this, EngineCore.TargetScene());
-			if (components != null)
-			{
-				foreach (Type t in components) AddComponent(t);
-			}
 		}
 
 		private GameObject(bool detached)
@@ -70,10 +58,6 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isStatic { get; set; }
-
-		public Scene scene => new Scene(EngineCore.SceneOf(this));
-
 		public string tag
 		{
 			get => m_Tag;
@@ -108,25 +92,6 @@ namespace UnityEngine
 			return EngineCore.PlaceholderComponent(this, type);
 		}
 
-		public Component GetComponent(string type)
-		{
-			foreach (Component c in m_Components)
-			{
-				if (!IsNull(c) && (c.GetType().Name == type || c.GetType().FullName == type)) return c;
-			}
-			return null;
-		}
-
-		public bool TryGetComponent<T>(out T component)
-		{
-			component = default;
-			foreach (Component c in m_Components)
-			{
-				if (!IsNull(c) && c is T t) { component = t; return true; }
-			}
-			return false;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
@@ -135,12 +100,6 @@ namespace UnityEngine
 				if (!IsNull(c) && c is T t) list.Add(t);
 			}
 			return list.ToArray();
-		}
-
-		public void GetComponents<T>(List<T> results)
-		{
-			results.Clear();
-			results.AddRange(GetComponents<T>());
 		}
 
 		public Component[] GetComponents(Type type)
@@ -155,8 +114,8 @@ namespace UnityEngine
 
 		public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T), false);
 		public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
-		public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
-		public Component GetComponentInChildren(Type type, bool includeInactive)
+
+		private Component GetComponentInChildren(Type type, bool includeInactive)
 		{
 			Component found = FindInChildren(this, type, includeInactive);
 			if (found == null && (includeInactive || activeInHierarchy)) found = EngineCore.PlaceholderComponent(this, type);
@@ -185,20 +144,6 @@ namespace UnityEngine
 			CollectInChildren(this, includeInactive, c => { if (c is T t) list.Add(t); });
 			return list.ToArray();
 		}
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> result)
-		{
-			result.Clear();
-			result.AddRange(GetComponentsInChildren<T>(includeInactive));
-		}
-		public void GetComponentsInChildren<T>(List<T> result) => GetComponentsInChildren(false, result);
-		public Component[] GetComponentsInChildren(Type type) => GetComponentsInChildren(type, false);
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-		{
-			List<Component> list = new List<Component>();
-			CollectInChildren(this, includeInactive, c => { if (type.IsInstanceOfType(c)) list.Add(c); });
-			return list.ToArray();
-		}
-
 		private static void CollectInChildren(GameObject go, bool includeInactive, Action<Component> visit)
 		{
 			if (!includeInactive && !go.activeInHierarchy) return;
@@ -210,9 +155,8 @@ namespace UnityEngine
 		}
 
 		public T GetComponentInParent<T>() => (T)(object)GetComponentInParent(typeof(T), false);
-		public T GetComponentInParent<T>(bool includeInactive) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
-		public Component GetComponentInParent(Type type) => GetComponentInParent(type, false);
-		public Component GetComponentInParent(Type type, bool includeInactive)
+
+		private Component GetComponentInParent(Type type, bool includeInactive)
 		{
 			for (Transform t = m_Transform; t != null; t = t.m_Parent)
 			{
@@ -226,24 +170,8 @@ namespace UnityEngine
 			return EngineCore.PlaceholderComponent(this, type);
 		}
 
-		public T[] GetComponentsInParent<T>() => GetComponentsInParent<T>(false);
-		public T[] GetComponentsInParent<T>(bool includeInactive)
-		{
-			List<T> list = new List<T>();
-			for (Transform t = m_Transform; t != null; t = t.m_Parent)
-			{
-				if (!includeInactive && !t.m_GameObject.activeInHierarchy) continue;
-				foreach (Component c in t.m_GameObject.m_Components)
-				{
-					if (!IsNull(c) && c is T x) list.Add(x);
-				}
-			}
-			return list.ToArray();
-		}
-
 		// ---- messages ----
 
-		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
@@ -253,45 +181,6 @@ namespace UnityEngine
 			{
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
 			}
-		}
-
-		public void SendMessageUpwards(string methodName) => SendMessageUpwards(methodName, null, SendMessageOptions.RequireReceiver);
-		public void SendMessageUpwards(string methodName, object value) => SendMessageUpwards(methodName, value, SendMessageOptions.RequireReceiver);
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) => SendMessageUpwards(methodName, null, options);
-		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			for (Transform t = m_Transform; t != null; t = t.m_Parent)
-			{
-				received |= Messages.Send(t.m_GameObject, methodName, value);
-			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-			}
-		}
-
-		public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-		{
-			bool received = Broadcast(this, methodName, parameter);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-			{
-				Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-			}
-		}
-
-		private static bool Broadcast(GameObject go, string methodName, object parameter)
-		{
-			if (!go.activeInHierarchy) return false;
-			bool received = Messages.Send(go, methodName, parameter);
-			foreach (Transform child in go.m_Transform.m_Children.ToArray())
-			{
-				received |= Broadcast(child.m_GameObject, methodName, parameter);
-			}
-			return received;
 		}
 
 		// ---- finding ----

@@ -33,3 +33,10 @@ namespace UnityEngine.SocialPlatforms
 	{
 	}
 }
+
+namespace UnityEngine.Serialization
+{
+	internal static class CoreNamespacePlaceholder
+	{
+	}
+}

@@ -22,9 +22,7 @@ namespace UnityEngine
 		internal virtual string GetObjectName() => m_Name;
 		internal virtual void SetObjectName(string value) { m_Name = value ?? ""; }
 
-		public HideFlags hideFlags { get; set; }
-
-		public int GetInstanceID() => m_InstanceId;
+		internal int InstanceId => m_InstanceId;
 
 		internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed;
 
@@ -51,11 +49,6 @@ namespace UnityEngine
 
 		// ---- creation ----
 
-		public static Object Instantiate(Object original) => Cloner.Instantiate(original, null, false, null, null);
-		public static Object Instantiate(Object original, Transform parent) => Cloner.Instantiate(original, parent, false, null, null);
-		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Cloner.Instantiate(original, parent, instantiateInWorldSpace, null, null);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Instantiate(original, null, false, position, rotation);
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Instantiate(original, parent, false, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Cloner.Instantiate(original, null, false, null, null);
 		public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Cloner.Instantiate(original, parent, false, null, null);
 		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Cloner.Instantiate(original, parent, worldPositionStays, null, null);
@@ -70,12 +63,6 @@ namespace UnityEngine
 			if (IsNull(obj)) return;
 			EngineCore.ScheduleDestroy(obj, t);
 		}
-		public static void DestroyImmediate(Object obj) => DestroyImmediate(obj, false);
-		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-		{
-			if (IsNull(obj)) return;
-			EngineCore.DestroyNow(obj);
-		}
 		public static void DontDestroyOnLoad(Object target)
 		{
 			if (IsNull(target)) return;
@@ -84,37 +71,18 @@ namespace UnityEngine
 
 		// ---- finding ----
 
-		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T), false);
-		public static T FindObjectOfType<T>(bool includeInactive) where T : Object => (T)FindObjectOfType(typeof(T), includeInactive);
-		public static Object FindObjectOfType(Type type) => FindObjectOfType(type, false);
-		public static Object FindObjectOfType(Type type, bool includeInactive)
+		public static T FindObjectOfType<T>() where T : Object
 		{
-			foreach (Object o in EngineCore.FindObjects(type, includeInactive)) return o;
+			foreach (Object o in EngineCore.FindObjects(typeof(T), false)) return (T)o;
 			return null;
 		}
-		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
-		public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+
+		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			List<T> list = new List<T>();
-			foreach (Object o in EngineCore.FindObjects(typeof(T), includeInactive)) list.Add((T)o);
+			foreach (Object o in EngineCore.FindObjects(typeof(T), false)) list.Add((T)o);
 			return list.ToArray();
 		}
-		public static Object[] FindObjectsOfType(Type type) => FindObjectsOfType(type, false);
-		public static Object[] FindObjectsOfType(Type type, bool includeInactive) => new List<Object>(EngineCore.FindObjects(type, includeInactive)).ToArray();
-	}
-
-	[Flags]
-	public enum HideFlags
-	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSaveInEditor = 4,
-		NotEditable = 8,
-		DontSaveInBuild = 16,
-		DontUnloadUnusedAsset = 32,
-		DontSave = 52,
-		HideAndDontSave = 61
 	}
 
 	public class ScriptableObject : Object
@@ -122,30 +90,14 @@ namespace UnityEngine
 		public ScriptableObject()
 		{
 		}
-
-		public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-		public static ScriptableObject CreateInstance(Type type)
-		{
-			ScriptableObject so = (ScriptableObject)Activator.CreateInstance(type, true);
-			SerializedFields.FillDefaults(so);
-			EngineCore.CallMessage(so, "Awake");
-			EngineCore.CallMessage(so, "OnEnable");
-			return so;
-		}
 	}
 
 	public class TextAsset : Object
 	{
 		private readonly byte[] m_Bytes;
 
-		public TextAsset() : this("")
+		public TextAsset() : this(Array.Empty<byte>())
 		{
-		}
-
-		public TextAsset(string text)
-		{
-			m_Bytes = Encoding.UTF8.GetBytes(text ?? "");
 		}
 
 		internal TextAsset(byte[] bytes)
@@ -163,8 +115,6 @@ namespace UnityEngine
 		}
 
 		public byte[] bytes => (byte[])m_Bytes.Clone();
-
-		public long dataSize => m_Bytes.Length;
 
 		public override string ToString() => text;
 	}

@@ -9,8 +9,6 @@ namespace UnityEngine
 	public class ResourceRequest : AsyncOperation
 	{
 		internal Object m_Asset;
-
-		public Object asset => m_Asset;
 	}
 
 	public static class Resources
@@ -23,7 +21,7 @@ namespace UnityEngine
 
 		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 
-		public static Object Load(string path, Type systemTypeInstance)
+		private static Object Load(string path, Type systemTypeInstance)
 		{
 			if (path == null) return null;
 			Type type = systemTypeInstance ?? typeof(Object);
@@ -66,41 +64,9 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static T[] LoadAll<T>(string path) where T : Object
+		public static ResourceRequest LoadAsync(string path)
 		{
-			List<T> list = new List<T>();
-			foreach (Object o in LoadAll(path, typeof(T))) list.Add((T)o);
-			return list.ToArray();
-		}
-
-		public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
-
-		// The text assets of a folder (other asset kinds are not held by the project).
-		public static Object[] LoadAll(string path, Type systemTypeInstance)
-		{
-			List<Object> list = new List<Object>();
-			string root = EngineLoop.ResourcesPath;
-			if (string.IsNullOrEmpty(root) || !(systemTypeInstance == typeof(Object) || systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))) return list.ToArray();
-			string dir = Path.Combine(root, path ?? "");
-			if (!Directory.Exists(dir)) return list.ToArray();
-			string[] files = Directory.GetFiles(dir);
-			Array.Sort(files, StringComparer.Ordinal);
-			foreach (string f in files)
-			{
-				if (f.EndsWith(".meta", StringComparison.OrdinalIgnoreCase)) continue;
-				string rel = string.IsNullOrEmpty(path) ? Path.GetFileNameWithoutExtension(f) : path.TrimEnd('/') + "/" + Path.GetFileNameWithoutExtension(f);
-				list.Add(Load(rel, systemTypeInstance));
-			}
-			return list.ToArray();
-		}
-
-		public static ResourceRequest LoadAsync(string path) => LoadAsync(path, typeof(Object));
-
-		public static ResourceRequest LoadAsync<T>(string path) where T : Object => LoadAsync(path, typeof(T));
-
-		public static ResourceRequest LoadAsync(string path, Type type)
-		{
-			ResourceRequest r = new ResourceRequest { m_Asset = Load(path, type) };
+			ResourceRequest r = new ResourceRequest { m_Asset = Load(path, typeof(Object)) };
 			r.Finish();
 			return r;
 		}
@@ -110,10 +76,6 @@ namespace UnityEngine
 			AsyncOperation op = new AsyncOperation();
 			op.Finish();
 			return op;
-		}
-
-		public static void UnloadAsset(Object assetToUnload)
-		{
 		}
 	}
 }

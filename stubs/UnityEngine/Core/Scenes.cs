@@ -29,25 +29,6 @@ namespace UnityEngine.SceneManagement
 		}
 
 		public string name => m_Data?.Name;
-		public string path => m_Data == null ? null : "Assets/Scenes/" + m_Data.Name + ".unity";
-		public bool isLoaded => m_Data != null && m_Data.IsLoaded;
-		public int buildIndex => m_Data?.BuildIndex ?? -1;
-		public int handle => m_Data?.Handle ?? 0;
-		public int rootCount => m_Data?.Roots.Count ?? 0;
-
-		public bool IsValid() => m_Data != null;
-
-		public GameObject[] GetRootGameObjects()
-		{
-			if (m_Data == null) return Array.Empty<GameObject>();
-			return m_Data.Roots.FindAll(g => !g.m_Destroyed).ToArray();
-		}
-
-		public void GetRootGameObjects(List<GameObject> rootGameObjects)
-		{
-			rootGameObjects.Clear();
-			rootGameObjects.AddRange(GetRootGameObjects());
-		}
 
 		public static bool operator ==(Scene a, Scene b) => ReferenceEquals(a.m_Data, b.m_Data);
 		public static bool operator !=(Scene a, Scene b) => !(a == b);
@@ -72,13 +53,6 @@ namespace UnityEngine.SceneManagement
 			internal bool Sync;
 		}
 
-		public static event Action<Scene, LoadSceneMode> sceneLoaded;
-		public static event Action<Scene> sceneUnloaded;
-		public static event Action<Scene, Scene> activeSceneChanged;
-
-		public static int sceneCount => EngineCore.Scenes.Count;
-		public static int sceneCountInBuildSettings => BuildOrder.Count;
-
 		internal static void ClearPending()
 		{
 			s_Pending.Clear();
@@ -89,9 +63,7 @@ namespace UnityEngine.SceneManagement
 		public static bool SetActiveScene(Scene scene)
 		{
 			if (scene.m_Data == null || !scene.m_Data.IsLoaded || !EngineCore.Scenes.Contains(scene.m_Data)) return false;
-			Scene old = new Scene(EngineCore.ActiveScene);
 			EngineCore.ActiveScene = scene.m_Data;
-			if (old != scene) activeSceneChanged?.Invoke(old, scene);
 			return true;
 		}
 
@@ -104,22 +76,7 @@ namespace UnityEngine.SceneManagement
 			return default;
 		}
 
-		public static Scene GetSceneAt(int index) => new Scene(EngineCore.Scenes[index]);
-
-		public static Scene GetSceneByBuildIndex(int buildIndex)
-		{
-			foreach (SceneData sd in EngineCore.Scenes)
-			{
-				if (sd.BuildIndex == buildIndex) return new Scene(sd);
-			}
-			return default;
-		}
-
 		public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-
-		public static void LoadScene(int sceneBuildIndex) => LoadScene(NameOf(sceneBuildIndex), LoadSceneMode.Single);
-
-		public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => LoadScene(NameOf(sceneBuildIndex), mode);
 
 		// Outside a frame (the host) the scene loads at once; during a frame it loads at the start of the next one, as in Unity.
 		public static void LoadScene(string sceneName, LoadSceneMode mode)
@@ -134,10 +91,6 @@ namespace UnityEngine.SceneManagement
 
 		public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
 
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(NameOf(sceneBuildIndex), LoadSceneMode.Single);
-
-		public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => LoadSceneAsync(NameOf(sceneBuildIndex), mode);
-
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
 		{
 			SceneOp op = new SceneOp { Op = new AsyncOperation(), Name = sceneName, Mode = mode };
@@ -145,12 +98,9 @@ namespace UnityEngine.SceneManagement
 			return op.Op;
 		}
 
-		public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
-
-		public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex));
-
-		public static AsyncOperation UnloadSceneAsync(Scene scene)
+		public static AsyncOperation UnloadSceneAsync(string sceneName)
 		{
+			Scene scene = GetSceneByName(sceneName);
 			if (scene.m_Data == null || !EngineCore.Scenes.Contains(scene.m_Data))
 			{
 				Debug.LogError("Scene to unload is invalid");
@@ -164,11 +114,6 @@ namespace UnityEngine.SceneManagement
 			SceneOp op = new SceneOp { Op = new AsyncOperation(), Unload = scene.m_Data };
 			s_Pending.Add(op);
 			return op.Op;
-		}
-
-		private static string NameOf(int buildIndex)
-		{
-			return buildIndex >= 0 && buildIndex < BuildOrder.Count ? BuildOrder[buildIndex] : "Scene" + buildIndex;
 		}
 
 		// Called by the frame loop at the start of a frame.
@@ -243,16 +188,7 @@ namespace UnityEngine.SceneManagement
 				}
 			}
 			sd.IsLoaded = true;
-			Time.s_SceneLoadTime = Time.s_Time;
 			foreach (GameObject root in sd.Roots.ToArray()) EngineCore.RefreshActivation(root);
-			try
-			{
-				sceneLoaded?.Invoke(new Scene(sd), mode);
-			}
-			catch (Exception e)
-			{
-				Debug.LogException(e);
-			}
 		}
 
 		private static void UnloadNow(SceneData sd)
@@ -262,14 +198,6 @@ namespace UnityEngine.SceneManagement
 			sd.IsLoaded = false;
 			EngineCore.Scenes.Remove(sd);
 			if (EngineCore.ActiveScene == sd) EngineCore.ActiveScene = EngineCore.Scenes.Count > 0 ? EngineCore.Scenes[0] : null;
-			try
-			{
-				sceneUnloaded?.Invoke(new Scene(sd));
-			}
-			catch (Exception e)
-			{
-				Debug.LogException(e);
-			}
 		}
 	}
 }

@@ -13,38 +13,22 @@ namespace UnityEngine
 		internal static float s_DeltaTime;
 		internal static float s_UnscaledDeltaTime;
 		internal static bool s_InFixedStep;
-		internal static double s_SceneLoadTime;
 		private static float s_TimeScale = 1f;
-		private static float s_FixedDeltaTime = 0.02f;
+		private static readonly float s_FixedDeltaTime = 0.02f;
 
 		internal static void ResetClock()
 		{
-			s_Time = s_UnscaledTime = s_FixedTime = s_SceneLoadTime = 0.0;
+			s_Time = s_UnscaledTime = s_FixedTime = 0.0;
 			s_FrameCount = 0;
 			s_DeltaTime = s_UnscaledDeltaTime = 0f;
 			s_InFixedStep = false;
 			s_TimeScale = 1f;
-			s_FixedDeltaTime = 0.02f;
 		}
 
 		public static float time => (float)(s_InFixedStep ? s_FixedTime : s_Time);
-		public static double timeAsDouble => s_InFixedStep ? s_FixedTime : s_Time;
 		public static float deltaTime => s_InFixedStep ? s_FixedDeltaTime : s_DeltaTime;
-		public static float unscaledTime => (float)s_UnscaledTime;
-		public static float unscaledDeltaTime => s_UnscaledDeltaTime;
-		public static float smoothDeltaTime => s_DeltaTime;
-		public static float realtimeSinceStartup => (float)s_UnscaledTime;
-		public static float timeSinceLevelLoad => (float)(s_Time - s_SceneLoadTime);
-		public static float fixedTime => (float)s_FixedTime;
-		public static float fixedUnscaledDeltaTime => s_FixedDeltaTime;
 		public static int frameCount => s_FrameCount;
-		public static float maximumDeltaTime { get; set; } = 0.3333333f;
-
-		public static float fixedDeltaTime
-		{
-			get => s_FixedDeltaTime;
-			set => s_FixedDeltaTime = Math.Max(0.0001f, value);
-		}
+		public static float fixedDeltaTime => s_FixedDeltaTime;
 
 		public static float timeScale
 		{
@@ -66,18 +50,7 @@ namespace UnityEngine
 			InitState(12345);
 		}
 
-		public struct State
-		{
-			internal uint x, y, z, w;
-		}
-
-		public static State state
-		{
-			get => new State { x = s_X, y = s_Y, z = s_Z, w = s_W };
-			set { s_X = value.x; s_Y = value.y; s_Z = value.z; s_W = value.w; }
-		}
-
-		public static void InitState(int seed)
+		internal static void InitState(int seed)
 		{
 			s_X = (uint)seed;
 			s_Y = s_X * 1812433253u + 1u;
@@ -97,7 +70,7 @@ namespace UnityEngine
 		}
 
 		// Uniform in [0, 1], both ends included.
-		public static float value => (Next() & 0x7FFFFFu) / 8388607f;
+		private static float value => (Next() & 0x7FFFFFu) / 8388607f;
 
 		public static float Range(float minInclusive, float maxInclusive) => minInclusive + (maxInclusive - minInclusive) * value;
 
@@ -117,26 +90,6 @@ namespace UnityEngine
 				return new Vector2((float)(Math.Cos(angle) * r), (float)(Math.Sin(angle) * r));
 			}
 		}
-
-		public static Vector3 insideUnitSphere
-		{
-			get
-			{
-				Vector3 d = onUnitSphere;
-				return d * (float)Math.Pow(value, 1.0 / 3.0);
-			}
-		}
-
-		public static Vector3 onUnitSphere
-		{
-			get
-			{
-				double z = value * 2.0 - 1.0, a = value * Math.PI * 2.0, r = Math.Sqrt(1.0 - z * z);
-				return new Vector3((float)(r * Math.Cos(a)), (float)(r * Math.Sin(a)), (float)z);
-			}
-		}
-
-		public static Quaternion rotation => Quaternion.Euler(value * 360f, value * 360f, value * 360f);
 	}
 
 	public static class Input
@@ -201,27 +154,17 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
 		public static bool GetKey(string name) => GetKey(KeyFromName(name));
 		public static bool GetKeyDown(string name) => GetKeyDown(KeyFromName(name));
-		public static bool GetKeyUp(string name) => GetKeyUp(KeyFromName(name));
 
 		public static bool GetMouseButton(int button) => s_Held.Contains(KeyCode.Mouse0 + button);
 		public static bool GetMouseButtonDown(int button) => s_Down.Contains(KeyCode.Mouse0 + button);
 		public static bool GetMouseButtonUp(int button) => s_Up.Contains(KeyCode.Mouse0 + button);
 
-		public static bool GetButton(string buttonName) => false;
-		public static bool GetButtonDown(string buttonName) => false;
-		public static bool GetButtonUp(string buttonName) => false;
-
 		public static bool anyKey => s_Held.Count > 0;
 		public static bool anyKeyDown => s_Down.Count > 0;
 		public static string inputString => s_InputString;
 		public static Vector3 mousePosition => s_MousePosition;
-		public static Vector2 mouseScrollDelta => Vector2.zero;
-		public static bool mousePresent => true;
-		public static int touchCount => 0;
 
-		public static float GetAxis(string axisName) => GetAxisRaw(axisName);
-
-		public static float GetAxisRaw(string axisName)
+		public static float GetAxis(string axisName)
 		{
 			switch (axisName)
 			{
