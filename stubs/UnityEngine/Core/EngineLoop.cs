@@ -59,6 +59,14 @@ namespace UnityEngine.Host
 			SceneManager.Builders[name] = build;
 		}
 
+		// The host builds the content of a prefab the project lacks: Resources.Load(path) (and so the game data's
+		// object fields) gives an asset object, in no scene, whose children and components `build` adds.
+		public static void RegisterPrefab(string path, Action<GameObject> build)
+		{
+			Resources.s_PrefabBuilders[path] = build;
+			Resources.ClearCache();
+		}
+
 		public static void Run(float seconds)
 		{
 			int frames = (int)Math.Round(seconds / FrameTime);

@@ -15,7 +15,15 @@ namespace UnityEngine
 	{
 		private static readonly Dictionary<(string, Type), Object> s_Cache = new Dictionary<(string, Type), Object>();
 
-		internal static void ClearCache() => s_Cache.Clear();
+		// Prefabs whose content the host builds (a prefab asset the project lacks), by Resources path.
+		internal static readonly Dictionary<string, Action<GameObject>> s_PrefabBuilders = new Dictionary<string, Action<GameObject>>();
+		private static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>();
+
+		internal static void ClearCache()
+		{
+			s_Cache.Clear();
+			s_Prefabs.Clear();
+		}
 
 		public static Object Load(string path) => Load(path, typeof(Object));
 
@@ -41,6 +49,17 @@ namespace UnityEngine
 				TextAsset ta = new TextAsset(File.ReadAllBytes(file));
 				ta.name = name;
 				return ta;
+			}
+			if (s_PrefabBuilders.TryGetValue(path, out Action<GameObject> build) && (type == typeof(Object) || type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type)))
+			{
+				if (!s_Prefabs.TryGetValue(path, out GameObject prefab))
+				{
+					prefab = Placeholders.NewGameObject(name);
+					s_Prefabs[path] = prefab;
+					build(prefab);
+				}
+				if (typeof(Component).IsAssignableFrom(type)) return prefab.GetComponent(type);
+				return prefab;
 			}
 			return Placeholders.Create(type, name);
 		}

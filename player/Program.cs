@@ -1,0 +1,264 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.Host;
+using UnityEngine.SceneManagement;
+
+namespace PlayerHost
+{
+    /// <summary>
+    /// player [--scene NAME] [--save DIR] [--debug] [SCRIPT]: loads NAME (default Main), runs a first
+    /// frame, then runs one command a line from SCRIPT or standard input.
+    /// </summary>
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            string scene = "Main", save = null, script = null;
+            bool debug = false;
+            for (int i = 0; i < args.Length; i++)
+            {
+                if (args[i] == "--scene" && i + 1 < args.Length) scene = args[++i];
+                else if (args[i] == "--save" && i + 1 < args.Length) save = args[++i];
+                else if (args[i] == "--debug") debug = true;
+                else script = args[i];
+            }
+
+            try
+            {
+                Start(scene, save ?? Path.Combine(Directory.GetCurrentDirectory(), "save"), debug);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("error: start " + scene + ": " + e.GetType().Name + ": " + e.Message);
+            }
+            TextReader input;
+            try
+            {
+                input = script != null ? new StreamReader(script) : Console.In;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("error: " + script + ": " + e.Message);
+                input = TextReader.Null;
+            }
+            if (!EngineLoop.QuitRequested)
+            {
+                string line;
+                while ((line = input.ReadLine()) != null)
+                {
+                    if (!Run(line))
+                        break;
+                }
+            }
+            // Ending the player closes the game as closing its window would.
+            if (!EngineLoop.QuitRequested)
+                EngineLoop.Quit();
+            Console.Out.Flush();
+            return 0;
+        }
+
+        /// <summary>Sets the folders, registers the scenes, loads the first scene and runs a first frame.</summary>
+        public static void Start(string scene, string saveDir, bool debug)
+        {
+            Directory.CreateDirectory(saveDir);
+            EngineLoop.PersistentDataPath = Path.GetFullPath(saveDir);
+            string resources = FindResources();
+            if (resources != null)
+                EngineLoop.ResourcesPath = resources;
+            Scenes.Register(debug);
+            SceneManager.LoadScene(scene);
+            EngineLoop.Frame();
+            if (!Scenes.Names.Contains(scene))
+                Console.WriteLine("error: no scene " + scene);
+        }
+
+        /// <summary>The repository's Resources folder: up from the program, up from here, or where it was built.</summary>
+        static string FindResources()
+        {
+            var starts = new List<string> { AppContext.BaseDirectory, Directory.GetCurrentDirectory() };
+            string built = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
+                .FirstOrDefault(a => a.Key == "RepoRoot")?.Value;
+            if (built != null)
+                starts.Add(built);
+            foreach (string start in starts)
+            {
+                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
+                {
+                    if (Directory.Exists(Path.Combine(d.FullName, "Resources")) && File.Exists(Path.Combine(d.FullName, "Game.sln")))
+                        return Path.Combine(d.FullName, "Resources");
+                }
+            }
+            return null;
+        }
+
+        /// <summary>Runs one command line; false when the player should end (quit, or the game quit).</summary>
+        public static bool Run(string line)
+        {
+            line = line.Trim();
+            if (line.Length == 0 || line.StartsWith("#"))
+                return true;
+            int sp = line.IndexOf(' ');
+            string cmd = sp < 0 ? line : line.Substring(0, sp);
+            string rest = sp < 0 ? "" : line.Substring(sp + 1).Trim();
+            try
+            {
+                switch (cmd)
+                {
+                    case "wait":
+                        int frames = (int)Math.Round(float.Parse(rest, CultureInfo.InvariantCulture) / EngineLoop.FrameTime);
+                        for (int i = 0; i < frames && !EngineLoop.QuitRequested; i++)
+                            EngineLoop.Frame();
+                        break;
+                    case "key":
+                        EngineLoop.PressKey(Key(rest));
+                        EngineLoop.Frame();
+                        break;
+                    case "hold":
+                        EngineLoop.HoldKey(Key(rest));
+                        break;
+                    case "release":
+                        EngineLoop.ReleaseKey(Key(rest));
+                        break;
+                    case "text":
+                        EngineLoop.TypeText(rest);
+                        EngineLoop.Frame();
+                        break;
+                    case "call":
+                        Call(rest);
+                        break;
+                    case "show":
+                        Show(rest);
+                        break;
+                    case "quit":
+                        return false;
+                    default:
+                        Console.WriteLine("error: unknown command " + cmd);
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                if (e is TargetInvocationException && e.InnerException != null)
+                    e = e.InnerException;
+                Console.WriteLine("error: " + line + ": " + e.GetType().Name + ": " + e.Message);
+            }
+            return !EngineLoop.QuitRequested;
+        }
+
+        static KeyCode Key(string name)
+        {
+            if (Enum.TryParse(name, true, out KeyCode k))
+                return k;
+            throw new ArgumentException("no KeyCode " + name);
+        }
+
+        // --- call Type.Method [args] ---
+
+        static void Call(string rest)
+        {
+            List<string> words = Split(rest);
+            if (words.Count == 0 || words[0].LastIndexOf('.') <= 0)
+                throw new ArgumentException("call Type.Method [args]");
+            string target = words[0];
+            int dot = target.LastIndexOf('.');
+            string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
+            string[] args = words.Skip(1).ToArray();
+            Type type = Scenes.FindType(typeName) ?? throw new ArgumentException("no type " + typeName);
+
+            MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
+                .Where(m => m.Name == methodName && !m.IsGenericMethodDefinition)
+                .Where(m => m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional))
+                .OrderBy(m => m.GetParameters().Length)
+                .FirstOrDefault() ?? throw new ArgumentException("no method " + methodName + " with " + args.Length + " args on " + type.Name);
+
+            object instance = null;
+            if (!method.IsStatic)
+            {
+                if (!typeof(Component).IsAssignableFrom(type))
+                    throw new ArgumentException(type.Name + "." + methodName + " is neither static nor on a component");
+                instance = Objects(true).SelectMany(go => go.GetComponents(type)).FirstOrDefault()
+                    ?? Objects(false).SelectMany(go => go.GetComponents(type)).FirstOrDefault()
+                    ?? throw new ArgumentException("no live " + type.Name);
+            }
+            ParameterInfo[] ps = method.GetParameters();
+            object[] values = new object[ps.Length];
+            for (int i = 0; i < ps.Length; i++)
+                values[i] = i < args.Length ? Convert(args[i], ps[i].ParameterType) : ps[i].DefaultValue;
+            object result = method.Invoke(instance, values);
+            // A coroutine method runs on its component, as StartCoroutine would run it.
+            if (result is IEnumerator routine && instance is MonoBehaviour mb)
+                mb.StartCoroutine(routine);
+        }
+
+        static object Convert(string arg, Type t)
+        {
+            if (t == typeof(string)) return arg;
+            if (t == typeof(bool)) return bool.Parse(arg);
+            if (t.IsEnum) return Enum.Parse(t, arg, true);
+            if (t.IsPrimitive || t == typeof(decimal)) return System.Convert.ChangeType(arg, t, CultureInfo.InvariantCulture);
+            // A type built from one string, as the GDE*Data classes are built from their key.
+            ConstructorInfo ctor = t.GetConstructor(new[] { typeof(string) });
+            if (ctor != null) return ctor.Invoke(new object[] { arg });
+            throw new ArgumentException("cannot make a " + t.Name + " from \"" + arg + "\"");
+        }
+
+        static List<string> Split(string s)
+        {
+            var words = new List<string>();
+            var sb = new StringBuilder();
+            bool quoted = false, any = false;
+            foreach (char c in s)
+            {
+                if (c == '"') { quoted = !quoted; any = true; }
+                else if (char.IsWhiteSpace(c) && !quoted)
+                {
+                    if (any) words.Add(sb.ToString());
+                    sb.Clear();
+                    any = false;
+                }
+                else { sb.Append(c); any = true; }
+            }
+            if (any) words.Add(sb.ToString());
+            return words;
+        }
+
+        // --- show [WORD] ---
+
+        static void Show(string word)
+        {
+            Type text = Scenes.FindType("UnityEngine.UI.Text");
+            Type tmp = Scenes.FindType("TMPro.TMP_Text");
+            foreach (GameObject go in Objects(true))
+            {
+                string path = EngineLoop.Path(go);
+                if (word.Length > 0 && !path.Contains(word))
+                    continue;
+                var texts = new List<string>();
+                foreach (Type t in new[] { text, tmp })
+                {
+                    if (t == null) continue;
+                    foreach (Component c in go.GetComponents(t))
+                    {
+                        string s = t.GetProperty("text")?.GetValue(c) as string;
+                        if (!string.IsNullOrEmpty(s))
+                            texts.Add(s.Replace("\n", "\\n"));
+                    }
+                }
+                Console.WriteLine(texts.Count == 0 ? path : path + ": " + string.Join(" | ", texts));
+            }
+        }
+
+        /// <summary>The live objects of the loaded scenes (and those kept across loads), in hierarchy order.</summary>
+        static IEnumerable<GameObject> Objects(bool active)
+        {
+            return EngineLoop.LiveObjects().Where(go => !active || go.activeInHierarchy);
+        }
+    }
+}
