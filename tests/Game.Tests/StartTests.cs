@@ -1,0 +1,29 @@
+using Xunit;
+
+namespace Game.Tests
+{
+	// The start: the title scene, its menu and the licence check it holds.
+	public class StartTests
+	{
+		[Fact]
+		public void TitleWaitsForAKeyAndShowsTheVersion()
+		{
+			Play play = Play.Start();
+			string shown = play.Run("wait 1", "key Space", "wait 1", "show Version");
+			Assert.Contains("MainCanvas/Version: 1.0", shown);
+			play.Run("call MainSceneScript.QuitGame", "wait 0.1");
+			Assert.True(play.Quit);
+		}
+
+		[Fact]
+		public void LicenceCheckQuitsTheGame()
+		{
+			Play play = Play.Start();
+			string shown = play.Run("wait 9", "show QuitMSG");
+			Assert.Contains("OwnershipSample/QuitMSG", shown);
+			Assert.False(play.Quit);
+			play.Run("wait 3");
+			Assert.True(play.Quit);
+		}
+	}
+}
