@@ -73,6 +73,7 @@ namespace PlayerHost
             if (resources != null)
                 EngineLoop.ResourcesPath = resources;
             Scenes.Register(debug);
+            Prefabs.Register();
             SceneManager.LoadScene(scene);
             EngineLoop.Frame();
             if (!Scenes.Names.Contains(scene))
