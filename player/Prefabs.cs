@@ -8,11 +8,11 @@ namespace PlayerHost
     /// project lacks: each class of namespace PlayerHost.Prefabs registers its builders with EngineLoop.RegisterPrefab
     /// in a static Register().
     /// </summary>
-    static class Prefabs
+    static class PrefabBuilders
     {
         public static void Register()
         {
-            foreach (Type t in typeof(Prefabs).Assembly.GetTypes())
+            foreach (Type t in typeof(PrefabBuilders).Assembly.GetTypes())
             {
                 if (t.Namespace == "PlayerHost.Prefabs")
                     t.GetMethod("Register", BindingFlags.Public | BindingFlags.Static)?.Invoke(null, null);

@@ -73,7 +73,7 @@ namespace PlayerHost
             if (resources != null)
                 EngineLoop.ResourcesPath = resources;
             Scenes.Register(debug);
-            Prefabs.Register();
+            PrefabBuilders.Register();
             SceneManager.LoadScene(scene);
             EngineLoop.Frame();
             if (!Scenes.Names.Contains(scene))
@@ -137,6 +137,15 @@ namespace PlayerHost
                     case "show":
                         Show(rest);
                         break;
+                    case "click":
+                        Click(rest);
+                        break;
+                    case "rclick":
+                        Click(rest, UnityEngine.EventSystems.PointerEventData.InputButton.Right);
+                        break;
+                    case "drag":
+                        Drag(rest);
+                        break;
                     case "quit":
                         return false;
                     default:
@@ -155,6 +164,9 @@ namespace PlayerHost
 
         static KeyCode Key(string name)
         {
+            // A digit is the number key (Alpha0..Alpha9), not the KeyCode of that value.
+            if (name.Length == 1 && char.IsDigit(name[0]))
+                return KeyCode.Alpha0 + (name[0] - '0');
             if (Enum.TryParse(name, true, out KeyCode k))
                 return k;
             throw new ArgumentException("no KeyCode " + name);
@@ -228,6 +240,56 @@ namespace PlayerHost
             }
             if (any) words.Add(sb.ToString());
             return words;
+        }
+
+        // --- click PATH / rclick PATH (the right button) ---
+
+        /// <summary>Clicks the active object whose path is PATH or ends with /PATH: its pointer-click handlers (EventTrigger, Button) run.</summary>
+        static void Click(string path, UnityEngine.EventSystems.PointerEventData.InputButton button = UnityEngine.EventSystems.PointerEventData.InputButton.Left)
+        {
+            // Or, among buttons made from one prefab (same path), the one that shows PATH as its text.
+            GameObject go = Objects(true).FirstOrDefault(o => EngineLoop.Path(o) == path || EngineLoop.Path(o).EndsWith("/" + path))
+                ?? Objects(true).FirstOrDefault(o => o.GetComponents<Component>().OfType<UnityEngine.EventSystems.IPointerClickHandler>().Any()
+                    && o.GetComponentsInChildren<Component>().Any(c => (c.GetType().GetProperty("text")?.GetValue(c) as string) == path))
+                ?? throw new ArgumentException("no active " + path);
+            var handlers = go.GetComponents<Component>().OfType<UnityEngine.EventSystems.IPointerClickHandler>().ToList();
+            if (handlers.Count == 0)
+                throw new ArgumentException(path + " takes no click");
+            foreach (var handler in handlers)
+                handler.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null) { button = button });
+            EngineLoop.Frame();
+        }
+
+        // --- drag FROM => TO ---
+
+        /// <summary>Drags the active object FROM (a path as click takes it) onto TO: FROM's begin-drag, TO's drop, FROM's end-drag.</summary>
+        static void Drag(string rest)
+        {
+            int arrow = rest.IndexOf(" => ");
+            if (arrow < 0)
+                throw new ArgumentException("drag FROM => TO");
+            GameObject from = ActiveAt(rest.Substring(0, arrow).Trim()), to = ActiveAt(rest.Substring(arrow + 4).Trim());
+            var data = new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Left };
+            foreach (var handler in from.GetComponents<Component>().OfType<UnityEngine.EventSystems.IBeginDragHandler>().ToList())
+                handler.OnBeginDrag(data);
+            foreach (var handler in to.GetComponents<Component>().OfType<UnityEngine.EventSystems.IDropHandler>().ToList())
+                handler.OnDrop(data);
+            if (from != null)
+            {
+                foreach (var handler in from.GetComponents<Component>().OfType<UnityEngine.EventSystems.IEndDragHandler>().ToList())
+                    handler.OnEndDrag(data);
+            }
+            EngineLoop.Frame();
+        }
+
+        static GameObject ActiveAt(string path)
+        {
+            // PATH[N]: the Nth (from 0) of the active objects at PATH, as the slots of one grid.
+            int n = 0, open = path.LastIndexOf('[');
+            if (path.EndsWith("]") && open > 0 && int.TryParse(path.Substring(open + 1, path.Length - open - 2), out n))
+                path = path.Substring(0, open);
+            return Objects(true).Where(o => EngineLoop.Path(o) == path || EngineLoop.Path(o).EndsWith("/" + path)).Skip(n).FirstOrDefault()
+                ?? throw new ArgumentException("no active " + path);
         }
 
         // --- show [WORD] ---

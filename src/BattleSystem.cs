@@ -303,6 +303,7 @@ public class BattleSystem : MonoBehaviour
     {
         GameObject prefab = new GDECharacterData(character.KeyData).BattleChar;
         GameObject obj = prefab != null ? Instantiate(prefab, AllyPos) : new GameObject(character.KeyData);
+        obj.name = character.KeyData;
         BattleAlly ally = obj.GetComponent<BattleAlly>();
         if (ally == null)
         {
@@ -342,6 +343,7 @@ public class BattleSystem : MonoBehaviour
     public BattleEnemy CreatEnemy(string key, Vector3 Pos, bool Summon, bool Boss)
     {
         GameObject obj = EnemyObject != null ? Instantiate(EnemyObject) : new GameObject(key);
+        obj.name = key;
         BattleEnemy enemy = obj.GetComponent<BattleEnemy>();
         if (enemy == null)
         {
@@ -357,6 +359,7 @@ public class BattleSystem : MonoBehaviour
         if (enemy.PosObject != null)
         {
             enemy.PosObject.transform.localPosition = Pos;
+            enemy.PosObject.name = key;
         }
         foreach (IP_EnemyAwake ip_EnemyAwake in IReturn<IP_EnemyAwake>())
         {
@@ -691,6 +694,13 @@ public class BattleSystem : MonoBehaviour
         else
         {
             TargetSelecting = true;
+            // The marker starts on the first character the skill may pick; keys move it (E/Space picks).
+            BattleChar first = GetGlobalChar().Find((BattleChar c) => !c.Info.Ally && IsSelect(c, skill)) ?? GetGlobalChar().Find((BattleChar c) => IsSelect(c, skill));
+            if (first != null)
+            {
+                TargetSelects.OneTarget(first);
+                first.PointerEnter();
+            }
         }
     }
 
@@ -700,6 +710,7 @@ public class BattleSystem : MonoBehaviour
         {
             return;
         }
+        TargetSelects.Clear();
         TargetSelecting = false;
         DelayInput(PlayerAction(SelectedSkill, Target, null));
     }
@@ -716,6 +727,7 @@ public class BattleSystem : MonoBehaviour
 
     public void TargetSelectCancel()
     {
+        TargetSelects.Clear();
         TargetSelecting = false;
         SelectedSkill = null;
         ActionAlly = null;
@@ -986,7 +998,19 @@ public class BattleSystem : MonoBehaviour
         {
             yield return StartCoroutine(ip_EnemyAttackScene.EnemyAttackScene(Cast.skill, Cast.TargetReturn()));
         }
-        Cast.Use();
+        // An enemy acts through its own UseSkill (hooks, animation, particles), as a boss part does.
+        BattleEnemy enemy = Cast.Usestate as BattleEnemy;
+        List<BattleChar> hit = Cast.TargetReturn();
+        if (enemy != null && hit.Count != 0 && Cast.skill.MySkill.Target.Key != GDEItemKeys.s_targettype_Misc && Cast.skill.MySkill.Target.Key != GDEItemKeys.s_targettype_skill)
+        {
+            enemy.SelectedSkill = Cast.skill;
+            enemy.SaveTarget = hit;
+            enemy.UseSkill();
+        }
+        else
+        {
+            Cast.Use();
+        }
         yield return StartCoroutine(WaitParticles());
         yield return new WaitForSeconds(0.2f);
     }
@@ -1201,6 +1225,13 @@ public class BattleSystem : MonoBehaviour
         if (BossBattle)
         {
             SaveManager.NowData.statistics.BossKIllAdd(PlayData.BattleQueue);
+            // The boss of the last stage ends the run as a clear: the clear counts and the characters' unlocks.
+            List<GDEStageData> stages = new GDEStageListData(GDEItemKeys.StageList_NomalStage).Stages;
+            if (stages != null && stages.Count != 0 && PlayData.TSavedata.StageNum >= stages.Count - 1)
+            {
+                SaveManager.ClearUnlock();
+                SaveManager.CharacterItemUnlock();
+            }
         }
         List<ItemBase> items = new List<ItemBase>();
         items.AddRange(Reward);

@@ -15,7 +15,7 @@ public class FirstEndingCode : MonoBehaviour
 {
     public TextMeshProUGUI MainText;
     int TextIndex;
-    string MaxText;
+    public string MaxText;
     public Animator Fade;
     // Start is called before the first frame update
     void Start()

@@ -42,6 +42,8 @@ public class ItemObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 		{
 			return;
 		}
+		// The icon is named after its item, so the grid reads (and clicks) by item key.
+		name = Item.itemkey;
 		Icon.sprite = Item.GetSprite;
 		if (Item.MaxStack > 1 || Item.StackCount > 1)
 		{
@@ -109,6 +111,15 @@ public class ItemObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 
 	public void OnEndDrag(PointerEventData eventData)
 	{
+		// A drop area that took units off the stack (StoreSellUI): the grid drops the spent item or shows the count left.
+		if (Item != null && Item.StackCount <= 0 && Manager != null && SlotNumber >= 0 && Manager.InventoryItems[SlotNumber] == Item)
+		{
+			Manager.DelItem(SlotNumber);
+		}
+		else if (Item != null)
+		{
+			UpdateIcon();
+		}
 		// Nothing took the item: the icon goes back where it was.
 		if (this != null && StartParent != null && transform.parent == StartParent)
 		{
@@ -151,7 +162,16 @@ public class ItemObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 			(Item as Item_Skill).SkillView();
 			return;
 		}
-		if (Item.Active && Item.Use())
+		if (!Item.Active)
+		{
+			return;
+		}
+		// An item that picks a target (an ally, a map tile) is spent by FieldSystem.Target once picked.
+		if (FieldSystem.instance != null)
+		{
+			FieldSystem.instance.UseingItemObject = Item;
+		}
+		if (Item.Use())
 		{
 			manager.UseItem(Item);
 		}

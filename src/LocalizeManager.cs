@@ -26,7 +26,8 @@ public class LocalizeManager : MonoBehaviour
 
 	/// <summary>
 	/// The dialogue translation table: the text asset "DialogueLocalize", one line per key, the
-	/// key then one column per language in Languages order, separated by tabs.
+	/// key then one column per language in Languages order, separated by tabs; "\n" in a column is a
+	/// line break.
 	/// </summary>
 	public class DialogueSource
 	{
@@ -53,7 +54,7 @@ public class LocalizeManager : MonoBehaviour
 			int column = SaveManager.NowData.GameOptions.Language + 1;
 			if (Lines.TryGetValue(Key, out string[] found) && column < found.Length)
 			{
-				return found[column];
+				return found[column].Replace("\\n", "\n");
 			}
 			return string.Empty;
 		}

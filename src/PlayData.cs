@@ -549,7 +549,7 @@ public class PlayData
             }
             for (int a = 0; a < TSavedata.Party.Count; a++)
             {
-                CharEquipInven TEMP = CharEquipObject.GetComponentsInChildren<CharEquipInven>()[a];
+                CharEquipInven TEMP = CharEquipObject.GetComponentsInChildren<CharEquipInven>(true)[a];
                 TEMP.Nomanager = true;
                 TEMP.CreateInven(PlayData.TSavedata.Party[a].Equip);
                 TEMP.Info = PlayData.TSavedata.Party[a];

@@ -43,7 +43,7 @@ namespace Game.Tests
 		[Fact]
 		public void CharacterAndSkillReadEveryFieldUnderItsName()
 		{
-			EngineLoop.Reset();
+			Play.Start("Load");
 			Assert.True(GDEDataManager.Init("gdata", false));
 
 			GDECharacterData lian = new GDECharacterData(GDEItemKeys.Character_Lian);

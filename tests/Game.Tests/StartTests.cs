@@ -16,6 +16,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void GameStartEntersTheArk()
+		{
+			// Dialogue boxes of earlier plays are never destroyed through OnDestroy by the engine's reset: let them go.
+			Dialogue.ConversationStartedStatic = null;
+			Dialogue.ConversationOverStatic = null;
+			Dialogue.NextConversationNodeStatic = null;
+			Play play = Play.Start();
+			play.Run("wait 1", "key Space", "wait 1", "call MainSceneScript.GameStart");
+			string shown = play.Run("wait 8", "show");
+			Assert.Contains("FieldMap/Map_Ark_Map(Clone)/Story_Zero", shown);
+			Assert.Contains("DialogueUI/MainText: ???: 루시, 일어나.", shown);
+		}
+
+		[Fact]
 		public void LicenceCheckQuitsTheGame()
 		{
 			Play play = Play.Start();

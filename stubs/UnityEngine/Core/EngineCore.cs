@@ -23,9 +23,21 @@ namespace UnityEngine
 
 		internal static void ResetState()
 		{
+			// The previous run ends as a closed game does: every live object is disabled and destroyed, with its callbacks.
 			foreach (SceneData sd in AllScenes())
 			{
-				foreach (GameObject go in sd.Roots.ToArray()) MarkDestroyed(go);
+				foreach (GameObject go in sd.Roots.ToArray())
+				{
+					try
+					{
+						DestroyNow(go);
+					}
+					catch (Exception e)
+					{
+						Debug.LogException(e);
+					}
+					MarkDestroyed(go);
+				}
 			}
 			Scenes.Clear();
 			ActiveScene = null;

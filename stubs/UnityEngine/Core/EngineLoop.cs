@@ -67,6 +67,17 @@ namespace UnityEngine.Host
 			Resources.ClearCache();
 		}
 
+		// As RegisterPrefab, for a prefab `build` gives all its components: asking it (or a copy) for a part it
+		// lacks gives null, as in Unity, instead of a blank part.
+		public static void RegisterCompletePrefab(string path, Action<GameObject> build)
+		{
+			RegisterPrefab(path, go =>
+			{
+				build(go);
+				go.m_Placeholder = false;
+			});
+		}
+
 		public static void Run(float seconds)
 		{
 			int frames = (int)Math.Round(seconds / FrameTime);

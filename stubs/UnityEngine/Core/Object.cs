@@ -24,7 +24,8 @@ namespace UnityEngine
 
 		internal int InstanceId => m_InstanceId;
 
-		internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed;
+		// A component made with `new` has no native side in Unity and compares equal to null, as a destroyed one does.
+		internal static bool IsNull(Object o) => ReferenceEquals(o, null) || o.m_Destroyed || (o is Component c && c.m_GameObject == null);
 
 		public static bool operator ==(Object a, Object b)
 		{

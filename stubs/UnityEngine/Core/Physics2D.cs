@@ -147,12 +147,16 @@ namespace UnityEngine
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			Dictionary<Collider2D, Rigidbody2D> body = new Dictionary<Collider2D, Rigidbody2D>();
 			foreach (Collider2D c in cols) body[c] = c.attachedRigidbody;
+			// Only pairs with a body can touch, so each collider on a body is tested against the others (a map holds
+			// thousands of still colliders).
 			for (int i = 0; i < cols.Count; i++)
 			{
 				Collider2D a = cols[i];
-				for (int j = i + 1; j < cols.Count; j++)
+				if (body[a] == null) continue;
+				for (int j = 0; j < cols.Count; j++)
 				{
 					Collider2D b = cols[j];
+					if (j == i || (j < i && body[b] != null)) continue;
 					if (!a.isTrigger && !b.isTrigger) continue;
 					Rigidbody2D ra = body[a], rb = body[b];
 					if (ra == null && rb == null) continue;

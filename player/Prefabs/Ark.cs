@@ -1,0 +1,342 @@
+using System;
+using System.Collections.Generic;
+using Dialogical;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Host;
+using UnityEngine.UI;
+
+namespace PlayerHost.Prefabs
+{
+    /// <summary>
+    /// The Ark: the map of FieldMaps_Map_Ark (the hub between runs, with Lucy's room) and the dialogue
+    /// trees its people and objects hold.
+    /// </summary>
+    public static class Ark
+    {
+        public const string MapPath = "FieldMaps/Map_Ark_Map";
+        public const string LabStart = "Prefebs/Ark/LabStartUI";
+        public const string Lab = "Prefebs/Ark/ArkUpgrade";
+        public const string UpgradeButton = "Prefebs/Ark/ArkUpgradeButton";
+        public const string UpgradeLine = "Prefebs/Ark/ArkUpgradeLine";
+        public const string Code = "Prefebs/Ark/UI_Code";
+        public const string ModeSelect = "Prefebs/Ark/UI_ModeSelect";
+        public const string PartySelect = "Prefebs/Ark/StartPartySelect";
+        public const string CharSelect = "Prefebs/Ark/CharacterButton";
+
+        public static void Register()
+        {
+            EngineLoop.RegisterPrefab(MapPath, Map);
+            EngineLoop.RegisterPrefab(LabStart, go =>
+            {
+                StoreUIMain store = go.AddComponent<StoreUIMain>();
+                store.MainMenuButtons = Scenes.Child(go, "MainMenuButtons").transform;
+                store.MainAni = go.AddComponent<Animator>();
+                store.LabUI = Resources.Load<GameObject>(Lab);
+                store.BackNPCImage = Scenes.Child(go, "BackNPC").AddComponent<Image>();
+            });
+            EngineLoop.RegisterPrefab(Lab, go =>
+            {
+                ArkUpgrade lab = go.AddComponent<ArkUpgrade>();
+                lab.UpgradeList = Scenes.Child(go, "UpgradeList").transform;
+                lab.UpgradeButton = Resources.Load<GameObject>(UpgradeButton);
+                lab.Line = Resources.Load<GameObject>(UpgradeLine);
+            });
+            EngineLoop.RegisterPrefab(UpgradeButton, go =>
+            {
+                ArkUpgradeButton button = go.AddComponent<ArkUpgradeButton>();
+                button.NameText = Scenes.Child(go, "Name").AddComponent<TextMeshProUGUI>();
+                button.PriceText = Scenes.Child(go, "Price").AddComponent<TextMeshProUGUI>();
+                button.button = go.AddComponent<Button>();
+                button.Icon = Scenes.Child(go, "Icon").AddComponent<Image>();
+                button.UnlockAni = go.AddComponent<Animator>();
+                button.Skilldata = null;
+                button.item = null;
+            });
+            EngineLoop.RegisterPrefab(UpgradeLine, go => Scenes.Child(go, "Text").AddComponent<TextMeshProUGUI>());
+            EngineLoop.RegisterPrefab(Code, go =>
+            {
+                UI_Code code = go.AddComponent<UI_Code>();
+                code.TextInput = Scenes.Child(go, "TextInput").AddComponent<TMP_InputField>();
+                code.ConfirmButton = Scenes.Child(go, "Confirm").transform;
+            });
+            EngineLoop.RegisterPrefab(ModeSelect, go =>
+            {
+                UI_ModeSelect mode = go.AddComponent<UI_ModeSelect>();
+                mode.MainAni = go.AddComponent<Animator>();
+                mode.HopeAni = Scenes.Child(go, "Hope").AddComponent<Animator>();
+                mode.NomalAni = Scenes.Child(go, "Nomal").AddComponent<Animator>();
+            });
+            EngineLoop.RegisterPrefab(CharSelect, go =>
+            {
+                CharacterButton button = go.AddComponent<CharacterButton>();
+                button.FaceTrans = Scenes.Child(go, "Face").transform;
+                button.Face = null;
+                button.SelectObject = Scenes.Child(go, "Select");
+                button.LockObject = Scenes.Child(go, "LockObject");
+                button.LevelupObject = Scenes.Child(go, "Levelup");
+                button.LevelupObject.SetActive(false);
+                button.Role = Scenes.Child(go, "Role").AddComponent<Image>();
+                GameObject locked = Scenes.Child(go, "Lock");
+                locked.SetActive(false);
+                button.LockImage = locked.AddComponent<Image>();
+                GameObject aura = Scenes.Child(go, "ClearAura");
+                aura.SetActive(false);
+                button.ClearAura = aura.AddComponent<Image>();
+                button.MainFrame = go.AddComponent<Image>();
+            });
+            EngineLoop.RegisterPrefab(PartySelect, PartySelectWindow);
+        }
+
+        /// <summary>The Ark's windows that UIManager opens, as the Field scene holds them.</summary>
+        public static void Field(UIManager ui)
+        {
+            ui.CodeUI = Resources.Load<GameObject>(Code);
+            ui.ModeSelectUI = Resources.Load<GameObject>(ModeSelect);
+            ui.PartyAddUI = Resources.Load<GameObject>(PartySelect);
+        }
+
+        static void PartySelectWindow(GameObject go)
+        {
+            StartPartySelect select = go.AddComponent<StartPartySelect>();
+            select.CharSelect = Resources.Load<GameObject>(CharSelect);
+            select.Align = Scenes.Child(go, "Align").transform;
+            GameObject info = Scenes.Child(go, "Info");
+            select.Name = Scenes.Child(info, "Name").AddComponent<TextMeshProUGUI>();
+            select.Role = Scenes.Child(info, "Role").AddComponent<Image>();
+            select.ClearText = Scenes.Child(info, "ClearText").AddComponent<TextMeshProUGUI>();
+            select.Desc = Scenes.Child(info, "Desc").AddComponent<TextMeshProUGUI>();
+            select.PassiveName = Scenes.Child(info, "PassiveName").AddComponent<TextMeshProUGUI>();
+            select.PassiveImage = Scenes.Child(info, "PassiveImage").AddComponent<Image>();
+            select.InfoAni = info.AddComponent<Animator>();
+            select.InputButton = Scenes.Child(info, "InputButton").AddComponent<Button>();
+            select.Illust = Scenes.Child(info, "Illust").transform;
+            select.IllustView = Scenes.Child(info, "IllustView").transform;
+            select.StartButton = Scenes.Child(go, "StartButton");
+            GameObject saved = Scenes.Child(go, "SavedItem");
+            saved.SetActive(false);
+            select.SavedItem = saved.AddComponent<InventoryManager>();
+            select.SavedItem.Align = Scenes.Child(saved, "Align");
+            GameObject party = Scenes.Child(go, "Selected");
+            select.Selected = new SelectedAlly[3];
+            for (int i = 0; i < select.Selected.Length; i++)
+            {
+                GameObject slot = Scenes.Child(party, "Slot" + i);
+                SelectedAlly ally = slot.AddComponent<SelectedAlly>();
+                ally.FaceImage = Scenes.Child(slot, "Face");
+                ally.Lock = Scenes.Child(slot, "Lock");
+                ally.Lock.SetActive(false);
+                ally.Out = Scenes.Child(slot, "Out");
+                select.Selected[i] = ally;
+            }
+            select.Apll = Scenes.Child(go, "Apply").transform;
+            select.SelectDifficulty = Scenes.Child(go, "SelectDifficulty");
+            select.CasualButton = Scenes.Child(select.SelectDifficulty, "Casual").AddComponent<Image>();
+            select.OriginButton = Scenes.Child(select.SelectDifficulty, "Origin").AddComponent<Image>();
+            select.OriginNButton = Scenes.Child(select.SelectDifficulty, "OriginN").AddComponent<Image>();
+            select.CasualObject = Scenes.Child(select.SelectDifficulty, "CasualInfo");
+            select.ExpertObject = Scenes.Child(select.SelectDifficulty, "ExpertInfo");
+            select.IllustViewAni = Scenes.Child(go, "IllustViewAni").AddComponent<Animator>();
+            select.ModeSelectObject = Scenes.Child(go, "ModeSelect");
+            select.HopeModeView = Scenes.Child(select.ModeSelectObject, "HopeMode");
+            select.NomalModeView = Scenes.Child(select.ModeSelectObject, "NomalMode");
+            // The first party of all is told by Lucy as it is applied.
+            Talk(go, "PartySelectFirst", "Lucy: 같이 가자.");
+        }
+
+        static void Map(GameObject go)
+        {
+            ArkCode ark = go.AddComponent<ArkCode>();
+
+            // The hall: NPCs, lab, vending machine, mirror and the doors to a run.
+            GameObject main = Room(go, "MainArk", "Ark");
+            ark.MainArk = main;
+            GameObject hallDoorPos = Scenes.Child(main, "LucyRoomDoorPos");
+            hallDoorPos.transform.position = new Vector3(0f, 0f, 0f);
+            ark.NPCs = Scenes.Child(main, "NPCs");
+            GameObject miya = Interact(ark.NPCs, "Miya", new Vector3(0f, -3f, 0f), a => a.TalkMiya());
+            ark.MiyaTalk1 = Talk(miya, "MiyaTalk1", "Miya: 어서 와, 루시.");
+            ark.MiyaTalk2 = Talk(Scenes.Child(miya, "Talk2"), "MiyaTalk2", "Miya: 또 왔네.");
+            GameObject azar = Interact(ark.NPCs, "Azar", new Vector3(0f, -6f, 0f), a => a.TalkAzar());
+            ark.AzarTalks = new List<Dialogue> { Talk(azar, "AzarTalk", "Azar: ...") };
+            for (int i = 0; i < 5; i++)
+                ark.UnlockMainNPCList.Add(Scenes.Child(ark.NPCs, "MainNPC" + i));
+            for (int i = 0; i < 3; i++)
+                ark.UnlockQuestNPCList.Add(Scenes.Child(ark.NPCs, "QuestNPC" + i));
+            ark.Rerin = Scenes.Child(main, "Rerin");
+            ark.LabStartUI = Resources.Load<GameObject>(LabStart);
+            Interact(main, "Lab", new Vector3(-3f, 0f, 0f), a => a.Store());
+            // The mirror: Lucy's clothes, the cat costume once it is bought.
+            GameObject mirror = Interact(main, "Mirror", new Vector3(-6f, 0f, 0f), a => a.MainArk.GetComponentInChildren<Mirror>().GetComponent<Dialogue>().Activate());
+            mirror.AddComponent<Mirror>();
+            Talk(mirror, "Mirror", Node("Lucy: 무엇을 입을까?",
+                Option("평상복", "ChangeNomal"),
+                Option("고양이 옷", "ChangeCat", "NeedCat"),
+                Option("그만두기")));
+            GameObject vending = Interact(main, "Vending", new Vector3(-9f, 0f, 0f), a => a.Vending.GetComponent<Dialogue>().Activate());
+            ark.Vending = vending;
+            Vending machine = vending.AddComponent<Vending>();
+            machine.arkcode = ark;
+            Talk(vending, "Vending", Node("Vending: 무엇을 할까?",
+                Option("고양이 옷 (200)", "BuyCatCustome", "NeedTimeMoney"),
+                Option("코드 입력", "arkcodeinput"),
+                Option("그만두기")));
+            ark.HopemodeObject = Scenes.Child(main, "HopemodeObject");
+            ark.Try1Arkobject = Scenes.Child(main, "Try1Ark");
+            ark.Story_7 = Scenes.Child(main, "Story_7");
+            ark.ReturnArkCol = Scenes.Child(main, "ReturnArkCol");
+            ark.GameStartDoor_Start = Interact(main, "GameStartDoor_Start", new Vector3(12f, 0f, 0f), a => a.GoArk());
+            ark.GameStartDoor = Interact(main, "GameStartDoor", new Vector3(12f, 0f, 0f), a => a.GoArk());
+            // The door to the first stage, used once the party is chosen.
+            GameObject stageDoor = Interact(main, "StageDoor", new Vector3(15f, 0f, 0f), a => a.MainArk.GetComponentInChildren<Door>().Trigger());
+            stageDoor.AddComponent<Door>();
+            GameObject hallToRoom = Scenes.Child(main, "DoorToLucyRoom");
+            hallToRoom.transform.position = new Vector3(0f, 5f, 0f);
+
+            // Lucy's room: where each start wakes up.
+            GameObject room = Room(go, "LucyRoom", "LucyRoom");
+            ark.LucyRoom = room;
+            room.transform.position = new Vector3(100f, 0f, 0f);
+            GameObject startPos = Scenes.Child(room, "LucyRoomStartPos");
+            startPos.transform.position = new Vector3(100f, 0f, 0f);
+            ark.LucyRoomStartPos = startPos.transform;
+            ark.LucyRoomIn = Scenes.Child(room, "LucyRoomIn");
+            ark.LucyRoomEventIn = Scenes.Child(room, "LucyRoomEventIn");
+            ark.PrologueLucyRoom = Talk(ark.LucyRoomEventIn, "PrologueLucyRoom", "Lucy: ...여기는 내 방.");
+            LucyRoom lucyRoom = room.AddComponent<LucyRoom>();
+            GameObject roomDoorPos = Scenes.Child(room, "DoorPos");
+            roomDoorPos.transform.position = new Vector3(103f, 0f, 0f);
+            lucyRoom.StartDoor = Scenes.Child(room, "StartDoor");
+            lucyRoom.NomalDoor = Scenes.Child(room, "NomalDoor");
+            foreach (GameObject door in new[] { lucyRoom.StartDoor, lucyRoom.NomalDoor })
+            {
+                door.transform.position = new Vector3(106f, 0f, 0f);
+                Change(door, hallDoorPos.transform, true);
+            }
+            Change(hallToRoom, roomDoorPos.transform, true);
+
+            GameObject lamp = Interact(room, "RoomSwitch", new Vector3(98f, 3f, 0f), a => a.LucyRoom.GetComponentInChildren<RoomSwitch>().Use());
+            RoomSwitch roomSwitch = lamp.AddComponent<RoomSwitch>();
+            roomSwitch.LightAni = lamp.AddComponent<Animator>();
+            roomSwitch.Lamp = Scenes.Child(room, "Lamp").AddComponent<DLight>();
+            roomSwitch.Map = room.GetComponent<StageMapChange>();
+
+            GameObject cut = Scenes.Child(room, "LucyRoomStartAni");
+            CutSceneMain cutScene = cut.AddComponent<CutSceneMain>();
+            cutScene.MainAni = cut.AddComponent<Animator>();
+            cutScene.CameraPos = null;
+            cutScene.PlayerPos = null;
+            cutScene.LastPos = null;
+            cutScene.MyDial = null;
+            cutScene.enabled = false;
+            ark.LucyRoomStartAni = cutScene;
+
+            // The moves the code makes itself.
+            ark.MapChangeLucyRoom = Change(Scenes.Child(main, "MapChangeLucyRoom"), startPos.transform, false);
+            ark.ReturnArkChange = Change(Scenes.Child(main, "ReturnArkChange"), hallDoorPos.transform, false);
+            ark.StageStartMap = Change(Scenes.Child(main, "StageStartMap"), hallDoorPos.transform, false);
+
+            // The prologue of the first start: its last line blurs the screen and ends it.
+            GameObject story = Scenes.Child(go, "Story_Zero");
+            ark.story_0 = story.AddComponent<Story_Zero>();
+            ark.story_0.mydial = Talk(story, "Story_Zero", "???: 루시, 일어나.", "???: 시간이 얼마 남지 않았어.|Blurstart");
+            ark.DemoNotice = Talk(Scenes.Child(go, "DemoNotice"), "DemoNotice", "...");
+        }
+
+        // A room of the Ark: a field map the code switches on and off by its tag.
+        static GameObject Room(GameObject parent, string name, string mapName)
+        {
+            GameObject room = Scenes.Child(parent, name);
+            room.tag = "FieldMap";
+            StageMapChange map = room.AddComponent<StageMapChange>();
+            map.MapName = mapName;
+            map.VisualStage = true;
+            return room;
+        }
+
+        static MapChange Change(GameObject go, Transform target, bool walk)
+        {
+            MapChange change = go.AddComponent<MapChange>();
+            change.TargetPos = target;
+            change.CollMove = walk;
+            change.SetParentMap = null;
+            if (walk)
+            {
+                BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+                box.isTrigger = true;
+            }
+            return change;
+        }
+
+        // An object Lucy uses with E (or a right click) when she stands on it.
+        static GameObject Interact(GameObject parent, string name, Vector3 pos, Action<ArkCode> use)
+        {
+            GameObject go = Scenes.Child(parent, name);
+            go.tag = "EventObject";
+            go.transform.position = pos;
+            BoxCollider2D box = go.AddComponent<BoxCollider2D>();
+            box.isTrigger = true;
+            EventObject eo = go.AddComponent<EventObject>();
+            eo.MainObject = go;
+            eo.SpriteEvent = null;
+            eo.SpriteBlur = null;
+            // The event is copied with the map, so it finds the Ark in play rather than this asset.
+            eo.TargetEvent.AddListener(() => use(UnityEngine.Object.FindObjectOfType<ArkCode>()));
+            return go;
+        }
+
+        // --- dialogue trees in their plainest form: a start node and a chain of lines ---
+
+        internal static Dialogue Talk(GameObject go, string name, params object[] lines)
+        {
+            Dialogue dialogue = go.AddComponent<Dialogue>();
+            dialogue.tree = Tree(name, lines);
+            return dialogue;
+        }
+
+        // A line is "Name: text" (with "|Event" for a message sent when it shows) or a node made by Node.
+        internal static DialogueTree Tree(string name, params object[] lines)
+        {
+            DialogueTree tree = new DialogueTree { name = name };
+            DialogueStartNode start = new DialogueStartNode { title = "Start" };
+            tree.nodes.Add(start);
+            BaseNode last = start;
+            int i = 0;
+            foreach (object line in lines)
+            {
+                DialogueNode node = line as DialogueNode ?? Node((string)line);
+                node.title = name + "_" + i++;
+                tree.nodes.Add(node);
+                if (last == start)
+                    start.options.Add(new DialogueBaseOption { target = node });
+                else
+                    last.options.Add(new DialogueNodeOption { Text = new List<string> { "" }, target = node });
+                last = node;
+            }
+            // A node always has an option: an empty one after the last line ends the talk.
+            if (last.options.Count == 0)
+                last.options.Add(new DialogueNodeOption { Text = new List<string> { "" } });
+            return tree;
+        }
+
+        internal static DialogueNode Node(string line, params DialogueNodeOption[] options)
+        {
+            string[] parts = line.Split('|');
+            DialogueNode node = new DialogueNode
+            {
+                Text = new List<string> { parts[0] },
+                Audio = new List<AudioClip> { null },
+                AudioDelay = new List<float> { 0f },
+            };
+            if (parts.Length > 1)
+                node.localEvent = parts[1];
+            node.options.AddRange(options);
+            return node;
+        }
+
+        internal static DialogueNodeOption Option(string text, string postEvent = "", string preCondition = "")
+        {
+            return new DialogueNodeOption { Text = new List<string> { text }, postEvent = postEvent, preCondition = preCondition };
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using System.IO;
+using System.Text.Json;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Host;
+using UnityEngine.UI;
+
+namespace PlayerHost.Prefabs
+{
+    /// <summary>
+    /// The battle prefabs: the ally battle characters (GDECharacterData.BattleChar), the enemy body every enemy is
+    /// built on and each enemy's BattleObject (GDEEnemyData.BattleObject), and the hand's skill button; only the parts
+    /// the battle code reads, and the texts that show HP, casts and cards.
+    /// </summary>
+    public static class Battle
+    {
+        public const string EnemyObject = "Battle/EnemyObject";
+        public const string SkillButton = "Battle/SkillButton";
+        public const string CardView = "Battle/CardView";
+        public const string TargetMarker = "Battle/TargetSelect";
+        public const string EffectView = "Battle/EffectView";
+
+        public static void Register()
+        {
+            EngineLoop.RegisterPrefab(EnemyObject, Enemy);
+            EngineLoop.RegisterPrefab(SkillButton, Button);
+            // The marker on the character a skill is about to pick; it passes the target keys on.
+            EngineLoop.RegisterPrefab(TargetMarker, go => go.AddComponent<TargetSelect>());
+            // A damage or heal number over a character.
+            EngineLoop.RegisterPrefab(EffectView, go =>
+            {
+                go.AddComponent<EffectView>();
+                Scenes.Child(go, "Text").AddComponent<Text>();
+            });
+            // The card that flies between the deck and the hand.
+            EngineLoop.RegisterPrefab(CardView, go =>
+            {
+                go.AddComponent<CardAniView>();
+                Scenes.Child(go, "Card");
+            });
+            // The paths the game data names for the ally and enemy prefabs.
+            string data = EngineLoop.ResourcesPath == null ? null : Path.Combine(EngineLoop.ResourcesPath, "gdata.json");
+            if (data == null || !File.Exists(data))
+                return;
+            using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(data));
+            foreach (JsonProperty entry in doc.RootElement.EnumerateObject())
+            {
+                if (entry.Value.ValueKind != JsonValueKind.Object || !entry.Value.TryGetProperty("_gdeSchema", out JsonElement schema))
+                    continue;
+                if (schema.GetString() == "Character" && entry.Value.TryGetProperty("BattleChar", out JsonElement battleChar) && battleChar.GetString() is string allyPath && allyPath != "")
+                    EngineLoop.RegisterPrefab(allyPath, Ally);
+                else if (schema.GetString() == "Enemy" && entry.Value.TryGetProperty("BattleObject", out JsonElement battleObject) && battleObject.GetString() is string enemyPath && enemyPath != "")
+                    EngineLoop.RegisterPrefab(enemyPath, BattleObject);
+            }
+        }
+
+        // An ally: its HP bar and text, its picture, its basic skill and the points buffs and numbers rise from.
+        static void Ally(GameObject go)
+        {
+            BattleAlly ally = go.AddComponent<BattleAlly>();
+            UIComponent ui = go.AddComponent<UIComponent>();
+            ally.UI = ui;
+            ui.CharImage = Scenes.Child(go, "CharImage");
+            ui.CharImage.AddComponent<Image>();
+            ui.HP = Scenes.Child(go, "HPBar");
+            ui.HP.AddComponent<Image>();
+            ui.HPText = Scenes.Child(go, "HP").AddComponent<Text>();
+            ui.BuffLayOut = Scenes.Child(go, "Buffs");
+            ally.HPMin = Scenes.Child(go, "HPMin").AddComponent<Image>();
+            ally.TopPos = Scenes.Child(go, "TopPos").transform;
+            GameObject basic = Scenes.Child(go, "BasicSkill");
+            ally.MyBasicSkill = basic.AddComponent<BasicSkill>();
+            ally.MyBasicSkill.MP = Text(basic, "AP");
+            // The three overload marks.
+            ally.OverloadAni = new Animator[3];
+            for (int i = 0; i < 3; i++)
+                ally.OverloadAni[i] = Scenes.Child(go, "Overload" + i).AddComponent<Animator>();
+        }
+
+        // The body every enemy is built on: the picture (with its two mirrors) and the HP and cast badges under the
+        // position object that goes into the battle's MonsterPos.
+        static void Enemy(GameObject go)
+        {
+            BattleEnemy enemy = go.AddComponent<BattleEnemy>();
+            UIComponent ui = go.AddComponent<UIComponent>();
+            enemy.UI = ui;
+            GameObject pos = Scenes.Child(go, "Pos");
+            enemy.PosObject = pos;
+            enemy.CharObject = pos;
+            ui.CharImage = Scenes.Child(pos, "CharImage");
+            ui.CharImage.AddComponent<SpriteRenderer>();
+            ui.CharImage.AddComponent<Animation>();
+            Scenes.Child(ui.CharImage, "Mirror0").AddComponent<SpriteRenderer>();
+            Scenes.Child(ui.CharImage, "Mirror1").AddComponent<SpriteRenderer>();
+            enemy.SpriteCollider = ui.CharImage.AddComponent<BoxCollider2D>();
+            GameObject enemyUI = Scenes.Child(pos, "EnemyUI");
+            enemy.MyUIObject = enemyUI.AddComponent<EnemyUI>();
+            ui.EnemyUIObject = enemyUI;
+            ui.HP = Scenes.Child(enemyUI, "HPBar");
+            ui.HP.AddComponent<Image>();
+            ui.HPText = Scenes.Child(enemyUI, "HP").AddComponent<Text>();
+            ui.BuffLayOut = Scenes.Child(enemyUI, "Buffs");
+            // One countdown badge per action the enemy can queue.
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject badge = Scenes.Child(enemyUI, "Cast" + i);
+                enemy.EnemyTurnCheck.Add(badge.AddComponent<Animator>());
+                Text(badge, "Turn");
+            }
+        }
+
+        // An enemy's look: its picture and the anchors for its head, centre and UI.
+        static void BattleObject(GameObject go)
+        {
+            go.AddComponent<SpriteRenderer>().sprite = Sprite.Create(new Texture2D(200, 200), new Rect(0f, 0f, 200f, 200f), new Vector2(0.5f, 0f), 100f);
+            go.AddComponent<Animation>();
+            EnemyCustom custom = go.AddComponent<EnemyCustom>();
+            custom.Head = Scenes.Child(go, "Head").transform;
+            custom.Center = Scenes.Child(go, "Center").transform;
+            custom.UI = Scenes.Child(go, "UI").transform;
+        }
+
+        // A card of the hand: the tagged holder with its hotkey number, and the card in it (name, AP cost, cast
+        // count) that takes the click.
+        static void Button(GameObject go)
+        {
+            go.tag = "SkillButton";
+            SkillButtonMain main = go.AddComponent<SkillButtonMain>();
+            main.SkillNum = Text(go, "Num");
+            GameObject card = Scenes.Child(go, "Card");
+            SkillButton button = card.AddComponent<SkillButton>();
+            main.Skillbutton = button;
+            button.MainButton = main;
+            button.Name = Text(card, "Name");
+            button.MP = Text(card, "AP");
+            button.Counting = Scenes.Child(card, "Counting");
+            button.CountingText = Text(button.Counting, "Count");
+            button.AutoDelete = Scenes.Child(Scenes.Child(card, "AutoDelete"), "Turns").AddComponent<Text>();
+            button.MainAni = card.AddComponent<Animator>();
+            card.AddComponent<WasteEvent>().Main = main;
+        }
+
+        /// <summary>
+        /// The event at the end of the card's discard animation (SkillButton_Waste): the card leaves the hand.
+        /// </summary>
+        public class WasteEvent : MonoBehaviour
+        {
+            public SkillButtonMain Main;
+            float time;
+
+            void Update()
+            {
+                if (!GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("SkillButton_Waste"))
+                    return;
+                time += Time.deltaTime;
+                if (time >= 0.5f)
+                {
+                    enabled = false;
+                    Main.Waste();
+                }
+            }
+        }
+
+        static TextMeshProUGUI Text(GameObject parent, string name)
+        {
+            return Scenes.Child(parent, name).AddComponent<TextMeshProUGUI>();
+        }
+    }
+}

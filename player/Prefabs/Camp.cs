@@ -1,0 +1,143 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Host;
+using UnityEngine.UI;
+
+namespace PlayerHost.Prefabs
+{
+    /// <summary>
+    /// The camp stage's campfire (Camp, CampFire, the save point, the vending machine) and the windows it opens
+    /// (CampUI, the camp item and identify views), with the parts of each that the code reads.
+    /// </summary>
+    public static class Camp
+    {
+        public const string CampUI = "Prefebs/Camp/CampUI";
+        public const string CampView = "Prefebs/Camp/UI_Camp";
+        public const string IdentifyView = "Prefebs/Camp/UI_IdentifyCamp";
+        public const string CampSD = "GameobjectDatas/Object_CampSDObject_Gameobject";
+        public const string TalkText = "Prefebs/UI/BattleTalkText";
+
+        public static void Register()
+        {
+            // The four camp stages each have their campfire object (FieldObject_Campfire Object..Object4).
+            foreach (string path in new[] { "FieldObject/Campfire_Object", "FieldObject/Campfire_Object2", "FieldObject/Campfire_Object3", "FieldObject/Campfire_Object4" })
+                EngineLoop.RegisterPrefab(path, Campfire);
+
+            // A figure by the fire: the character and its light.
+            EngineLoop.RegisterPrefab(CampSD, go =>
+            {
+                Scenes.Child(go, "Char").AddComponent<SpriteRenderer>();
+                Scenes.Child(go, "Light").AddComponent<SpriteRenderer>();
+            });
+
+            // A speech bubble over a party member (UIManager.BattleTalkTextUI): the camp talk's lines.
+            EngineLoop.RegisterPrefab(TalkText, go =>
+            {
+                go.AddComponent<RectTransform>();
+                BattleText text = go.AddComponent<BattleText>();
+                text.Ptext = Scenes.Child(go, "Text").AddComponent<PrintText>();
+                text.Ptext.gameObject.AddComponent<TextMeshProUGUI>();
+            });
+
+            EngineLoop.RegisterPrefab(CampUI, go =>
+            {
+                go.AddComponent<RectTransform>();
+                global::CampUI ui = go.AddComponent<global::CampUI>();
+                ui.VerticalLayout = Scenes.Child(go, "Buttons").AddComponent<VerticalLayoutGroup>();
+                ui.Button_AddParty = Button(ui.VerticalLayout.gameObject, "AddParty", "Recruit", ui, "PartyAdd");
+                Button(ui.VerticalLayout.gameObject, "Camp", "Use an item", ui, "CampButton");
+                ui.Button_Identify = Button(ui.VerticalLayout.gameObject, "Identify", "Identify", ui, "Identify");
+                ui.Button_End = Button(ui.VerticalLayout.gameObject, "End", "Rest", ui, "HealButton");
+                ui.textColor = Color.white;
+                ui.Campview = Resources.Load<GameObject>(CampView);
+                ui.CampIdentiftUI = Resources.Load<GameObject>(IdentifyView);
+            });
+
+            // The camp item and identify views: the party inventory as slots whose items go to the view (UseScript).
+            EngineLoop.RegisterPrefab(CampView, go =>
+            {
+                UI_Camp view = go.AddComponent<UI_Camp>();
+                view.Inven = Inventory(go, view);
+            });
+            EngineLoop.RegisterPrefab(IdentifyView, go =>
+            {
+                UI_IdentifyCamp view = go.AddComponent<UI_IdentifyCamp>();
+                view.Inven = Inventory(go, view);
+            });
+        }
+
+        static void Campfire(GameObject go)
+        {
+            EventObject ev = go.AddComponent<EventObject>();
+            ev.MainObject = go;
+            CampFire fire = go.AddComponent<CampFire>();
+            global::Camp camp = go.AddComponent<global::Camp>();
+            // Using the campfire (E by it) starts the camp.
+            ev.TargetEvent = new UnityEngine.Events.UnityEvent();
+            ev.TargetEvent.AddListener(fire.Camp);
+
+            camp.PartyPos = new List<Transform>();
+            camp.LucyPos = new List<Transform>();
+            for (int i = 0; i < 4; i++)
+                camp.PartyPos.Add(Scenes.Child(go, "PartyPos" + i).transform);
+            for (int i = 0; i < 2; i++)
+                camp.LucyPos.Add(Scenes.Child(go, "LucyPos" + i).transform);
+            camp.CameraPos = Scenes.Child(go, "CameraPos").transform;
+            camp.CampAni = go.AddComponent<Animator>();
+            camp.ObjectLight_Main = Inactive(go, "ObjectLight_Main");
+            camp.Light1 = Inactive(go, "Light1").AddComponent<DLight>();
+            camp.Light2 = Inactive(go, "Light2").AddComponent<DLight>();
+            camp.EnableObjects = new List<GameObject> { Inactive(go, "CampObjects") };
+            camp.CampEffect = Scenes.Child(go, "CampEffect").AddComponent<StageMapChange>();
+            camp.CampUIObject = Resources.Load<GameObject>(CampUI);
+            camp.HuzUnlock = Scenes.Child(go, "HuzUnlock");
+
+            GameObject vending = Scenes.Child(go, "Vending");
+            vending.AddComponent<Vending>();
+            camp.Vending = vending;
+
+            // The save point: using it asks (Savedial) and saves and quits (SaveAndQuit).
+            GameObject save = Scenes.Child(go, "SaveObject");
+            SaveObject saveObject = save.AddComponent<SaveObject>();
+            saveObject.MyEventObj = save.AddComponent<EventObject>();
+            saveObject.MyEventObj.MainObject = save;
+            saveObject.MyEventObj.TargetEvent = new UnityEngine.Events.UnityEvent();
+            saveObject.MyEventObj.TargetEvent.AddListener(saveObject.Savedial);
+            saveObject.Stop = save.AddComponent<PlayerStop>();
+            saveObject.Stop.enabled = false;
+            saveObject.Save = save.AddComponent<Dialogue>();
+            camp.SaveObject = save;
+        }
+
+        static GameObject Inactive(GameObject parent, string name)
+        {
+            GameObject go = Scenes.Child(parent, name);
+            go.SetActive(false);
+            return go;
+        }
+
+        // The click goes to the copy's window (a field reference, so Instantiate points it at the copy).
+        static ChoiceButton Button(GameObject parent, string name, string label, Component target, string method)
+        {
+            GameObject go = Scenes.Child(parent, name);
+            ChoiceButton button = go.AddComponent<ChoiceButton>();
+            button.text = go.AddComponent<TextMeshProUGUI>();
+            button.text.text = label;
+            button.MyAni = go.AddComponent<Animator>();
+            ItemClick click = go.AddComponent<ItemClick>();
+            click.Target = target;
+            click.Method = method;
+            return button;
+        }
+
+        static InventoryManager Inventory(GameObject go, MonoBehaviour use)
+        {
+            GameObject inven = Scenes.Child(go, "Inven");
+            InventoryManager manager = inven.AddComponent<InventoryManager>();
+            manager.Align = Scenes.Child(inven, "Align");
+            manager.UseScript = use;
+            return manager;
+        }
+    }
+}

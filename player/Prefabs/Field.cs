@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text.Json;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.Host;
+
+namespace PlayerHost.Prefabs
+{
+    /// <summary>
+    /// The field prefabs: each stage's iso tile set (GDEStageData.Tile_Iso), the hex tile the stage map is built of,
+    /// and the field objects of gdata.json's FieldObject entries (Object..Object4) with their EventObject and the event
+    /// component its TargetEvent calls; only the parts the field code reads.
+    /// </summary>
+    public static class Field
+    {
+        public const string HexTilePath = "Field/HexTile";
+
+        // The field object of each FieldObject key: the event component and the method its TargetEvent calls.
+        static readonly Dictionary<string, (Type type, string method)> objects = new Dictionary<string, (Type, string)>
+        {
+            { "O_S_Corpse", (typeof(ShareEvents), nameof(ShareEvents.Skulls_Open)) },
+            { "O_S_Jar", (typeof(ShareEvents), nameof(ShareEvents.Jar_Open)) },
+            { "O_S_F_Jar", (typeof(ShareEvents), nameof(ShareEvents.Jar_Open)) },
+            { "O_S_F_Wagon", (typeof(ShareEvents), nameof(ShareEvents.Wagon_Open)) },
+            { "O_L_Chest", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward)) },
+            { "Objective", (typeof(ShareEvents), nameof(ShareEvents.Objective)) },
+            { "AncientChest", (typeof(StageChest), nameof(StageChest.Open)) },
+            { "F1_Mansion", (typeof(Stage1Events), nameof(Stage1Events.Boss)) },
+        };
+
+        public static void Register()
+        {
+            EngineLoop.RegisterPrefab(HexTilePath, HexTile);
+            string data = EngineLoop.ResourcesPath == null ? null : Path.Combine(EngineLoop.ResourcesPath, "gdata.json");
+            if (data == null || !File.Exists(data))
+                return;
+            using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(data));
+            foreach (JsonProperty entry in doc.RootElement.EnumerateObject())
+            {
+                if (entry.Value.ValueKind != JsonValueKind.Object || !entry.Value.TryGetProperty("_gdeSchema", out JsonElement schema))
+                    continue;
+                if (schema.GetString() == "Stage" && entry.Value.TryGetProperty("Tile_Iso", out JsonElement tiles) && tiles.GetString() is string tilePath && tilePath != "")
+                    EngineLoop.RegisterPrefab(tilePath, TileSet);
+                if (schema.GetString() == "FieldObject" && objects.TryGetValue(entry.Name, out var handler))
+                {
+                    foreach (string field in new[] { "Object", "Object2", "Object3", "Object4" })
+                    {
+                        if (entry.Value.TryGetProperty(field, out JsonElement obj) && obj.GetString() is string objPath && objPath != "")
+                            EngineLoop.RegisterCompletePrefab(objPath, go => FieldObject(go, handler.type, handler.method));
+                    }
+                }
+            }
+        }
+
+        /// <summary>Sets the prefabs the Field scene's StageSystem holds.</summary>
+        public static void Stage(StageSystem stage)
+        {
+            stage.HexTilePrefab = Resources.Load<GameObject>(HexTilePath);
+            // The stage's name, shown as a stage starts.
+            GameObject title = Scenes.Child(stage.gameObject, "StageTitle");
+            stage.MainStageTitleText = title.AddComponent<TMPro.TextMeshProUGUI>();
+            stage.MainStageTitleAni = title.AddComponent<Animator>();
+        }
+
+        static Sprite Blank()
+        {
+            return Sprite.Create(new Texture2D(100, 50), new Rect(0f, 0f, 100f, 50f), new Vector2(0.5f, 0.5f), 100f);
+        }
+
+        static List<Sprite> Blanks(int count)
+        {
+            List<Sprite> list = new List<Sprite>();
+            for (int i = 0; i < count; i++)
+                list.Add(Blank());
+            return list;
+        }
+
+        // ReturnSprite takes twelve edge sprites; the other lists are drawn from at random.
+        static void TileSet(GameObject go)
+        {
+            StageIsoTile set = go.AddComponent<StageIsoTile>();
+            set.Flower = Blank();
+            set.ScrollFront = Blank();
+            set.Base = Blanks(2);
+            set.BaseToBlock = Blanks(12);
+            set.Block = Blanks(2);
+            set.TileDeco = Blanks(2);
+            set.BlockObject = Blanks(2);
+            set.BlockObject_Low = Blanks(2);
+            set.PassObject = Blanks(2);
+            set.TopBlock = Blanks(2);
+            set.TileOption = Blanks(2);
+            set.BlockOption = Blanks(2);
+            set.BlockNonRand = Blanks(2);
+            set.WeekSkew = Blanks(2);
+            set.StrongSkew = Blanks(2);
+            set.GhostDeco = Blanks(2);
+        }
+
+        // A hex of the stage map: hex columns lie 5 apart and rows 3 apart (StageSystem.InstantiateIsometric), so a
+        // 5 x 3 trigger area covers the hex; the player's feet entering it set her map position.
+        static void HexTile(GameObject go)
+        {
+            HexTile hex = go.AddComponent<HexTile>();
+            hex.Ani = go.AddComponent<Animator>();
+            hex.duration = 0.3f;
+            GameObject enter = Scenes.Child(go, "Enter");
+            BoxCollider2D area = enter.AddComponent<BoxCollider2D>();
+            area.size = new Vector2(5f, 3f);
+            area.isTrigger = true;
+            hex.PosEnter = area;
+            hex.enter = enter.AddComponent<PosEnter>();
+        }
+
+        // A field object: tagged EventObject with a trigger area the player stands in, its picture, and the event
+        // component whose method the EventObject's TargetEvent calls.
+        static void FieldObject(GameObject go, Type type, string method)
+        {
+            go.tag = "EventObject";
+            BoxCollider2D area = go.AddComponent<BoxCollider2D>();
+            area.size = new Vector2(3f, 2f);
+            area.isTrigger = true;
+            go.AddComponent<Animator>();
+            EventObject ev = go.AddComponent<EventObject>();
+            GameObject main = Scenes.Child(go, "Main");
+            main.AddComponent<SpriteRenderer>().sprite = Blank();
+            ev.MainObject = main;
+            Component target = go.AddComponent(type);
+            Set(target, "MyEventObj", ev);
+            Set(target, "MapObject", ev);
+            Set(target, "MyEventObject", ev);
+            Calls calls = go.AddComponent<Calls>();
+            calls.Source = ev;
+            calls.Event = nameof(EventObject.TargetEvent);
+            calls.Target = target;
+            calls.Method = method;
+            if (target is StageChest chest)
+            {
+                // Without a key the chest only says so (StageChest.Open plays the object's dialogue).
+                go.AddComponent<Dialogue>().tree = Dialogues.Tree("AncientChest", Dialogues.Say("Locked", "It is locked. A key would open it."));
+                // The chest rolls its tier when the map places it.
+                Calls init = go.AddComponent<Calls>();
+                init.Source = ev;
+                init.Event = nameof(EventObject.TargetInit);
+                init.Target = chest;
+                init.Method = nameof(StageChest.init);
+            }
+        }
+
+        static void Set(Component target, string field, object value)
+        {
+            FieldInfo f = target.GetType().GetField(field);
+            if (f != null && f.FieldType.IsInstanceOfType(value))
+                f.SetValue(target, value);
+        }
+    }
+
+    /// <summary>
+    /// A persistent call of a prefab's UnityEvent (the On Click / TargetEvent entries Unity keeps as target and
+    /// method name): each copy of the prefab calls the method on its own copy of the target.
+    /// </summary>
+    public class Calls : MonoBehaviour
+    {
+        public Component Source;
+        public string Event;
+        public Component Target;
+        public string Method;
+
+        void Awake()
+        {
+            UnityEvent ev = new UnityEvent();
+            ev.AddListener((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), Target, Method));
+            Source.GetType().GetField(Event).SetValue(Source, ev);
+        }
+    }
+}

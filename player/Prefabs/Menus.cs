@@ -1,0 +1,269 @@
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Host;
+using UnityEngine.Video;
+
+namespace PlayerHost.Prefabs
+{
+    /// <summary>
+    /// The menu prefabs: the caution popup, the pause window, the game-over (loop) screen with its loop map and the
+    /// endless scene; only the parts the code reads, with the clicks of their buttons.
+    /// </summary>
+    public static class Menus
+    {
+        public const string Caution = "Menus/PauseCautionWindow";
+        public const string Pause = "Menus/PauseWindow";
+        public const string GameOver = "Menus/GameOverUI";
+        public const string LoopMap = "Menus/LoopMap";
+        public const string Endless = "Menus/EndlessScene";
+        public const string EarlyEnd = "Menus/EarlyEnd";
+        public const string FirstEnding = "Menus/FirstEnding";
+        public const string ClockTower = "Menus/ClockTower";
+        public const string DebugLoad = "Menus/UI_DebugLoadWindow";
+        public const string DebugLoadBox = "Menus/DebugLoadBox";
+        public const string AllItemView = "Menus/AllItemViewUI";
+        public const string AllBuffView = "Menus/AllBuffView";
+
+        public static void Register()
+        {
+            EngineLoop.RegisterPrefab(Caution, go =>
+            {
+                go.AddComponent<PauseCautionWindow>().Desc = Text(go, "Desc");
+                On(Scenes.Child(go, "Apply"), "PauseCautionWindow", "Apply");
+                On(Scenes.Child(go, "Cancel"), "PauseCautionWindow", "Cancel");
+            });
+
+            EngineLoop.RegisterPrefab(Pause, go =>
+            {
+                PauseWindow pause = go.AddComponent<PauseWindow>();
+                pause.Cautionwindow = Resources.Load<GameObject>(Caution);
+                pause.Buttons = new List<OptionButton>();
+                string[] names = { "Continue", "Restart", "CharSelect", "Option", "Quit" };
+                string[] clicks = { "Continue", "Restart", "CharSelect", "OpenGameOption", "QuitGame" };
+                for (int i = 0; i < names.Length; i++)
+                {
+                    GameObject button = Scenes.Child(go, names[i]);
+                    OptionButton option = button.AddComponent<OptionButton>();
+                    option.ButtonAni = button.AddComponent<Animator>();
+                    pause.Buttons.Add(option);
+                    Text(button, "Text").text = names[i];
+                    On(button, "PauseWindow", clicks[i]);
+                }
+            });
+
+            EngineLoop.RegisterPrefab(GameOver, go =>
+            {
+                LoopScript loop = go.AddComponent<LoopScript>();
+                // It waits in the inventory layer, where ArkCode.LucyRoomStart looks for it after Field reloads.
+                loop.OnInven = true;
+                loop.DisableBack = true;
+                loop.IgnorPause = true;
+                // A prefab holds no scene object: the Ark hands itself over when Lucy's room starts.
+                loop.MainArkCode = null;
+                loop.TimeAni = go.AddComponent<Animator>();
+                loop.NumText = Text(go, "NumText");
+                loop.GameoverMessage = Text(go, "GameoverMessage");
+                loop.GameoverMainText = Text(go, "GameoverMainText");
+                loop.loopnum = Text(go, "LoopNum");
+                loop.loopnumplus = Text(go, "LoopNumPlus");
+                loop.NowUseText = Text(go, "NowUseText");
+                GameObject clear = Scenes.Child(go, "Clear");
+                clear.SetActive(false);
+                loop.ClearAni = clear.AddComponent<Animator>();
+                loop.ClearTime = Text(clear, "ClearTime");
+                loop.ClearCanvas = go.AddComponent<CanvasGroup>();
+                loop.LoopMapObject = Resources.Load<GameObject>(LoopMap);
+                loop.Endlessob = Resources.Load<GameObject>(Endless);
+                go.AddComponent<LoopScreenEvents>().Loop = loop;
+            });
+
+            EngineLoop.RegisterPrefab(LoopMap, go =>
+            {
+                GameObject map = Scenes.Child(go, "LoopMap");
+                global::LoopMap loopMap = map.AddComponent<global::LoopMap>();
+                loopMap.Objects = Scenes.Child(map, "Objects").transform;
+                GameObject time = Scenes.Child(go, "TimeObject");
+                Scenes.Child(time, "Clock").AddComponent<Animator>();
+                time.SetActive(false);
+                loopMap.TimeObject = time;
+            });
+
+            EngineLoop.RegisterPrefab(Endless, go =>
+            {
+                EndlessScene endless = go.AddComponent<EndlessScene>();
+                endless.TPro = Text(go, "Text");
+                endless.FirstClearRestartScene = go.AddComponent<VideoPlayer>();
+                endless.render = Scenes.Child(go, "Render").AddComponent<UnityEngine.UI.RawImage>();
+                GameObject last = Scenes.Child(go, "LastScene");
+                last.SetActive(false);
+                endless.LastScene = last;
+            });
+
+            // The endings: placed with Misc.UIInst (PositionSave names the parent).
+            EngineLoop.RegisterPrefab(EarlyEnd, go =>
+            {
+                Place(go, "MainUICanvas");
+                go.AddComponent<global::EarlyEnd>();
+            });
+
+            EngineLoop.RegisterPrefab(FirstEnding, go =>
+            {
+                Place(go, "MainUICanvas");
+                FirstEndingCode ending = go.AddComponent<FirstEndingCode>();
+                ending.MainText = Text(go, "MainText");
+                ending.Fade = go.AddComponent<Animator>();
+                ending.MaxText = "[t0.5]The clock stops.\n[long0.05]Time[lend] runs on.";
+            });
+
+            EngineLoop.RegisterPrefab(ClockTower, go =>
+            {
+                Place(go, "FieldMap");
+                ClockTowerMap tower = go.AddComponent<ClockTowerMap>();
+                tower.ClockAni = Scenes.Child(go, "Clock").AddComponent<Animator>();
+                tower.MainClockTower = go.AddComponent<Animator>();
+                tower.BlackHoleAni = Scenes.Child(go, "BlackHole").AddComponent<Animator>();
+                tower.MaxTimeFloat = 3f;
+                tower.HandParticle = new List<ParticleSystem>();
+                for (int i = 0; i < 2; i++)
+                    tower.HandParticle.Add(Scenes.Child(go, "Hand" + i).AddComponent<ParticleSystem>());
+                // Before the first ending the loop it starts is that ending's text.
+                tower.LoopObject = Resources.Load<GameObject>(FirstEnding);
+            });
+
+            RegisterDebug();
+            RegisterViews();
+        }
+
+        /// <summary>The debug save loader (the "load" cheat): a box per save under Debug/, with its party and stage.</summary>
+        public static void RegisterDebug()
+        {
+            EngineLoop.RegisterPrefab(DebugLoad, go =>
+            {
+                UI_DebugLoadWindow window = go.AddComponent<UI_DebugLoadWindow>();
+                window.DebugLoadBoxs = Resources.Load<GameObject>(DebugLoadBox);
+                window.LoadBoxPos = Scenes.Child(go, "LoadBoxPos").transform;
+            });
+
+            EngineLoop.RegisterPrefab(DebugLoadBox, go =>
+            {
+                global::DebugLoadBox box = go.AddComponent<global::DebugLoadBox>();
+                box.Partys = new List<TextMeshProUGUI>();
+                for (int i = 0; i < 4; i++)
+                    box.Partys.Add(Text(go, "Party" + i));
+                box.Mapname = Text(go, "Mapname");
+                On(Scenes.Child(go, "Load"), "DebugLoadBox", "Load");
+                On(Scenes.Child(go, "Delete"), "DebugLoadBox", "Delete");
+            });
+        }
+
+        /// <summary>DebugScript's views: every item, every buff.</summary>
+        static void RegisterViews()
+        {
+            EngineLoop.RegisterPrefab(AllItemView, go =>
+            {
+                go.AddComponent<UI>();
+                go.AddComponent<InventoryManager>().Align = Scenes.Child(go, "Align");
+            });
+
+            EngineLoop.RegisterPrefab(AllBuffView, go =>
+            {
+                go.AddComponent<UI>();
+                go.AddComponent<global::AllBuffView>().Align = Scenes.Child(go, "Align").transform;
+            });
+        }
+
+        /// <summary>
+        /// The developers' DebugScript with its buttons (ItemCheck, BuffCheck, DebugSkillCheck) and the dialogue F11 plays,
+        /// on the interface canvas.
+        /// </summary>
+        public static void DebugTools(GameObject canvas)
+        {
+            GameObject go = Scenes.Child(canvas, "DebugScript");
+            DebugScript debug = go.AddComponent<DebugScript>();
+            debug.Debug = Scenes.Child(go, "DebugDialogue").AddComponent<Dialogue>();
+            debug.Debug.tree = Dialogues.Tree("Debug", Dialogues.Say("Line0", "*Lucy\nDebug."));
+            foreach (string button in new[] { "ItemCheck", "BuffCheck", "DebugSkillCheck" })
+                On(Scenes.Child(go, button), "DebugScript", button);
+        }
+
+        /// <summary>The On Click entry of a prefab's button: the method of the named component above it, in the copy clicked.</summary>
+        internal static void On(GameObject button, string component, string method)
+        {
+            PrefabClick click = button.AddComponent<PrefabClick>();
+            click.Target = component;
+            click.Method = method;
+        }
+
+        static void Place(GameObject go, string parent)
+        {
+            PositionSave place = go.AddComponent<PositionSave>();
+            place.ParentName = parent;
+            place.Scale = Vector3.one;
+        }
+
+        internal static TextMeshProUGUI Text(GameObject parent, string name)
+        {
+            TextMeshProUGUI text = Scenes.Child(parent, name).AddComponent<TextMeshProUGUI>();
+            text.text = "";
+            return text;
+        }
+    }
+
+    /// <summary>
+    /// The animation events of the loop screen's clips: the farewell text starts once the screen has shown for two
+    /// seconds, and when the loop map sets "End" the player wakes (BedStart) and the screen closes.
+    /// </summary>
+    public class LoopScreenEvents : MonoBehaviour
+    {
+        public LoopScript Loop;
+        float shown;
+        bool typed, woke;
+
+        void Update()
+        {
+            shown += Time.deltaTime;
+            if (!typed && shown >= 2f)
+            {
+                typed = true;
+                Loop.Timerstart();
+            }
+            if (!woke && Loop.TimeAni.GetBool("End"))
+            {
+                woke = true;
+                Loop.BedStart();
+                Loop.Delete();
+            }
+        }
+    }
+
+    /// <summary>
+    /// A prefab button's On Click entry, kept as names as a scene keeps it, so a copy of the prefab calls its own
+    /// component. A button whose OptionButton is off does nothing.
+    /// </summary>
+    public class PrefabClick : MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler
+    {
+        public string Target;
+        public string Method;
+
+        // A prefab's buttons start on; the window's own Start may turn some off.
+        void Awake()
+        {
+            OptionButton button = GetComponent<OptionButton>();
+            if (button != null)
+                button.Interactable = true;
+        }
+
+        public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
+        {
+            OptionButton button = GetComponent<OptionButton>();
+            if (button != null && !button.Interactable)
+                return;
+            System.Type type = Scenes.FindType(Target);
+            Component target = null;
+            for (Transform t = transform; t != null && target == null; t = t.parent)
+                target = System.Linq.Enumerable.FirstOrDefault(t.gameObject.GetComponents(type));
+            target.GetType().GetMethod(Method).Invoke(target, null);
+        }
+    }
+}

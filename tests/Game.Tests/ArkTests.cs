@@ -1,0 +1,225 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameDataEditor;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The Ark between runs: Lucy's room and the hall, its people, the lab, the vending machine, the
+	// mirror, and the mode and party select that start a run.
+	public class ArkTests
+	{
+		// The Field scene as a new process would start it: the dialogue boxes of earlier plays (never destroyed
+		// through OnDestroy by the engine's reset) are let go from Dialogue's static events first.
+		static Play Field(string saveDir = null)
+		{
+			Dialogue.ConversationStartedStatic = null;
+			Dialogue.ConversationOverStatic = null;
+			Dialogue.NextConversationNodeStatic = null;
+			return Play.Start("Field", saveDir);
+		}
+
+		// The first start plays the prologue and ends in Lucy's room.
+		static Play Wake(string saveDir = null)
+		{
+			Play play = Field(saveDir);
+			play.Run("wait 2", "key Space", "wait 0.5", "key Space", "wait 12");
+			return play;
+		}
+
+		[Fact]
+		public void WalkTheArkAndTalk()
+		{
+			Play play = Wake();
+			string room = play.Run("show FieldMap/");
+			Assert.Contains("FieldMap/LucyRoom/StartDoor", room);
+			Assert.DoesNotContain("FieldMap/MainArk", room);
+
+			// Through the door to the hall, down to Miya, E.
+			string hall = play.Run("hold D", "wait 0.7", "release D", "wait 0.5", "show FieldMap/");
+			Assert.Contains("FieldMap/MainArk/NPCs/Miya", hall);
+			Assert.DoesNotContain("FieldMap/LucyRoom", hall);
+			string talk = play.Run("hold S", "wait 0.35", "release S", "wait 0.3", "key E", "wait 1", "show MainText");
+			Assert.Contains("MainText: Miya: 어서 와, 루시.", talk);
+			play.Run("key Space", "wait 1");
+			Assert.True(SaveManager.NowData.MiyaTalk);
+
+			// Back up to Lucy's room and the light switch.
+			string back = play.Run("hold W", "wait 1.2", "release W", "wait 1", "show FieldMap/");
+			Assert.Contains("FieldMap/LucyRoom/RoomSwitch", back);
+			RoomSwitch light = Object.FindObjectOfType<RoomSwitch>();
+			play.Run("hold A", "wait 0.5", "release A", "wait 0.5", "key E", "wait 1");
+			Assert.True(light.LightOut);
+			Assert.False(light.Lamp.LightOn);
+		}
+
+		// A later start (some runs played, the tutorial done), on a save whose fields are set first.
+		static Play Later(int timeMoney = 0, string saveDir = null)
+		{
+			Play first = Field(saveDir);
+			first.Run("wait 0.1");
+			SaveManager.NowData.TryNum = 2;
+			SaveManager.NowData.TutorialEnd = true;
+			SaveManager.NowData.TimeMoney = timeMoney;
+			SaveManager.savemanager.Save();
+			Play later = Field(first.SaveDir);
+			// Lucy wakes: she can move once the room has faded in.
+			later.Run("wait 3");
+			return later;
+		}
+
+		[Fact]
+		public void LaterStartsWakeInLucysRoom()
+		{
+			Play later = Later();
+			string shown = later.Run("show");
+			Assert.Contains("FieldMap/LucyRoom/NomalDoor", shown);
+			Assert.DoesNotContain("MainText: ???", shown);
+			Assert.Contains("MainText: Azar: ...", later.Run("call ArkCode.TalkAzar", "wait 1", "show MainText"));
+		}
+	
+
+		[Fact]
+		public void LabUpgradePaysTimeMoneyAndIsKept()
+		{
+			Play play = Later(timeMoney: 7);
+			string lab = play.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5", "show UpgradeList");
+			Assert.Contains("ArkUpgradeButton(Clone)/Name: Neckless1", lab);
+			Assert.Contains("ArkUpgradeButton(Clone)/Price: 5", lab);
+			string bought = play.Run("click Neckless1", "wait 0.5", "show UnlockWindow");
+			Assert.Contains("Neckless1", bought);
+			Assert.Equal(2, SaveManager.NowData.TimeMoney);
+
+			// The save keeps it: the next visit offers the next necklace instead.
+			Play again = Later(timeMoney: 2, saveDir: play.SaveDir);
+			Assert.Contains("Neckless1", SaveManager.NowData.unlockList.UnlockItems);
+			string next = again.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5", "show UpgradeList");
+			Assert.DoesNotContain("Name: Neckless1", next);
+			Assert.Contains("Name: Neckless2", next);
+		}
+
+		[Fact]
+		public void LabRefusesWithoutTimeMoney()
+		{
+			Play play = Later(timeMoney: 4);
+			string bought = play.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5",
+				"click Neckless1", "wait 0.5", "show");
+			Assert.DoesNotContain("UnlockWindow", bought);
+			Assert.Equal(4, SaveManager.NowData.TimeMoney);
+			Assert.DoesNotContain("Neckless1", SaveManager.NowData.unlockList.UnlockItems);
+		}
+	
+
+		// From Lucy's room to the hall and along it to the vending machine, E.
+		const string ToVending = "hold D|wait 0.7|release D|wait 0.5|hold A|wait 1.05|release A|wait 0.3|key E|wait 1";
+
+		[Fact]
+		public void VendingCodesAndCostume()
+		{
+			Play play = Later(timeMoney: 250);
+			string vending = play.Run((ToVending + "|show ChoiceList").Split('|'));
+			Assert.Contains("ChoiceButton(Clone)/Button/Text: 고양이 옷 (200)", vending);
+
+			// The cat costume, bought with 200 TimeMoney; then the mirror puts it on.
+			play.Run("key Space", "wait 1");
+			Assert.Equal(50, SaveManager.NowData.TimeMoney);
+			Assert.Contains("skin_3", SaveManager.NowData.unlockList.UnlockItems);
+			play.Run("hold D", "wait 0.25", "release D", "wait 0.5", "key E", "wait 1", "key S", "wait 0.2", "key Space", "wait 3");
+			Assert.Equal("skin_3", SaveManager.NowData.LucySkin);
+			Assert.Equal("skin_3", FieldSystem.instance.Playercontrol.Spinedata.initialSkinName);
+
+			// The code machine: a wrong code only tells so, a right one unlocks its item and saves.
+			play.Run("hold A", "wait 0.25", "release A", "wait 0.5", "key E", "wait 1", "key S", "wait 0.2", "key Space", "wait 1");
+			string wrong = play.Run("call TMP_InputField.set_text nothing", "call UI_Code.Check", "wait 0.5", "show ActiveSlot");
+			Assert.Contains("UI_Code(Clone)/ToolTipWindow(Clone)", wrong);
+			Assert.DoesNotContain("UnlockWindow", wrong);
+			string right = play.Run("call TMP_InputField.set_text bluegoguma", "call UI_Code.Check", "wait 0.5", "show ActiveSlot");
+			Assert.Contains("UnlockWindow(Clone)/Desc: SweetPotato", right);
+			Assert.DoesNotContain("UI_Code(Clone)", right);
+			string saved = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
+			Assert.Contains("<SaveedKey>SweetPotato</SaveedKey>", saved);
+			Assert.Contains("<string>bluegoguma</string>", saved);
+		}
+
+		[Fact]
+		public void VendingRefusesTheCostumeWithoutTimeMoney()
+		{
+			Play play = Later(timeMoney: 150);
+			play.Run(ToVending.Split('|'));
+			play.Run("key Space", "wait 1");
+			Assert.Equal(150, SaveManager.NowData.TimeMoney);
+			Assert.DoesNotContain("skin_3", SaveManager.NowData.unlockList.UnlockItems);
+		}
+	
+
+		// A right click on a character of the party select grid (a left one only shows the character).
+		static void Pick(string character)
+		{
+			CharacterButton button = Object.FindObjectsOfType<CharacterButton>()
+				.First(b => b.Face != null && b.Face.name.StartsWith(character + "_"));
+			button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
+		}
+
+		static int[] Slots() => Object.FindObjectOfType<StartPartySelect>().Selected.Select(a => a.CharacterNum).ToArray();
+
+		[Fact]
+		public void ModeAndPartySelectStartARun()
+		{
+			Play play = Later();
+			play.Run("hold D", "wait 0.7", "release D", "wait 0.5");
+			string mode = play.Run("call ArkCode.GoArk", "wait 1", "show ActiveSlot");
+			Assert.Contains("UI_ModeSelect(Clone)", mode);
+			string party = play.Run("call UI_ModeSelect.NomalSelect", "call UI_ModeSelect.PartySelect", "wait 0.5", "show StartPartySelect");
+			Assert.DoesNotContain("UI_ModeSelect(Clone)", party);
+			Assert.Contains("Align/CharacterButton(Clone)/Face/Lian_FaceOriginChar(Clone)", party);
+			Assert.False(SaveManager.NowData.GameOptions.CasualMode);
+
+			Pick("Lian");
+			Pick("Azar");
+			StartPartySelect select = Object.FindObjectOfType<StartPartySelect>();
+			Assert.Equal(new[] { "Lian", "Azar" }, Slots().Select(i => select.Chars[i].Key));
+			play.Run("call StartPartySelect.SelectOriginN", "wait 0.2", "call StartPartySelect.Apply false", "wait 0.5");
+			Assert.Equal(new[] { "Lian", "Azar" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
+			Assert.Equal(2, SaveManager.NowData.GameOptions.Difficulty);
+			Assert.Equal("Lian", PlayData.TSavedata.LastPickChar1);
+
+			// The start door: the first stage, with the starting items (one bread on Expert).
+			string stage = play.Run("call Door.Trigger", "wait 6", "show FieldMap/");
+			Assert.Contains("FieldMap/StageField(Clone)", stage);
+			Assert.DoesNotContain("FieldMap/MainArk", stage);
+			List<string> items = PartyInventory.InvenM.InventoryItems.Where(i => i != null).Select(i => i.itemkey).ToList();
+			Assert.Contains("LucysNecklace", items);
+			Assert.Contains("Item_Key", items);
+			Assert.Equal(1, PartyInventory.InvenM.InventoryItems.First(i => i != null && i.itemkey == "Bread").StackCount);
+		}
+
+		[Fact]
+		public void PartySelectRosterAndLockedPicks()
+		{
+			Play play = Later();
+			play.Run("call ArkCode.GoArk", "wait 1", "call UI_ModeSelect.PartySelect", "wait 0.5");
+			StartPartySelect select = Object.FindObjectOfType<StartPartySelect>();
+			GDEDataManager.GetAllDataKeysBySchema(GDESchemaKeys.Character, out List<string> keys);
+			Assert.Equal(keys.Where(k => !new GDECharacterData(k).Off), select.Chars.Select(c => c.Key));
+			// Locked ones show their lock and no role until the save unlocks them.
+			CharacterButton queen = Object.FindObjectsOfType<CharacterButton>().First(b => b.Face != null && b.Face.name.StartsWith("Queen_"));
+			Assert.True(queen.Lock);
+			Assert.False(queen.Role.gameObject.activeSelf);
+
+			Pick("Queen");
+			Assert.All(Slots(), n => Assert.Equal(-1, n));
+			Pick("Lian");
+			Pick("Lian");
+			Assert.Equal(new[] { "Lian" }, Slots().Where(n => n != -1).Select(n => select.Chars[n].Key));
+			Assert.False(select.Apll.gameObject.activeSelf);
+
+			// The mode select shows the first time only.
+			string again = play.Run("call ArkCode.GoArk", "wait 1", "show MainUICanvas");
+			Assert.DoesNotContain("UI_ModeSelect", again);
+			Assert.Equal(2, Object.FindObjectsOfType<StartPartySelect>().Length);
+		}
+	}
+}

@@ -1,0 +1,131 @@
+using Xunit;
+
+namespace Game.Tests
+{
+	// Battles started from the field: entering, the player turn, the enemy turn, and the end (win or loss).
+	public class BattleTests
+	{
+		// The field with Lian (and Azar) in the party and a battle against QUEUE under way.
+		static Play Battle(string queue, params string[] party)
+		{
+			Play play = Play.Start("Field");
+			foreach (string key in party.Length == 0 ? new[] { "Lian" } : party)
+				play.Run("call FieldSystem.PartyAdd " + key);
+			play.Run("wait 1", "call FieldSystem.BattleStart " + queue + " TestMap", "wait 5");
+			return play;
+		}
+
+		[Fact]
+		public void EnteringShowsTheHandTheHpAndTheEnemyCasts()
+		{
+			Play play = Battle("TestQueue", "Lian", "Azar");
+			string shown = play.Run("show");
+			Assert.Contains("BattleMap/AllyPos/Lian/HP: 40/40", shown);
+			Assert.Contains("BattleMap/AllyPos/Azar/HP: 30/30", shown);
+			Assert.Contains("BattleMap/MonsterPos/E_Slime/EnemyUI/HP: 13", shown);
+			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 3", shown);
+			Assert.Contains("SkillWindow/SkillButton(Clone)/Card/Name: DefultSkill 0", shown);
+			Assert.Contains("BattleActWindow/MP: 99999", shown);
+		}
+
+		[Fact]
+		public void ACardPlayedOnTheMarkedEnemyHitsItAndCostsItsAp()
+		{
+			Play play = Battle("TestQueue");
+			string marked = play.Run("key 1", "wait 0.5", "show TargetSelect3D");
+			Assert.Contains("BattleMap/TargetSelect3D/TargetSelect(Clone)", marked);
+			string shown = play.Run("key E", "wait 4", "show");
+			Assert.Contains("BattleMap/MonsterPos/E_Slime/EnemyUI/HP: 7", shown);
+			Assert.Contains("BattleActWindow/MP: 99998", shown);
+			Assert.DoesNotContain("TargetSelect(Clone)", shown);
+		}
+
+		[Fact]
+		public void ACardCostingMoreApThanLeftIsRefused()
+		{
+			Play play = Play.Start("Field");
+			play.Run("call FieldSystem.PartyAdd Lian", "wait 1", "call PlayData.set_AP 0", "call FieldSystem.BattleStart TestQueue TestMap", "wait 5");
+			Assert.Contains("BattleActWindow/MP: 0", play.Run("show MP"));
+			string shown = play.Run("key 1", "wait 0.5", "key E", "wait 4", "show");
+			Assert.DoesNotContain("TargetSelect(Clone)", shown);
+			Assert.Contains("E_Slime/EnemyUI/HP: 13", shown);
+		}
+
+		[Fact]
+		public void DiscardingRedrawsAndTheBasicSkillAndWaitNeedNoCard()
+		{
+			Play play = Battle("TestQueue");
+			string discarded = play.Run("hold LeftShift", "key 1", "release LeftShift", "wait 2", "show BattleActWindow");
+			Assert.Contains("BattleActWindow/TrashNum: 1", discarded);
+			Assert.Contains("BattleActWindow/DeckNum: 1", discarded);
+			Assert.DoesNotContain("TrashBadge/Num", discarded);
+			Assert.Contains("SkillButton(Clone)/Card/Name: DefultSkill 2", discarded);
+			Assert.Equal(2, discarded.Split("/Card/Name:").Length - 1);
+
+			string basic = play.Run("key F1", "wait 0.5", "key E", "wait 4", "show");
+			Assert.Contains("E_Slime/EnemyUI/HP: 7", basic);
+			Assert.Contains("BattleActWindow/TrashNum: 1", basic);
+
+			string waited = play.Run("click WaitButton", "wait 4", "show WaitBadge");
+			Assert.DoesNotContain("WaitBadge/Num", waited);
+		}
+
+		[Fact]
+		public void AtTheTurnEndTheEnemyCastHitsAndANewRoundStarts()
+		{
+			Play play = Battle("TestQueue_Boss");
+			Assert.Contains("E_TestBoss/EnemyUI/Cast0/Turn: 0", play.Run("show Turn"));
+			string shown = play.Run("key Q", "wait 8", "show");
+			// Allies are not dead at 0 HP or below, only near death.
+			Assert.Contains("BattleMap/AllyPos/Lian/HP: -136/40", shown);
+			Assert.Contains("E_TestBoss/EnemyUI/Cast0/Turn: 0", shown);
+			Assert.DoesNotContain("GameOverUI", shown);
+		}
+
+		[Fact]
+		public void AllAlliesDeadEndsTheRunOnTheGameOverScreen()
+		{
+			Play play = Battle("TestQueue_Boss");
+			string shown = play.Run("key Q", "wait 8", "key Q", "wait 8", "show");
+			Assert.Contains("GameOverUI(Clone)/LoopNum", shown);
+			Assert.DoesNotContain("BattleMap", shown);
+		}
+
+		[Fact]
+		public void AllEnemiesDeadOpensTheRewardAndReturnsToTheField()
+		{
+			Play play = Battle("TestQueue_Weak");
+			string shown = play.Run("key 1", "wait 0.5", "key E", "wait 6", "show");
+			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/Gold/StackText: 15", shown);
+			Assert.DoesNotContain("BattleMap", shown);
+			string taken = play.Run("click GetAll", "wait 1", "show RewardUI");
+			Assert.DoesNotContain("StackText", taken);
+		}
+
+		[Fact]
+		public void ABossWinRecordsTheKillAndOnlyTheLastStagesBossClearsTheRun()
+		{
+			Play play = Battle("TestQueue_WeakBoss");
+			play.Run("key 1", "wait 0.5", "key E", "wait 6");
+			Assert.Contains(SaveManager.NowData.statistics.BossKills, b => b.BossKey == "TestQueue_WeakBoss" && b.KillNum == 1);
+			Assert.False(PlayData.TSavedata.GameClear);
+
+			play.Run("click GetAll", "wait 1");
+			PlayData.TSavedata.StageNum = 5;
+			play.Run("call FieldSystem.BattleStart TestQueue_WeakBoss TestMap", "wait 5", "key 1", "wait 0.5", "key E", "wait 6");
+			Assert.Contains(SaveManager.NowData.statistics.BossKills, b => b.BossKey == "TestQueue_WeakBoss" && b.KillNum == 2);
+			Assert.True(PlayData.TSavedata.GameClear);
+		}
+
+		// Issue 5: the enemy's skill carries S_Heal100Per, whose hit heals the target by 100% of its max HP.
+		[Fact]
+		public void ASkillExtensionChangesTheTargetsHpAsItSays()
+		{
+			Play play = Battle("TestQueue_Ext");
+			string numbers = play.Run("key Q", "wait 1.5", "show EffectView");
+			Assert.Contains("EffectView(Clone)/Text: 9", numbers);
+			Assert.Contains("EffectView(Clone)/Text: 40", numbers);
+			Assert.Contains("BattleMap/AllyPos/Lian/HP: 40/40", play.Run("wait 6", "show HP"));
+		}
+	}
+}

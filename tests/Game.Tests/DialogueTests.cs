@@ -1,0 +1,205 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Host;
+using Xunit;
+
+namespace Game.Tests
+{
+	// Dialogues, journals and collections, the tutorial, unlocks.
+	public class DialogueTests
+	{
+		// The Field scene on a save that has seen the first run: TryNum 1, and the tutorial done or not.
+		static Play Field(bool tutorialDone)
+		{
+			Play first = Start(null);
+			SaveManager.NowData.TryNum = 1;
+			SaveManager.NowData.TutorialEnd = tutorialDone;
+			SaveManager.savemanager.Save();
+			return Start(first.SaveDir);
+		}
+
+		// The dialogue boxes of earlier starts in this process are gone without OnDestroy: their handlers go too.
+		static Play Start(string saveDir, bool debug = false)
+		{
+			Dialogue.ConversationStartedStatic = null;
+			Dialogue.ConversationOverStatic = null;
+			Dialogue.NextConversationNodeStatic = null;
+			UIManager.GetIsdialogue = false;
+			return Play.Start("Field", saveDir, debug);
+		}
+
+		// The tutorial stage's script object, with the clock's dialogue on it, placed as the stage places it.
+		static Play Clock()
+		{
+			Play play = Field(true);
+			play.Run("wait 1");
+			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Field/TutorialTriggers"), FieldSystem.instance.FieldMap.transform);
+			play.Run("wait 0.1");
+			Find("Tutorial_TimeShade").Activate();
+			return play;
+		}
+
+		static Dialogue Find(string tree)
+		{
+			return EngineLoop.LiveObjects().SelectMany(go => go.GetComponents<Dialogue>()).First(d => d.tree != null && d.tree.name == tree);
+		}
+
+		// The tutorial's clock: a conditioned branch, then a line with choices; the one taken calls its method.
+		[Fact]
+		public void DialogueTypesTextAndChoicesCallTheirMethod()
+		{
+			Play play = Clock();
+			string shown = play.Run("wait 2", "show DialogueUI");
+			// English is served from DialogueLocalize; the failed condition skipped its branch and hid its option.
+			Assert.Contains("DialogueUI/MainText: A clock lies in the grass.", shown);
+			Assert.Contains("NameBack/Name: Lucy", shown);
+			Assert.Contains("Button/Text: Take it", shown);
+			Assert.Contains("Button/Text: Leave it", shown);
+			Assert.DoesNotContain("자세히", shown);
+			play.Run("key S", "key W", "wait 0.2", "key E", "wait 2");
+			Assert.True(StageSystem.instance.ClearBoss);
+			Assert.Equal(1, StageSystem.instance.GetObjective);
+			Assert.Contains("MainText: I took the clock.", play.Run("show MainText"));
+			play.Run("key Space", "wait 1");
+			Assert.False(UIManager.GetIsdialogue);
+		}
+
+		[Fact]
+		public void TreeTextStaysWhereNoTranslationAndInKorean()
+		{
+			Play play = Clock();
+			play.Run("wait 2", "key S", "wait 0.2", "key E", "wait 2");
+			// "Leave it" goes through a reference node to "Leave", which has no translation: the tree's own line shows.
+			Assert.Contains("MainText: 나중에 다시 오자.", play.Run("show MainText"));
+			Assert.False(StageSystem.instance.ClearBoss);
+			play.Run("key Space", "wait 1");
+
+			SaveManager.NowData.GameOptions.Language = LocalizeManager.Languages.KOREAN;
+			Find("Tutorial_TimeShade").Activate();
+			string shown = play.Run("wait 2", "show DialogueUI");
+			Assert.Contains("MainText: 풀밭에 시계가 떨어져 있다.", shown);
+			Assert.Contains("Button/Text: 줍는다", shown);
+		}
+
+		// With the tutorial not done and TryNum >= 1, the Field starts the tutorial stage.
+		[Fact]
+		public void TutorialStageStarts()
+		{
+			Play play = Field(false);
+			play.Run("wait 1");
+			Assert.True(PlayData.StoryPart);
+			Assert.True(UIManager.inst.LetterBoxOn);
+			Assert.Equal(GameDataEditor.GDEItemKeys.Stage_StageDemo_Tutorial, StageSystem.instance.StageData.Key);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<TutorialEventsCode>());
+		}
+
+		[Fact]
+		public void TutorialPageShowsOnceAndItsFlagIsSaved()
+		{
+			Play play = Field(true);
+			play.Run("wait 1", "call TutorialSystem.TutorialFlag 5", "wait 0.5");
+			string shown = play.Run("show TutorialObject");
+			Assert.Contains("Text: The map", shown);
+			// Its clear: E (INTERECT) turns the one page off; the same page is not shown again.
+			play.Run("key E", "wait 1");
+			Assert.Empty(UnityEngine.Object.FindObjectsOfType<TutorialObject>());
+			play.Run("call TutorialSystem.TutorialFlag 5", "wait 0.5");
+			Assert.Empty(UnityEngine.Object.FindObjectsOfType<TutorialObject>());
+			SaveManager.savemanager.Save();
+			Start(play.SaveDir);
+			Assert.True(SaveManager.NowData.TutorialFlags[5]);
+		}
+
+		static readonly string[] Records = { "VoiceRecording_0", "Record_1", "Record_2", "Record_3", "Record_4" };
+
+		static void UseJournal(string key)
+		{
+			UI_Journals journals = UIManager.InstantiateActive(Resources.Load<GameObject>("UI/Journals")).GetComponent<UI_Journals>();
+			GameObject slot = new GameObject("Slot");
+			slot.SetActive(false);
+			ItemObject item = slot.AddComponent<ItemObject>();
+			item.Item = ItemBase.GetItem(key);
+			journals.ItemUse(item);
+		}
+
+		// Records picked up count as journals (the fifth unlocks SilverStein); a record plays its voice, the last shows its image.
+		[Fact]
+		public void JournalsCountPlayAndShow()
+		{
+			Play play = Field(true);
+			play.Run("wait 1");
+			foreach (string key in Records)
+				Assert.True(PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(key)));
+			Assert.Equal(5, SaveManager.NowData.Journals);
+			Assert.Contains("Unlocked: Unlock SilverStein.", play.Run("wait 0.5", "show UnlockWindow"));
+
+			UseJournal("VoiceRecording_0");
+			string rec = play.Run("wait 4", "show MainText");
+			Assert.True(rec.Contains("MainText: This is the first record."), rec);
+			play.Run("key Escape", "wait 1");
+			Assert.False(UIManager.GetIsdialogue);
+
+			UseJournal("Record_4");
+			Assert.Contains("JournalImage(Clone)", play.Run("wait 3", "show JournalImage"));
+		}
+
+		[Fact]
+		public void FourRecordsUnlockNothingAndNoneOpensTheEmptyJournal()
+		{
+			Play play = Field(true);
+			play.Run("wait 1");
+			UI_Journals journals = UIManager.InstantiateActive(Resources.Load<GameObject>("UI/Journals")).GetComponent<UI_Journals>();
+			journals.Instanti();
+			Assert.Contains("MainText: No journal found yet.", play.Run("wait 2", "show MainText"));
+			for (int i = 0; i < 4; i++)
+				PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(Records[i]));
+			Assert.DoesNotContain(GameDataEditor.GDEItemKeys.Character_SilverStein, SaveManager.NowData.unlockList.UnlockCharacter);
+		}
+
+		// The collection lists ten characters of the game data, with their names.
+		[Fact]
+		public void CharacterCollectionListsCharacters()
+		{
+			Play play = Field(true);
+			play.Run("wait 1");
+			EngineLoop.LiveObjects().First(g => g.name == "Collections").SetActive(true);
+			string shown = play.Run("wait 0.5", "show CharacterCollection");
+			Assert.Equal(10, shown.Split('\n').Count(l => l.Contains("CharacterCard(Clone)/Name: ")));
+			Assert.Contains("CharacterCard(Clone)/Name: Azar", shown);
+		}
+
+		// An unlock joins its list once, shows its popup and is saved; IsUnlock then lets it in.
+		[Fact]
+		public void UnlockAddsShowsAndSaves()
+		{
+			Play play = Field(true);
+			play.Run("wait 1", "call UnlockWindow.ItemUnlock SweetPotato", "wait 0.5");
+			Assert.True(SaveManager.IsUnlock("SweetPotato"));
+			Assert.Contains("UnlockWindow(Clone)/Title", play.Run("show UnlockWindow(Clone)/Title"));
+			// Known already: no second popup, unless forced (an item given by a code).
+			play.Run("call UnlockWindow.ItemUnlock SweetPotato", "wait 0.5");
+			Assert.Single(UnityEngine.Object.FindObjectsOfType<UnlockWindow>());
+			play.Run("call UnlockWindow.ItemUnlock SweetPotato true", "wait 0.5");
+			Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<UnlockWindow>().Length);
+			Assert.Single(SaveManager.NowData.unlockList.UnlockItems, "SweetPotato");
+			UnlockWindow.Unlock("Unlock_Huz", SaveManager.NowData.unlockList.UnlockCharacter, "Queen", true, true);
+			UnlockWindow.Unlock("Unlock_Huz", SaveManager.NowData.unlockList.UnlockCharacter, "Queen", true, true);
+			Assert.Single(SaveManager.NowData.unlockList.UnlockCharacter, "Queen");
+			Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<UnlockWindow>().Length);
+
+			Start(play.SaveDir);
+			Assert.True(SaveManager.IsUnlock("Queen", SaveManager.NowData.unlockList.UnlockCharacter));
+			Assert.True(SaveManager.IsUnlock("SweetPotato"));
+		}
+
+		[Fact]
+		public void DebugModeShowsNoTutorialPage()
+		{
+			Play play = Start(null, true);
+			play.Run("wait 1", "call TutorialSystem.TutorialFlag 5", "wait 0.5");
+			Assert.Empty(UnityEngine.Object.FindObjectsOfType<TutorialObject>());
+			Assert.False(SaveManager.NowData.TutorialFlags[5]);
+		}
+	}
+}

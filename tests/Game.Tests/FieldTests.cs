@@ -1,0 +1,201 @@
+using System;
+using System.Linq;
+using GameDataEditor;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The stage map of a run: building it, walking it, its objects and loot, and going on to the next stage.
+	public class FieldTests
+	{
+		// A run's first stage, its intro played out. The scene's start resets the run's data within its first second, so
+		// the party joins after it; debug mode keeps the first-time tutorials from stopping the player.
+		static Play Stage()
+		{
+			Play play = Play.Start("Field", debug: true);
+			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 5");
+			return play;
+		}
+
+		static MapTile Find<T>() where T : TileType
+		{
+			return StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is T);
+		}
+
+		// Walks with held keys, a tenth of a second at a time, until the player stands on the tile (a monster's tile
+		// leaves the map's events as its battle starts).
+		static void Walk(Play play, MapTile target)
+		{
+			for (int i = 0; i < 200 && StageSystem.instance.PlayerPos != target.Pos && StageSystem.instance.Map.EventTileList.Contains(target); i++)
+			{
+				Vector3 d = target.HexTileComponent.transform.position - StageSystem.instance.Player.transform.position;
+				string key = Math.Abs(d.x) > 1f ? (d.x > 0 ? "D" : "A") : (d.y > 0 ? "W" : "S");
+				play.Run("hold " + key, "wait 0.1", "release " + key);
+			}
+			play.Run("wait 0.2");
+		}
+
+		// Puts the player on the tile, as a teleport does; walls do not hold her here, so a walk there could cross a
+		// monster's tile on the way.
+		static void Stand(Play play, MapTile target)
+		{
+			StageSystem.instance.Player.transform.position = target.HexTileComponent.transform.position;
+			play.Run("wait 0.5");
+			Assert.Equal(target.Pos, StageSystem.instance.PlayerPos);
+		}
+
+		static int Revealed(Play play)
+		{
+			return play.Run("show MiniMap/").Split('\n').Count(l => l.StartsWith("MiniMap/HexTilePrefab"));
+		}
+
+		[Fact]
+		public void WalkingTheMapLiftsTheFogAndAMonsterTileStartsABattle()
+		{
+			Play play = Stage();
+			Vector2 start = StageSystem.instance.PlayerPos;
+			Assert.IsType<TileTypes.Start>(StageSystem.instance.Map.MapObject[(int)start.x, (int)start.y].Info.Type);
+			int before = Revealed(play);
+			Assert.True(before > 0);
+
+			play.Run("hold D", "wait 1", "release D", "wait 0.2");
+			Assert.NotEqual(start, StageSystem.instance.PlayerPos);
+			Assert.True(Revealed(play) > before);
+
+			play.Run("key M", "wait 0.2");
+			Assert.True(FieldSystem.instance.MiniMap.MapMode);
+			play.Run("key M", "wait 0.2");
+			Assert.False(FieldSystem.instance.MiniMap.MapMode);
+
+			MapTile monster = Find<TileTypes.Monster>();
+			Walk(play, monster);
+			Assert.DoesNotContain(monster, StageSystem.instance.Map.EventTileList);
+			Assert.Contains(PlayData.BattleQueue, StageSystem.instance.StageData.FieldEnemy.Select(q => q.Key));
+			Assert.IsType<TileTypes.Road>(monster.Info.Type);
+		}
+	
+		[Fact]
+		public void OpeningAWagonGivesItsLootAndTheLockedChestTakesTheKey()
+		{
+			Play play = Stage();
+			MapTile wagon = Find<TileTypes.Event>();
+			Stand(play, wagon);
+			play.Run("key E", "wait 1");
+			Assert.True(wagon.TileEventObject.BUseless);
+			Assert.True(wagon.Info.Type.Eventend);
+			string reward = play.Run("show RewardUI");
+			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/", reward);
+			int gold = PlayData.Gold, items = PlayData.TSavedata.Inventory.Count(i => i != null);
+			play.Run("click GetAll", "wait 0.5");
+			Assert.True(PlayData.Gold > gold || PlayData.TSavedata.Inventory.Count(i => i != null) > items);
+
+			// The ancient chest takes the run's one key; with none left, a second try is refused.
+			MapTile chest = Find<TileTypes.ItemEvent>();
+			Stand(play, chest);
+			play.Run("key E", "wait 1");
+			Assert.True(chest.TileEventObject.BUseless);
+			Assert.Equal(0, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Misc_Item_Key));
+			Assert.Contains("Potion", play.Run("show RewardUI"));
+		}
+
+		[Fact]
+		public void ALockedChestWithoutAKeyStaysShut()
+		{
+			Play play = Stage();
+			PartyInventory.InvenM.DelItem(GDEItemKeys.Item_Misc_Item_Key, 1);
+			MapTile chest = Find<TileTypes.ItemEvent>();
+			Stand(play, chest);
+			play.Run("key E", "wait 1");
+			Assert.False(chest.TileEventObject.BUseless);
+			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
+		}
+
+		[Fact]
+		public void TheBossClearsTheStageAndTheCampLeadsToTheNextStage()
+		{
+			Play play = Stage();
+			MapTile boss = Find<TileTypes.Boss>();
+			Stand(play, boss);
+			play.Run("key E", "wait 1");
+			Assert.Contains(PlayData.BattleQueue, StageSystem.instance.StageData.Bosses.Select(q => q.Key));
+			Assert.False(StageSystem.instance.ClearMap);
+
+			// The boss won (the battle's part), the way back opens and leads to the camp, then on to the next stage.
+			play.Run("call Stage1Events.Clearboss", "wait 0.2");
+			Assert.True(StageSystem.instance.ClearMap);
+			play.Run("call FieldSystem.ReturnArkButton", "wait 3");
+			Assert.Equal(1, PlayData.TSavedata.StageNum);
+			Assert.Equal(GDEItemKeys.Stage_Stage_Camp, StageSystem.instance.StageData.Key);
+			Assert.Contains("Campfire_Object", play.Run("show FieldMap"));
+			play.Run("call Camp.NextMap", "wait 5");
+			Assert.Equal(GDEItemKeys.Stage_Stage1_2, StageSystem.instance.StageData.Key);
+			Assert.IsType<TileTypes.Start>(StageSystem.instance.Map.MapObject[(int)StageSystem.instance.PlayerPos.x, (int)StageSystem.instance.PlayerPos.y].Info.Type);
+		}
+	
+		// The generator's promises: a border two tiles deep around the map, no event left at (0,0), and every event reachable from the
+		// start (the store and hidden wall of later stages included).
+		[Fact]
+		public void GeneratedMapsAreWalledAndEveryEventIsReachable()
+		{
+			Play play = Stage();
+			foreach (string key in new[] { GDEItemKeys.Stage_Stage1_1, GDEItemKeys.Stage_Stage1_2 })
+			{
+				if (key == GDEItemKeys.Stage_Stage1_2)
+				{
+					PlayData.TSavedata.StageNum = 1;
+					play.Run("call FieldSystem.StageStart " + key, "wait 0.1");
+				}
+				HexMap map = StageSystem.instance.Map;
+				Assert.Equal(key, map.StageData.Key);
+				for (int x = 0; x < map.Size.x; x++)
+				{
+					for (int y = 0; y < map.Size.y; y++)
+					{
+						if (x <= 1 || x >= map.Size.x - 2 || y <= 1 || y >= map.Size.y - 2)
+							Assert.IsType<TileTypes.Border>(map.MapObject[x, y].Info.Type);
+					}
+				}
+				Assert.Equal(map.StageData.EnemyNum, map.EventTileList.Count(t => t.Info.Type is TileTypes.Monster));
+				foreach (MapTile tile in map.EventTileList)
+				{
+					Assert.NotEqual(Vector2.zero, tile.Pos);
+					if (tile != map.StartTile && !(tile.Info.Type is TileTypes.HiddenWall))
+						Assert.True(HexGenerator.Path(map.StartTile.Pos, tile.Pos, map), tile.Info.Type + " at " + tile.Pos);
+				}
+			}
+			Assert.Contains(StageSystem.instance.Map.EventTileList, t => t.Info.Type is TileTypes.Store);
+		}
+
+		// Sight reaches three steps: at the start only tiles that close are out of the fog, and walking lifts more.
+		[Fact]
+		public void FogLiftsOnlyWithinSight()
+		{
+			Play play = Stage();
+			HexMap map = StageSystem.instance.Map;
+			Vector2 start = StageSystem.instance.PlayerPos;
+			foreach (MapTile tile in map.MapObject)
+			{
+				if (tile.HexTileComponent.On)
+					Assert.True(MapTile.Distance(start, tile.Pos) <= 3, tile.Pos + " is lit");
+			}
+			MapTile far = map.EventTileList.First(t => t.Info.Type is TileTypes.Boss);
+			Assert.False(far.HexTileComponent.On);
+		}
+
+		// A reward table rolls its amount from x up to y, y itself left out: R_Golds (20 to 40 gold at 100%) gives 20 to 39.
+		[Fact]
+		public void RewardRollsStayInTheirRange()
+		{
+			Play play = Stage();
+			for (int i = 0; i < 10; i++)
+			{
+				InventoryManager.Reward(GDEItemKeys.Reward_R_Golds);
+				string shown = play.Run("wait 0.1", "show RewardUI(Clone)/Align");
+				string amount = shown.Split('\n').Single(l => l.Contains("Gold/StackText: ")).Split(": ")[1];
+				Assert.InRange(int.Parse(amount), 20, 39);
+				play.Run("click GetAll", "wait 0.3");
+			}
+		}
+	}
+}

@@ -1,0 +1,266 @@
+using System.IO;
+using Xunit;
+
+namespace Game.Tests
+{
+	// Options, pause, game over with the loop restart, and the endings.
+	public class MenuTests
+	{
+		static readonly string[] OpenSound = { "wait 1", "key Space", "wait 0.5", "call MainSceneScript.Option", "wait 0.5", "click MainOptions/Button0", "wait 0.1" };
+
+		[Fact]
+		public void OptionsAppliedFromTheTitleAreKeptForTheNextStart()
+		{
+			Play play = Play.Start();
+			play.Run(OpenSound);
+			play.Run("click SoundOptions/Option0/Prev", "click SoundOptions/Option1/Next", "wait 0.1", "click SoundOptions/Apply", "wait 0.1");
+			play.Run("key Escape", "wait 0.1", "key Escape", "wait 0.5");
+			Assert.Equal("", play.Run("show OptionSetting"));
+			Assert.Contains("<SoundMainVolume>80<", File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav")));
+
+			Play again = Play.Start("Main", play.SaveDir);
+			string shown = again.Run(OpenSound);
+			shown = again.Run("show SoundOptions/Option");
+			Assert.Contains("Option0/Value: 80", shown);
+			Assert.Contains("Option1/Value: 80", shown);
+			Assert.Contains("Option2/Value: 100", shown);
+		}
+
+		[Fact]
+		public void LanguageChangesAtOnceAndSaveDeleteAsksFirst()
+		{
+			Play play = Play.Start();
+			play.Run("wait 1", "key Space", "wait 0.5", "call MainSceneScript.Option", "wait 0.5", "click MainOptions/Button2", "wait 0.1");
+			string before = I2.Loc.LocalizationManager.CurrentLanguage;
+			play.Run("click GamePlayOptions/Option0/Next", "wait 0.1");
+			Assert.NotEqual(before, I2.Loc.LocalizationManager.CurrentLanguage);
+
+			Assert.Contains("SaveDeleteCheck", play.Run("click GamePlayOptions/SaveDelete", "show PauseCautionWindow"));
+			play.Run("click PauseCautionWindow(Clone)/Cancel", "wait 0.1");
+			Assert.Equal("", play.Run("show PauseCautionWindow"));
+			Assert.False(play.Quit);
+			play.Run("click GamePlayOptions/SaveDelete", "click PauseCautionWindow(Clone)/Apply", "wait 0.1");
+			Assert.True(play.Quit);
+		}
+
+		[Fact]
+		public void EscapeLeavesAnOptionPanelWithoutApplying()
+		{
+			Play play = Play.Start();
+			play.Run(OpenSound);
+			play.Run("click SoundOptions/Option0/Prev", "click SoundOptions/Option0/Prev", "wait 0.1");
+			Assert.Contains("Option0/Value: 70", play.Run("show SoundOptions/Option0/Value"));
+			play.Run("key Escape", "wait 0.1");
+			Assert.Equal("", play.Run("show SoundOptions"));
+			Assert.Contains("OptionSetting/MainOptions", play.Run("show MainOptions"));
+			play.Run("click MainOptions/Button0", "wait 0.1");
+			Assert.Contains("Option0/Value: 90", play.Run("show SoundOptions/Option0/Value"));
+		}
+	
+		// A field start after some tries, with the tutorial done and the loop film seen.
+		static Play FieldAfterTries(int tries)
+		{
+			Play title = Play.Start();
+			string save = Path.Combine(title.SaveDir, "Save1.sav");
+			string xml = File.ReadAllText(save).Replace("<TryNum>0</TryNum>", "<TryNum>" + tries + "</TryNum>")
+				.Replace("<TutorialEnd>false</TutorialEnd>", "<TutorialEnd>true</TutorialEnd>").Replace("<ViewLoop>false</ViewLoop>", "<ViewLoop>true</ViewLoop>")
+				.Replace("<ModeSelectView>false</ModeSelectView>", "<ModeSelectView>true</ModeSelectView>");
+			File.WriteAllText(save, xml);
+			// A game quit with the options open leaves this static set in the test process; a new game starts without it.
+			UIManager.MainOptionOut = false;
+			Play play = Play.Start("Field", title.SaveDir);
+			play.Run("wait 3");
+			return play;
+		}
+
+		static int TryNum(Play play)
+		{
+			string xml = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
+			int at = xml.IndexOf("<TryNum>") + "<TryNum>".Length;
+			return int.Parse(xml.Substring(at, xml.IndexOf("</TryNum>") - at));
+		}
+
+		[Fact]
+		public void EscapeOpensThePauseMenuButNotInAFade()
+		{
+			Play play = FieldAfterTries(1);
+			play.Run("call UIManager.ForceFadeOut", "key Escape", "wait 0.2");
+			Assert.Equal("", play.Run("show PauseWindow"));
+			play.Run("call UIManager.ForceFadeIn", "key Escape", "wait 0.2");
+			Assert.Contains("PauseWindow(Clone)/Continue", play.Run("show PauseWindow"));
+			play.Run("click PauseWindow(Clone)/Continue", "wait 0.1");
+			Assert.Equal("", play.Run("show PauseWindow"));
+
+			play.Run("key Escape", "wait 0.2", "click PauseWindow(Clone)/Option", "wait 0.5");
+			Assert.Contains("OptionSetting/MainOptions", play.Run("show MainOptions"));
+			play.Run("key Escape", "wait 0.2");
+			play.Run("click PauseWindow(Clone)/Quit", "wait 0.1");
+			Assert.True(play.Quit);
+		}
+
+		// Picks the first two companions in the Ark's party select, starts the stage and opens the pause menu
+		// (the stage's first tutorials close with the first Escapes).
+		static void RunWithPickedParty(Play play)
+		{
+			play.Run("call ArkCode.GoArk", "wait 1", "call StartPartySelect.InfoView 0", "call StartPartySelect.Select",
+				"call StartPartySelect.InfoView 1", "call StartPartySelect.Select", "call StartPartySelect.Apply false", "wait 0.5",
+				"call FieldSystem.StageStart", "wait 0.5");
+			for (int i = 0; i < 5 && play.Run("show PauseWindow(Clone)/Restart") == ""; i++)
+				play.Run("key Escape", "wait 0.3");
+		}
+
+		[Fact]
+		public void QuickRestartRepicksTheLastPartyAndStartsTheNextLoop()
+		{
+			Play play = FieldAfterTries(2);
+			RunWithPickedParty(play);
+			play.Run("click PauseWindow(Clone)/Restart");
+			Assert.Contains("QuickRestart_Msg", play.Run("show PauseCautionWindow"));
+			play.Run("click PauseCautionWindow(Clone)/Apply", "wait 3");
+			Assert.Equal(3, TryNum(play));
+			string shown = play.Run("show GameOverUI");
+			Assert.Contains("LoopNum: 501", shown);
+			Assert.Contains("LoopNumPlus: 502", shown);
+			Assert.Equal(new[] { "Azar", "Control" }, PlayData.TSavedata.Party.ConvertAll(c => c.KeyData));
+			Assert.Contains("FieldAllyAlign/AllyWindow(Clone)/Face/Control_FaceOriginChar", play.Run("show FieldAllyAlign"));
+		}
+
+		[Fact]
+		public void QuickRestartIsOffBeforeTheSecondTry()
+		{
+			Play play = FieldAfterTries(1);
+			RunWithPickedParty(play);
+			Assert.Contains("PauseWindow(Clone)/Restart", play.Run("show PauseWindow"));
+			play.Run("click PauseWindow(Clone)/Restart");
+			Assert.Equal("", play.Run("show PauseCautionWindow"));
+			Assert.Equal(1, TryNum(play));
+		}
+
+		[Fact]
+		public void CharacterSelectEndsTheLoopAndWakesInLucysRoom()
+		{
+			Play play = FieldAfterTries(1);
+			// A run has started: one member, so the first Escape shows the one-time message.
+			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 0.5");
+			play.Run("key Escape", "wait 0.3", "key Escape", "wait 0.3", "key Escape", "wait 0.3");
+			play.Run("click PauseWindow(Clone)/CharSelect");
+			Assert.Contains("QuickRestart_Msg", play.Run("show PauseCautionWindow"));
+			play.Run("click PauseCautionWindow(Clone)/Apply", "wait 1");
+			Assert.Equal(2, TryNum(play));
+			string shown = play.Run("show GameOverUI");
+			Assert.Contains("LoopNum: 500", shown);
+			Assert.Contains("LoopNumPlus: 501", shown);
+			Assert.Contains("NumText: End Time", shown);
+			play.Run("wait 8");
+			Assert.Contains("NowUseText: UI/Gameover/GameoverText_", play.Run("show NowUseText"));
+			Assert.Contains("LoopMap(Clone)", play.Run("wait 1", "show LoopMap"));
+			play.Run("wait 8");
+			Assert.Equal("", play.Run("show GameOverUI"));
+			Assert.Contains("FieldMap/LucyRoom/LucyRoomStartAni", play.Run("show LucyRoom"));
+		}
+
+		static string Saved(Play play, string field)
+		{
+			string xml = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
+			int at = xml.IndexOf("<" + field + ">") + field.Length + 2;
+			return xml.Substring(at, xml.IndexOf("</" + field + ">") - at);
+		}
+
+		static readonly string[] ClockTowerToTop = { "call Misc.UIInst Menus/ClockTower", "call ClockTowerMap.ClockTowerStart", "wait 4.2", "hold E", "wait 2.2" };
+
+		[Fact]
+		public void ClockTowerLeadsToTheFirstEndingAndTheEndlessScene()
+		{
+			Play play = FieldAfterTries(1);
+			play.Run(ClockTowerToTop);
+			play.Run("key Q", "release E", "wait 2.5");
+			Assert.Equal("", play.Run("show ClockTower(Clone)"));
+			Assert.Contains("MainText: The clock stops.\\nTime runs on.", play.Run("wait 4", "show FirstEnding(Clone)/MainText"));
+			string loop = play.Run("wait 2", "show GameOverUI");
+			Assert.Contains("LoopNumPlus: 501", loop);
+			Assert.Equal("1", Saved(play, "MainStoryProgress"));
+			Assert.Equal(2, TryNum(play));
+
+			Assert.Contains("EndlessScene(Clone)", play.Run("wait 18", "show EndlessScene"));
+			Assert.Equal("2", Saved(play, "MainStoryProgress"));
+			play.Run("wait 5", "key Space");
+			Assert.False(play.Quit);
+			play.Run("wait 9", "key Space");
+			Assert.True(play.Quit);
+		}
+
+		[Fact]
+		public void ClockTowerTakesQOnlyAtTopSpeed()
+		{
+			Play play = FieldAfterTries(1);
+			// E is not read while the tower's start plays, and Q not before the top speed.
+			play.Run("call Misc.UIInst Menus/ClockTower", "call ClockTowerMap.ClockTowerStart", "hold E", "wait 3", "release E", "wait 1.2", "hold E", "wait 1");
+			play.Run("key Q", "release E", "wait 3");
+			Assert.Contains("FieldMap/ClockTower(Clone)", play.Run("show ClockTower(Clone)"));
+			Assert.Equal("", play.Run("show FirstEnding"));
+		}
+
+		[Fact]
+		public void ClockTowerAfterTheFirstEndingRestartsTheLoop()
+		{
+			Play title = Play.Start();
+			string save = Path.Combine(title.SaveDir, "Save1.sav");
+			File.WriteAllText(save, File.ReadAllText(save).Replace("<MainStoryProgress>0</MainStoryProgress>", "<MainStoryProgress>2</MainStoryProgress>")
+				.Replace("<TryNum>0</TryNum>", "<TryNum>1</TryNum>").Replace("<TutorialEnd>false</TutorialEnd>", "<TutorialEnd>true</TutorialEnd>"));
+			Play play = Play.Start("Field", title.SaveDir);
+			play.Run("wait 3");
+			play.Run(ClockTowerToTop);
+			play.Run("key Q", "release E", "wait 3");
+			Assert.Equal("", play.Run("show FirstEnding"));
+			Assert.Contains("LoopNumPlus: 501", play.Run("show GameOverUI"));
+			Assert.Equal(2, TryNum(play));
+			Assert.Equal("2", Saved(play, "MainStoryProgress"));
+		}
+
+		[Fact]
+		public void EarlyClearDeletesTheRunAndLoopsBackOnAKey()
+		{
+			Play play = FieldAfterTries(1);
+			RunWithPickedParty(play);
+			play.Run("key Escape", "call SaveManager.ProgressOneSave");
+			Assert.True(File.Exists(Path.Combine(play.SaveDir, "Save0.sav")));
+			play.Run("call Misc.UIInst Menus/EarlyEnd", "call EarlyEnd.Clear", "wait 1");
+			Assert.False(File.Exists(Path.Combine(play.SaveDir, "Save0.sav")));
+			Assert.Equal(2, TryNum(play));
+			Assert.Contains("GameOverUI(Clone)/Clear/ClearTime: End Time", play.Run("show GameOverUI"));
+			// Keys are not read in the first four seconds.
+			play.Run("key Space", "wait 1");
+			Assert.Contains("GameOverUI(Clone)/Clear", play.Run("show GameOverUI(Clone)/Clear"));
+			play.Run("wait 3", "key Space", "wait 1");
+			Assert.Equal("", play.Run("show GameOverUI(Clone)/Clear"));
+			Assert.Contains("LoopMap(Clone)", play.Run("show LoopMap"));
+			Assert.Contains("FieldMap/LucyRoom/LucyRoomStartAni", play.Run("wait 8", "show LucyRoom"));
+		}
+
+		static string CharStats(Play play, string key)
+		{
+			string xml = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
+			int at = xml.IndexOf("<CharKey>" + key + "</CharKey>");
+			return at < 0 ? "" : System.Text.RegularExpressions.Regex.Replace(xml.Substring(at, xml.IndexOf("</Statistics_Character>", at) - at), "\\s+", "");
+		}
+
+		[Fact]
+		public void ClearsAreCountedPerCharacterAndDifficulty()
+		{
+			Play play = FieldAfterTries(1);
+			RunWithPickedParty(play);
+			play.Run("call SaveManager.ClearUnlock", "call SaveManager.Save");
+			Assert.Contains("<NomalClear>1</NomalClear><ExpertClear>0</ExpertClear>", CharStats(play, "Azar"));
+			Assert.Contains("<NomalClear>1</NomalClear>", CharStats(play, "Control"));
+			Assert.Contains("<NomalClear>0</NomalClear>", CharStats(play, "Lian"));
+			Assert.True(PlayData.TSavedata.GameClear);
+
+			// Expert in casual (hope) mode counts apart from the plain expert clear.
+			SaveManager.NowData.GameOptions.Difficulty = 2;
+			SaveManager.NowData.GameOptions.CasualMode = true;
+			play.Run("call SaveManager.ClearUnlock", "call SaveManager.Save");
+			Assert.Contains("<NomalClear>1</NomalClear><ExpertClear>0</ExpertClear>", CharStats(play, "Azar"));
+			Assert.Contains("<HopeExpertClear>1</HopeExpertClear>", CharStats(play, "Azar"));
+		}
+	}
+}

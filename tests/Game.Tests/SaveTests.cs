@@ -1,0 +1,73 @@
+using System.IO;
+using System.Linq;
+using GameDataEditor;
+using Xunit;
+
+namespace Game.Tests
+{
+	// The run save (Save0.sav, kept by the camp's save point) and the meta save (Save1.sav) across starts.
+	public class SaveTests
+	{
+		[Fact]
+		public void SaveAndQuitAtTheCampThenContinueResumesTheRun()
+		{
+			Play play = Play.Start("Field");
+			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "wait 1");
+			// A player past the tutorial: the save point shows from the third try on.
+			SaveManager.NowData.TryNum = 3;
+			SaveManager.NowData.TutorialEnd = true;
+			play.Run("call FieldSystem.ReturnArk", "wait 2");
+			Character lian = PlayData.TSavedata.Party[0];
+			lian.LV = 3;
+			Item_Equip sword = ItemBase.GetItem("AgentSunglass") as Item_Equip;
+			lian.Equip[0] = sword;
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Consume_Bread, 2));
+			PlayData.TSavedata._Gold = 321;
+
+			play.Run("call SaveObject.SaveAndQuit", "wait 2");
+			Assert.Equal("Main", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+			Assert.True(File.Exists(Path.Combine(play.SaveDir, "Save0.sav")));
+			Assert.DoesNotContain("<TempSaveData", File.ReadAllText(Path.Combine(play.SaveDir, "Save0.sav")));
+
+			// A new start: the title offers to continue; the licence check quits the game before long.
+			Play title = Play.Start("Main", play.SaveDir);
+			Assert.Contains("StartGameText: UI/Main/Continue", title.Run("wait 1", "show StartGameText"));
+
+			Play again = Play.Start("Field", play.SaveDir);
+			again.Run("wait 1");
+			Assert.Equal(new[] { "Lian", "Priest" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
+			Character back = PlayData.TSavedata.Party[0];
+			Assert.Equal(3, back.LV);
+			Assert.Equal("AgentSunglass", back.Equip[0]?.itemkey);
+			Assert.Equal(2, PlayData.TSavedata.Inventory.Where(i => i != null && i.itemkey == GDEItemKeys.Item_Consume_Bread).Sum(i => i.StackCount));
+			Assert.Equal(321, PlayData.TSavedata._Gold);
+			Assert.Equal(1, PlayData.TSavedata.StageNum);
+			Assert.Equal("Stage1_2", StageSystem.instance.Map.StageData.Key);
+		}
+
+		[Fact]
+		public void MetaProgressSurvivesAndADamagedSaveFallsBackToItsBackup()
+		{
+			Play play = Play.Start("Main");
+			play.Run("wait 0.5");
+			SaveManager.NowData.TryNum = 5;
+			SaveManager.savemanager.Save();
+			SaveManager.NowData.TryNum = 6;
+			SaveManager.savemanager.Save();
+
+			Play.Start("Main", play.SaveDir).Run("wait 0.5");
+			Assert.Equal(6, SaveManager.NowData.TryNum);
+
+			// Save1.sav cut short: the backup (the save before the last) is read instead.
+			File.WriteAllText(Path.Combine(play.SaveDir, "Save1.sav"), "<?xml version=\"1.0\"?><NewSaveData><TryNum>");
+			Play.Start("Main", play.SaveDir).Run("wait 0.5");
+			Assert.Equal(5, SaveManager.NowData.TryNum);
+
+			// Both unreadable: a fresh meta save.
+			File.WriteAllText(Path.Combine(play.SaveDir, "Save1BackUp.sav"), "garbage");
+			File.WriteAllText(Path.Combine(play.SaveDir, "Save1.sav"), "garbage");
+			Play.Start("Main", play.SaveDir).Run("wait 0.5");
+			Assert.Equal(0, SaveManager.NowData.TryNum);
+		}
+	}
+}
