@@ -136,6 +136,6 @@ public class HopeStatue : MonoBehaviour
     public void GiveRareSkillBook()
     {
         PartyInventory.InvenM.DelItem(GDEItemKeys.Item_Consume_SkillBookCharacter, 2);
-        InventoryManager.Reward(InventoryManager.RewardKey(GDEItemKeys.Item_Consume_SkillBookCharacter_Rare));
+        InventoryManager.Reward(ItemBase.GetItem(GDEItemKeys.Item_Consume_SkillBookCharacter_Rare));
     }
 }

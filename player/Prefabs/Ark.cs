@@ -17,6 +17,8 @@ namespace PlayerHost.Prefabs
         public const string MapPath = "FieldMaps/Map_Ark_Map";
         public const string LabStart = "Prefebs/Ark/LabStartUI";
         public const string Lab = "Prefebs/Ark/ArkUpgrade";
+        public const string LabStore = "Prefebs/Ark/LabStoreUI";
+        public const string HopemodeInfo = "Prefebs/Ark/HopemodeinfoUI";
         public const string UpgradeButton = "Prefebs/Ark/ArkUpgradeButton";
         public const string UpgradeLine = "Prefebs/Ark/ArkUpgradeLine";
         public const string Code = "Prefebs/Ark/UI_Code";
@@ -35,6 +37,19 @@ namespace PlayerHost.Prefabs
                 store.LabUI = Resources.Load<GameObject>(Lab);
                 store.BackNPCImage = Scenes.Child(go, "BackNPC").AddComponent<Image>();
             });
+            // The lab's shop during a run: the field shop's buy window on the lab's stock (PlayData.StoreItems).
+            EngineLoop.RegisterPrefab(LabStore, go =>
+            {
+                StoreUIMain store = go.AddComponent<StoreUIMain>();
+                store.FieldStore = true;
+                store.MainMenuButtons = Scenes.Child(go, "MainMenuButtons").transform;
+                store.MainAni = go.AddComponent<Animator>();
+                store.BuyUI = Resources.Load<GameObject>(Events.BuyUI);
+                store.IdentifyUI = Resources.Load<GameObject>(Events.IdentifyUI);
+                store.BackNPCImage = Scenes.Child(go, "BackNPC").AddComponent<Image>();
+            });
+            // The note shown at the Ark's door while a Hope mode run is kept: the door resumes it.
+            EngineLoop.RegisterPrefab(HopemodeInfo, go => go.AddComponent<UI>());
             EngineLoop.RegisterPrefab(Lab, go =>
             {
                 ArkUpgrade lab = go.AddComponent<ArkUpgrade>();
@@ -165,6 +180,8 @@ namespace PlayerHost.Prefabs
                 ark.UnlockQuestNPCList.Add(Scenes.Child(ark.NPCs, "QuestNPC" + i));
             ark.Rerin = Scenes.Child(main, "Rerin");
             ark.LabStartUI = Resources.Load<GameObject>(LabStart);
+            ark.LabStoreUI = Resources.Load<GameObject>(LabStore);
+            ark.HopemodeinfoUI = Resources.Load<GameObject>(HopemodeInfo);
             Interact(main, "Lab", new Vector3(-3f, 0f, 0f), a => a.Store());
             // The mirror: Lucy's clothes, the cat costume once it is bought.
             GameObject mirror = Interact(main, "Mirror", new Vector3(-6f, 0f, 0f), a => a.MainArk.GetComponentInChildren<Mirror>().GetComponent<Dialogue>().Activate());

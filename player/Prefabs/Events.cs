@@ -190,6 +190,31 @@ namespace PlayerHost.Prefabs
             e.GetComponent<ArchAngel>().WindowOB = Resources.Load<GameObject>(ArchAngelWindow);
             Obj("Event_Book", out e).AddComponent<Event_Book>().MyEventObj = e;
             e.GetComponent<Event_Book>().WindowOB = Resources.Load<GameObject>(BookWindow);
+            // The dialogue events (their options call these objects' methods). The stage places them as the run starts: their
+            // Start reads the party, the try and the stage.
+            GameObject stage = Scenes.Child(root, "Stage");
+            stage.SetActive(false);
+            root.AddComponent<StageObjects>().Stage = stage;
+            Scenes.Child(stage, "HopeStatue").AddComponent<HopeStatue>();
+            Obj("Oblivi", out e).AddComponent<Oblivi>().MyEventObj = e;
+            e.transform.SetParent(stage.transform, false);
+            Obj("CampEvent", out e).AddComponent<CampEvent>().MyEventObj = e;
+            e.transform.SetParent(stage.transform, false);
+            GameObject dorchi = Scenes.Child(stage, "Dorchi");
+            dorchi.AddComponent<Dorchi_Quest>().SkAni = dorchi.AddComponent<Spine.Unity.SkeletonAnimation>();
+            Scenes.Child(root, "HuzEasterEgg").AddComponent<HuzEasterEgg>();
+        }
+    }
+
+    /// <summary>Shows the stage's event objects once a run has started.</summary>
+    public class StageObjects : MonoBehaviour
+    {
+        public GameObject Stage;
+
+        void Update()
+        {
+            if (PlayData.GameStarted && !Stage.activeSelf)
+                Stage.SetActive(true);
         }
     }
 

@@ -17,6 +17,7 @@ namespace PlayerHost.Prefabs
     public static class Field
     {
         public const string HexTilePath = "Field/HexTile";
+        public const string MiniHexPath = "Field/MiniHex";
 
         // The field object of each FieldObject key: the event component and the method its TargetEvent calls.
         static readonly Dictionary<string, (Type type, string method)> objects = new Dictionary<string, (Type, string)>
@@ -26,14 +27,22 @@ namespace PlayerHost.Prefabs
             { "O_S_F_Jar", (typeof(ShareEvents), nameof(ShareEvents.Jar_Open)) },
             { "O_S_F_Wagon", (typeof(ShareEvents), nameof(ShareEvents.Wagon_Open)) },
             { "O_L_Chest", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward)) },
+            { "O_S_Chest", (typeof(ShareEvents), nameof(ShareEvents.Chest_Open)) },
+            { "O_S_Golds", (typeof(ShareEvents), nameof(ShareEvents.Golds_Open)) },
+            { "O_L_Cabin", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward)) },
+            { "WarpPortal", (typeof(WarpPortal), nameof(MiniMap.MapModeChange)) },
             { "Objective", (typeof(ShareEvents), nameof(ShareEvents.Objective)) },
             { "AncientChest", (typeof(StageChest), nameof(StageChest.Open)) },
             { "F1_Mansion", (typeof(Stage1Events), nameof(Stage1Events.Boss)) },
         };
 
+        // Field objects that stay locked until a key opens them (UnlockEvent).
+        static readonly HashSet<string> locked = new HashSet<string> { "O_S_Chest" };
+
         public static void Register()
         {
             EngineLoop.RegisterPrefab(HexTilePath, HexTile);
+            EngineLoop.RegisterPrefab(MiniHexPath, MiniHex);
             string data = EngineLoop.ResourcesPath == null ? null : Path.Combine(EngineLoop.ResourcesPath, "gdata.json");
             if (data == null || !File.Exists(data))
                 return;
@@ -44,12 +53,22 @@ namespace PlayerHost.Prefabs
                     continue;
                 if (schema.GetString() == "Stage" && entry.Value.TryGetProperty("Tile_Iso", out JsonElement tiles) && tiles.GetString() is string tilePath && tilePath != "")
                     EngineLoop.RegisterPrefab(tilePath, TileSet);
-                if (schema.GetString() == "FieldObject" && objects.TryGetValue(entry.Name, out var handler))
+                if (schema.GetString() == "FieldObject" && (entry.Name == GameDataEditor.GDEItemKeys.FieldObject_MonsterGuard || entry.Name == GameDataEditor.GDEItemKeys.FieldObject_O_L_ChainObject))
                 {
+                    Action<GameObject> build = entry.Name == GameDataEditor.GDEItemKeys.FieldObject_MonsterGuard ? MonsterGuard : Chain;
                     foreach (string field in new[] { "Object", "Object2", "Object3", "Object4" })
                     {
                         if (entry.Value.TryGetProperty(field, out JsonElement obj) && obj.GetString() is string objPath && objPath != "")
-                            EngineLoop.RegisterCompletePrefab(objPath, go => FieldObject(go, handler.type, handler.method));
+                            EngineLoop.RegisterCompletePrefab(objPath, build);
+                    }
+                }
+                if (schema.GetString() == "FieldObject" && objects.TryGetValue(entry.Name, out var handler))
+                {
+                    bool isLocked = locked.Contains(entry.Name);
+                    foreach (string field in new[] { "Object", "Object2", "Object3", "Object4" })
+                    {
+                        if (entry.Value.TryGetProperty(field, out JsonElement obj) && obj.GetString() is string objPath && objPath != "")
+                            EngineLoop.RegisterCompletePrefab(objPath, go => FieldObject(go, handler.type, handler.method, isLocked));
                     }
                 }
             }
@@ -115,15 +134,27 @@ namespace PlayerHost.Prefabs
             hex.enter = enter.AddComponent<PosEnter>();
         }
 
+        // A hex of the minimap: its image, and the warp mark and curse mark, hidden until the map shows them.
+        static void MiniHex(GameObject go)
+        {
+            MiniHex hex = go.AddComponent<MiniHex>();
+            hex.MyImage = go.AddComponent<UnityEngine.UI.Image>();
+            hex.TeleportImage = Scenes.Child(go, "Teleport");
+            hex.TeleportAni = hex.TeleportImage.AddComponent<Animator>();
+            hex.TeleportImage.SetActive(false);
+            hex.Cursed = Scenes.Child(go, "Cursed");
+            hex.Cursed.SetActive(false);
+        }
+
         // A field object: tagged EventObject with a trigger area the player stands in, its picture, and the event
         // component whose method the EventObject's TargetEvent calls.
-        static void FieldObject(GameObject go, Type type, string method)
+        static void FieldObject(GameObject go, Type type, string method, bool isLocked)
         {
             go.tag = "EventObject";
             BoxCollider2D area = go.AddComponent<BoxCollider2D>();
             area.size = new Vector2(3f, 2f);
             area.isTrigger = true;
-            go.AddComponent<Animator>();
+            Animator ani = go.AddComponent<Animator>();
             EventObject ev = go.AddComponent<EventObject>();
             GameObject main = Scenes.Child(go, "Main");
             main.AddComponent<SpriteRenderer>().sprite = Blank();
@@ -137,6 +168,23 @@ namespace PlayerHost.Prefabs
             calls.Event = nameof(EventObject.TargetEvent);
             calls.Target = target;
             calls.Method = method;
+            if (isLocked)
+            {
+                // E on a locked object tries its lock first (PlayerController); once a key has opened it, E runs its event.
+                ev.Lock = true;
+                ev.unlockEvent = go.AddComponent<UnlockEvent>();
+                ev.unlockEvent.MyEventObject = ev;
+                ev.unlockEvent.Ani = ani;
+            }
+            if (target is WarpPortal portal)
+            {
+                // A portal opens the map, where a revealed place (the other portal among them) is picked to warp to.
+                portal.Mainimage = main.GetComponent<SpriteRenderer>();
+                portal.Open = Blank();
+                portal.Light = Scenes.Child(go, "Light").AddComponent<DLight>();
+                calls.Target = null;
+                calls.SceneTarget = typeof(MiniMap).Name;
+            }
             if (target is StageChest chest)
             {
                 // Without a key the chest only says so (StageChest.Open plays the object's dialogue).
@@ -148,6 +196,27 @@ namespace PlayerHost.Prefabs
                 init.Target = chest;
                 init.Method = nameof(StageChest.init);
             }
+        }
+
+        // The guard a field object gets when it holds a monster (EventObject.MonsterInit): E asks whether to fight it
+        // or pay it a soul stone to leave (offered only with a soul stone in hand).
+        static void MonsterGuard(GameObject go)
+        {
+            MonsterGuardEvent guard = go.AddComponent<MonsterGuardEvent>();
+            guard.Ani = go.AddComponent<Animator>();
+            guard.Act = go.AddComponent<Dialogue>();
+            guard.Act.tree = Dialogues.Tree("MonsterGuard",
+                Dialogues.Ask("Guard", "A monster guards it.",
+                    Dialogues.Option("Fight it", null, nameof(MonsterGuardEvent.AttackMonster)),
+                    Dialogues.Option("Give it a soul stone", "Paid", nameof(MonsterGuardEvent.SoulStoneUse), nameof(MonsterGuardEvent.NeedSoulStone))),
+                Dialogues.Say("Paid", "The monster takes the soul stone and leaves.", null, nameof(MonsterGuardEvent.MonsterEnd)));
+        }
+
+        // The chain between two large events (StageSystem links them through ChainObject.Init as the map is placed).
+        static void Chain(GameObject go)
+        {
+            go.AddComponent<ChainObject>();
+            Scenes.Child(go, "Main").AddComponent<SpriteRenderer>().sprite = Blank();
         }
 
         static void Set(Component target, string field, object value)
@@ -168,11 +237,20 @@ namespace PlayerHost.Prefabs
         public string Event;
         public Component Target;
         public string Method;
+        // For a target outside the prefab: the type of the scene object found when the event is called.
+        public string SceneTarget;
 
         void Awake()
         {
             UnityEvent ev = new UnityEvent();
-            ev.AddListener((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), Target, Method));
+            if (Target == null)
+            {
+                Type type = typeof(MiniMap).Assembly.GetType(SceneTarget);
+                string method = Method;
+                ev.AddListener(() => { object c = typeof(UnityEngine.Object).GetMethod(nameof(FindObjectOfType), Type.EmptyTypes).MakeGenericMethod(type).Invoke(null, null); type.GetMethod(method).Invoke(c, null); });
+            }
+            else
+                ev.AddListener((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), Target, Method));
             Source.GetType().GetField(Event).SetValue(Source, ev);
         }
     }

@@ -29,11 +29,12 @@ namespace PlayerHost.Prefabs
                 go.AddComponent<Image>();
                 go.AddComponent<ItemSlot>();
             });
-            // A window of items to take: clicking GetAll moves what fits into the party inventory.
+            // A window of items to take: E, Space or a click on GetAll moves what fits into the party inventory.
             EngineLoop.RegisterPrefab("Field/RewardUI", go =>
             {
-                go.AddComponent<UI>();
+                RewardInven reward = go.AddComponent<RewardInven>();
                 InventoryManager inven = go.AddComponent<InventoryManager>();
+                reward.MyInven = inven;
                 inven.Align = Scenes.Child(go, "Align");
                 OnClick(Scenes.Child(go, "GetAll"), inven, "ToInventory");
             });

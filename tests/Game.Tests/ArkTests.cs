@@ -12,13 +12,8 @@ namespace Game.Tests
 	// mirror, and the mode and party select that start a run.
 	public class ArkTests
 	{
-		// The Field scene as a new process would start it: the dialogue boxes of earlier plays (never destroyed
-		// through OnDestroy by the engine's reset) are let go from Dialogue's static events first.
 		static Play Field(string saveDir = null)
 		{
-			Dialogue.ConversationStartedStatic = null;
-			Dialogue.ConversationOverStatic = null;
-			Dialogue.NextConversationNodeStatic = null;
 			return Play.Start("Field", saveDir);
 		}
 
@@ -99,6 +94,32 @@ namespace Game.Tests
 			string next = again.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5", "show UpgradeList");
 			Assert.DoesNotContain("Name: Neckless1", next);
 			Assert.Contains("Name: Neckless2", next);
+		}
+
+		[Fact]
+		public void LabShopDuringARunSellsItsStockThroughTheBuyWindow()
+		{
+			Play play = Field();
+			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "call FieldSystem.StageStart", "wait 3");
+			// The first try's story part ends back in the Ark, the run still going.
+			PlayData.StoryPart = true;
+			play.Run("call FieldSystem.ReturnArkButton", "wait 5");
+			PlayData.StoryPart = false;
+			Assert.True(PlayData.GameStarted);
+			List<string> stock = PlayData.StoreItems.Select(i => i.itemkey).ToList();
+			Assert.Equal(8, stock.Count);
+			Assert.Equal(new[] { GDEItemKeys.Item_Consume_Bread, GDEItemKeys.Item_Misc_Item_Key, GDEItemKeys.Item_Consume_Herb, GDEItemKeys.Item_Consume_SodaWater },
+				stock.Take(4));
+			Assert.IsType<Item_Equip>(PlayData.StoreItems[4]);
+			Assert.All(PlayData.StoreItems.Skip(5), i => Assert.IsType<Item_Skill>(i));
+
+			PlayData.Gold = 100;
+			string shelf = play.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Buy", "wait 0.5", "show ItemList");
+			Assert.Equal(8, shelf.Split('\n').Count(l => l.Contains("StoreItemObject(Clone)/Look/Name:")));
+			play.Run("click Item Key", "click BuyButton", "wait 0.5", "key Escape", "wait 0.5");
+			Assert.Equal(90, PlayData.Gold);
+			Assert.Contains(PartyInventory.InvenM.InventoryItems, i => i != null && i.itemkey == GDEItemKeys.Item_Misc_Item_Key);
+			Assert.DoesNotContain(PlayData.StoreItems, i => i.itemkey == GDEItemKeys.Item_Misc_Item_Key);
 		}
 
 		[Fact]
@@ -194,6 +215,32 @@ namespace Game.Tests
 			Assert.Contains("LucysNecklace", items);
 			Assert.Contains("Item_Key", items);
 			Assert.Equal(1, PartyInventory.InvenM.InventoryItems.First(i => i != null && i.itemkey == "Bread").StackCount);
+		}
+
+		[Fact]
+		public void HopeModeRunKeptIsShownAtTheDoorAndResumedThroughIt()
+		{
+			// A Hope mode run that reached its first stage, then the game was closed.
+			Play first = Field();
+			first.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest");
+			SaveManager.NowData.TryNum = 2;
+			SaveManager.NowData.TutorialEnd = true;
+			SaveManager.NowData.ModeSelectView = true;
+			SaveManager.NowData.GameOptions.CasualMode = true;
+			first.Run("call FieldSystem.StageStart", "wait 1");
+			SaveManager.savemanager.Save();
+
+			Play later = Field(first.SaveDir);
+			later.Run("wait 3", "hold D", "wait 0.7", "release D", "wait 0.5");
+			Assert.True(Object.FindObjectOfType<ArkCode>().HopemodeObject.activeSelf);
+			Assert.Empty(PlayData.TSavedata.Party);
+			string info = later.Run("call ArkCode.GoArk", "wait 1", "show ActiveSlot");
+			Assert.Contains("HopemodeinfoUI(Clone)", info);
+			Assert.DoesNotContain("StartPartySelect", info);
+
+			string stage = later.Run("call Door.Trigger", "wait 6", "show FieldMap/");
+			Assert.Contains("FieldMap/StageField(Clone)", stage);
+			Assert.Equal(new[] { "Lian", "Priest" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
 		}
 
 		[Fact]

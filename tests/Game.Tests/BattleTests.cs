@@ -98,8 +98,10 @@ namespace Game.Tests
 			string shown = play.Run("key 1", "wait 0.5", "key E", "wait 6", "show");
 			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/Gold/StackText: 15", shown);
 			Assert.DoesNotContain("BattleMap", shown);
-			string taken = play.Run("click GetAll", "wait 1", "show RewardUI");
+			int gold = PlayData.Gold;
+			string taken = play.Run("key E", "wait 1", "show RewardUI");
 			Assert.DoesNotContain("StackText", taken);
+			Assert.Equal(gold + 15, PlayData.Gold);
 		}
 
 		[Fact]

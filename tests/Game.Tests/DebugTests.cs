@@ -14,7 +14,6 @@ namespace Game.Tests
 			string save = Path.Combine(title.SaveDir, "Save1.sav");
 			File.WriteAllText(save, File.ReadAllText(save).Replace("<TryNum>0</TryNum>", "<TryNum>1</TryNum>")
 				.Replace("<TutorialEnd>false</TutorialEnd>", "<TutorialEnd>true</TutorialEnd>"));
-			UIManager.MainOptionOut = false;
 			Play play = Play.Start("Field", title.SaveDir, debug);
 			play.Run("wait 3", "call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 0.2");
 			return play;

@@ -19,13 +19,8 @@ namespace Game.Tests
 			return Start(first.SaveDir);
 		}
 
-		// The dialogue boxes of earlier starts in this process are gone without OnDestroy: their handlers go too.
 		static Play Start(string saveDir, bool debug = false)
 		{
-			Dialogue.ConversationStartedStatic = null;
-			Dialogue.ConversationOverStatic = null;
-			Dialogue.NextConversationNodeStatic = null;
-			UIManager.GetIsdialogue = false;
 			return Play.Start("Field", saveDir, debug);
 		}
 

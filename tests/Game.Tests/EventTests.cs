@@ -200,6 +200,208 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ArchAngelForgetsASkillForAnotherFreeOnceThen1000()
+		{
+			Play play = Run(999);
+			Character lian = PlayData.TSavedata.Party[0];
+			lian.Skills.Add(new GDESkillData("S_Lian_1"));
+			play.Run("call ArchAngel.WindowOpen", "wait 0.2", "click UI/Field/Object/ArchAngle/Use (UI/Field/Object/Enchant/Sale)", "wait 0.2");
+			// The party's own skills are listed (default and public skills are not); the one clicked is forgotten.
+			play.Run("click SelectSkillList(Clone)/Align/SkillButton(Clone)/Card", "wait 0.2");
+			Assert.DoesNotContain(lian.Skills, k => k.Key == "S_Lian_1");
+			Assert.Equal(999, PlayData.Gold);
+			// Then 4 other skills of the member are offered; the one clicked is learnt.
+			Assert.Equal(4, play.Run("show SelectSkillList").Split('\n').Count(l => l.Contains("/Card/Name: Lian")));
+			int before = lian.Skills.Count;
+			play.Run("click SelectSkillList(Clone)/Align/SkillButton(Clone)/Card", "wait 0.2");
+			Assert.Equal(before + 1, lian.Skills.Count);
+			Assert.Contains(lian.Skills, k => k.Key.StartsWith("S_Lian_") && k.Key != "S_Lian_1");
+			// The next prayer costs 1000: refused with 999.
+			Assert.Equal("", play.Run("click UI/Field/Object/ArchAngle/Use (1000 System/Gold)", "wait 0.2"));
+			Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<SelectSkillList>(), l => l.gameObject.activeInHierarchy);
+		}
+
+		[Fact]
+		public void BookShrineSells1Of3LucySkillsFor1000()
+		{
+			Play play = Run(999);
+			int known = PlayData.TSavedata.LucySkills.Count;
+			play.Run("call Event_Book.WindowOpen", "wait 0.2", "click UI/Field/Object/Book/Use (1000 System/Gold)", "wait 0.2");
+			Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<SelectSkillList>(), l => l.gameObject.activeInHierarchy);
+			play.Run("call PlayData.set_Gold 1000", "wait 0.1", "click UI/Field/Object/Book/Use (1000 System/Gold)", "wait 0.2");
+			Assert.Equal(0, PlayData.Gold);
+			Assert.Equal(3, play.Run("show SelectSkillList").Split('\n').Count(l => l.Contains("/Card/Name:")));
+			play.Run("click SelectSkillList(Clone)/Align/SkillButton(Clone)/Card", "wait 0.2");
+			Assert.Equal(known + 1, PlayData.TSavedata.LucySkills.Count);
+			Assert.Equal("Lucy", new GDESkillData(PlayData.TSavedata.LucySkills.Last()).User);
+		}
+
+		static HopeStatue Statue() => UnityEngine.Object.FindObjectOfType<HopeStatue>();
+
+		[Fact]
+		public void HopeStatueSwapsASkillFor400ChargesTheNecklaceAndGivesARareBook()
+		{
+			Play play = Run(400);
+			Character lian = PlayData.TSavedata.Party[0];
+			int known = lian.Skills.Count;
+			// Two of Lian's own skills are offered; the one clicked is learnt for 400 gold.
+			string shown = play.Run("call HopeStatue.SkillChange", "wait 0.2", "show SelectSkillList");
+			Assert.Equal(2, shown.Split('\n').Count(l => l.Contains("/Card/Name: Lian")));
+			play.Run("click SelectSkillList(Clone)/Align/SkillButton(Clone)/Card", "wait 0.2");
+			Assert.Equal(0, PlayData.Gold);
+			Assert.Equal(known + 1, lian.Skills.Count);
+			Assert.True(Statue().SkillChanged);
+			// The necklace gains a charge, once.
+			Item_Active neck = (Item_Active)PartyInventory.InvenM.InventoryItems.First(i => i is Item_Active);
+			neck.ChargeNow = 0;
+			play.Run("call HopeStatue.ChargeLucyNeck");
+			Assert.Equal(1, neck.ChargeNow);
+			Assert.True(Statue().Charged);
+			// Two character skill books make a rare one.
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Consume_SkillBookCharacter, 2));
+			play.Run("call HopeStatue.GiveRareSkillBook", "wait 0.2");
+			Assert.Equal(0, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Consume_SkillBookCharacter));
+			Assert.Equal(GDEItemKeys.Item_Consume_SkillBookCharacter_Rare, Assert.Single(Rewarded()).itemkey);
+		}
+
+		[Fact]
+		public void HopeStatueRefusesTheSwapUnder400()
+		{
+			Play play = Run(399);
+			Character lian = PlayData.TSavedata.Party[0];
+			int known = lian.Skills.Count;
+			play.Run("call HopeStatue.SkillChange", "wait 0.2", "click SelectSkillList(Clone)/Align/SkillButton(Clone)/Card", "wait 0.2");
+			Assert.Equal(399, PlayData.Gold);
+			Assert.Equal(known, lian.Skills.Count);
+			Assert.False(Statue().SkillChanged);
+		}
+
+		[Fact]
+		public void ObliviRerollsLucySkillsFor200OrResetsAMemberToLevel1()
+		{
+			Play play = Run(200);
+			PlayData.TSavedata.LucySkills.Clear();
+			PlayData.TSavedata.LucySkills.Add(PlayData.ALLSKILLLIST.First(k => k.User == "Lucy" && k.Category.Key == GDEItemKeys.SkillCategory_LucySkill).KeyID);
+			// Each Lucy skill is forgotten and a choice of 3 offered in its place.
+			string shown = play.Run("call Oblivi.Ovl1", "wait 0.2", "show SelectSkillList");
+			Assert.Equal(0, PlayData.Gold);
+			Assert.Empty(PlayData.TSavedata.LucySkills);
+			Assert.Equal(3, shown.Split('\n').Count(l => l.Contains("/Card/Name:")));
+			play.Run("click SelectSkillList(Clone)/Align/SkillButton(Clone)/Card", "wait 0.2");
+			Assert.Single(PlayData.TSavedata.LucySkills);
+			// Under 200 gold the reroll is greyed out.
+			Dialogue.conversationOptionIsDisabled = false;
+			play.Run("call Oblivi.NeedBread");
+			Assert.True(Dialogue.conversationOptionIsDisabled);
+			Dialogue.conversationOptionIsDisabled = false;
+			// A reset: level 1, own skills gone for the default ones, the soul put in given back.
+			Character lian = PlayData.TSavedata.Party[0];
+			lian.Skills.Add(new GDESkillData("S_Lian_1"));
+			lian.LV = 3;
+			lian.InputSoul = 5;
+			play.Run("call Oblivi.Ovl2", "wait 0.2");
+			Assert.Equal(1, lian.LV);
+			Assert.Equal(0, lian.InputSoul);
+			Assert.DoesNotContain(lian.Skills, k => k.Key == "S_Lian_1");
+			Assert.Contains(lian.Skills, k => k.Key == GDEItemKeys.Skill_S_DefultSkill_1);
+			ItemBase soul = Assert.Single(Rewarded());
+			Assert.Equal(GDEItemKeys.Item_Misc_Soul, soul.itemkey);
+			Assert.Equal(5, soul.StackCount);
+		}
+
+		[Fact]
+		public void CampEventHealsOneOrTheWholePartyFor5BreadOrBuffsAP()
+		{
+			Play play = Run(0);
+			Character lian = PlayData.TSavedata.Party[0];
+			lian.Hp = 1;
+			lian.Incapacitated = true;
+			play.Run("call CampEvent.Heal1");
+			Assert.False(lian.Incapacitated);
+			Assert.Equal(lian.get_stat.maxhp, lian.Hp);
+			// The party heal needs 5 bread: greyed out with the 2 the run starts with.
+			Dialogue.conversationOptionIsDisabled = false;
+			play.Run("call CampEvent.NeedFood");
+			Assert.True(Dialogue.conversationOptionIsDisabled);
+			Dialogue.conversationOptionIsDisabled = false;
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Consume_Bread, 3));
+			play.Run("call CampEvent.NeedFood");
+			Assert.False(Dialogue.conversationOptionIsDisabled);
+			lian.Hp = 1;
+			play.Run("call CampEvent.PartyHeal", "call CampEvent.APBuff");
+			Assert.Equal(0, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Consume_Bread));
+			Assert.Equal(lian.get_stat.maxhp, lian.Hp);
+			Assert.Contains(PlayData.TSavedata.FieldBuffs, b => b is CampHPBuff);
+			Assert.Contains(PlayData.TSavedata.FieldBuffs, b => b is CampAPBuff);
+		}
+
+		// A run on the given try, at the first stage.
+		static Play RunOnTry(int tryNum)
+		{
+			PartyInventory.Ins = null;
+			Play play = Play.Start("Field");
+			play.Run("wait 0.2");
+			SaveManager.NowData.TryNum = tryNum;
+			SaveManager.NowData.Quest_Dorchi = 0;
+			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 1");
+			return play;
+		}
+
+		[Fact]
+		public void DorchiTakesBreadThen3KeysForAGoldenAppleThenTheCapesToUnlockTheTwins()
+		{
+			Play play = RunOnTry(3);
+			Assert.NotNull(UnityEngine.Object.FindObjectOfType<Dorchi_Quest>());
+			// Step 1: a bread.
+			play.Run("call Dorchi_Quest.BreadUse", "call Dorchi_Quest.EndEnable1");
+			Assert.Equal(1, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Consume_Bread));
+			Assert.Equal(1, SaveManager.NowData.Quest_Dorchi);
+			// Step 2: 3 keys (greyed out with the 1 the run starts with) for a golden apple.
+			Dialogue.conversationOptionIsDisabled = false;
+			play.Run("call Dorchi_Quest.Quest2Need");
+			Assert.True(Dialogue.conversationOptionIsDisabled);
+			Dialogue.conversationOptionIsDisabled = false;
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Misc_Item_Key, 2));
+			play.Run("call Dorchi_Quest.KeyUse", "call Dorchi_Quest.GetApple", "call Dorchi_Quest.EndEnable2", "wait 0.2");
+			Assert.Equal(0, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Misc_Item_Key));
+			Assert.Equal(GDEItemKeys.Item_Consume_GoldenApple, Assert.Single(Rewarded()).itemkey);
+			Assert.Equal(2, SaveManager.NowData.Quest_Dorchi);
+			// Step 3: both capes; one alone is not enough.
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Equip_SunCape));
+			play.Run("call Dorchi_Quest.Quest3Need");
+			Assert.True(Dialogue.conversationOptionIsDisabled);
+			Dialogue.conversationOptionIsDisabled = false;
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Equip_CrescentCape));
+			play.Run("call Dorchi_Quest.CapeUse", "call Dorchi_Quest.UnlockTwins", "call Dorchi_Quest.EndEnable3", "wait 0.2");
+			Assert.Equal(0, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Equip_SunCape));
+			Assert.Contains(GDEItemKeys.Character_TW_Blue, SaveManager.NowData.unlockList.UnlockCharacter);
+			Assert.Contains(GDEItemKeys.Character_TW_Red, SaveManager.NowData.unlockList.UnlockCharacter);
+			Assert.Equal(3, SaveManager.NowData.Quest_Dorchi);
+		}
+
+		[Fact]
+		public void DorchiIsAbsentBeforeTheThirdTry()
+		{
+			RunOnTry(2);
+			Assert.Null(UnityEngine.Object.FindObjectOfType<Dorchi_Quest>());
+		}
+
+		[Fact]
+		public void HuzEasterEggHealsQueenBy10OnceInABattle()
+		{
+			Play play = Play.Start("Field");
+			// Outside a battle the click does nothing.
+			Assert.Equal("", play.Run("call FieldSystem.PartyAdd Queen", "click HuzEasterEgg", "wait 1"));
+			play.Run("call FieldSystem.BattleStart TestQueue TestMap", "wait 5");
+			BattleChar queen = BattleSystem.instance.AllyTeam.AliveChars.Find(a => a.Info.KeyData == GDEItemKeys.Character_Queen);
+			queen.HP = 20;
+			Assert.Equal("", play.Run("click HuzEasterEgg", "wait 2"));
+			Assert.Equal(30, queen.HP);
+			play.Run("click HuzEasterEgg", "wait 2");
+			Assert.Equal(30, queen.HP);
+		}
+
+		[Fact]
 		public void ShopSellsTheKeyForItsPrice()
 		{
 			Play play = Party(1000);

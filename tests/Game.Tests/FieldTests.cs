@@ -18,6 +18,38 @@ namespace Game.Tests
 			return play;
 		}
 
+		// Starts the stage again until its drawn objects include what the test needs (the small events are drawn at random).
+		static void Until(Play play, Func<MapTile, bool> wanted)
+		{
+			for (int i = 0; i < 40 && !StageSystem.instance.Map.EventTileList.Any(wanted); i++)
+				play.Run("call FieldSystem.StageStart", "wait 0.1");
+			Assert.Contains(StageSystem.instance.Map.EventTileList, t => wanted(t));
+		}
+
+		// The stage's opening line read through, and the player free to move again.
+		static void Ready(Play play)
+		{
+			play.Run("wait 2");
+			for (int i = 0; i < 10 && UIManager.GetIsdialogue; i++)
+				play.Run("key Space", "wait 1");
+			play.Run("wait 1.5");
+		}
+
+		static bool Guarded(MapTile t)
+		{
+			return t.TileEventObject != null && t.TileEventObject.Monster;
+		}
+
+		static bool Locked(MapTile t)
+		{
+			return t.TileEventObject != null && t.TileEventObject.Lock && !t.TileEventObject.Monster;
+		}
+
+		static bool Open(MapTile t)
+		{
+			return t.Info.Type is TileTypes.Event && t.TileEventObject != null && !t.TileEventObject.Lock && !t.TileEventObject.Monster;
+		}
+
 		static MapTile Find<T>() where T : TileType
 		{
 			return StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is T);
@@ -47,7 +79,7 @@ namespace Game.Tests
 
 		static int Revealed(Play play)
 		{
-			return play.Run("show MiniMap/").Split('\n').Count(l => l.StartsWith("MiniMap/HexTilePrefab"));
+			return play.Run("show MiniMap/").Split('\n').Count(l => l.StartsWith("MiniMap/MiniHex"));
 		}
 
 		[Fact]
@@ -79,7 +111,9 @@ namespace Game.Tests
 		public void OpeningAWagonGivesItsLootAndTheLockedChestTakesTheKey()
 		{
 			Play play = Stage();
-			MapTile wagon = Find<TileTypes.Event>();
+			Until(play, Open);
+			Ready(play);
+			MapTile wagon = StageSystem.instance.Map.EventTileList.First(Open);
 			Stand(play, wagon);
 			play.Run("key E", "wait 1");
 			Assert.True(wagon.TileEventObject.BUseless);
@@ -87,7 +121,8 @@ namespace Game.Tests
 			string reward = play.Run("show RewardUI");
 			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/", reward);
 			int gold = PlayData.Gold, items = PlayData.TSavedata.Inventory.Count(i => i != null);
-			play.Run("click GetAll", "wait 0.5");
+			play.Run("key E", "wait 0.5");
+			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
 			Assert.True(PlayData.Gold > gold || PlayData.TSavedata.Inventory.Count(i => i != null) > items);
 
 			// The ancient chest takes the run's one key; with none left, a second try is refused.
@@ -196,6 +231,92 @@ namespace Game.Tests
 				Assert.InRange(int.Parse(amount), 20, 39);
 				play.Run("click GetAll", "wait 0.3");
 			}
+		}
+
+		// A guarded object asks first: paying a soul stone sends its monster away with no battle, and the object opens after;
+		// fighting starts a battle with one of the stage's event enemies. Either way the guard is gone.
+		[Fact]
+		public void AGuardIsPaidOffWithASoulStoneOrFought()
+		{
+			Play play = Stage();
+			Until(play, Guarded);
+			Ready(play);
+			MapTile guarded = StageSystem.instance.Map.EventTileList.First(Guarded);
+			Stand(play, guarded);
+			PlayData.Soul = 1;
+			play.Run("key E", "wait 1");
+			Assert.Contains("Give it a soul stone", play.Run("show ChoiceList"));
+			play.Run("key S", "wait 0.2", "key E", "wait 2");
+			Assert.Contains("The monster takes the soul stone", play.Run("show MainText"));
+			Assert.Equal(0, PlayData.Soul);
+			Assert.False(guarded.TileEventObject.Monster);
+			Assert.True(string.IsNullOrEmpty(PlayData.BattleQueue));
+			play.Run("key Space", "wait 1", "key E", "wait 1");
+			Assert.True(guarded.TileEventObject.BUseless);
+
+			play.Run("call FieldSystem.StageStart", "wait 0.1");
+			Until(play, Guarded);
+			Ready(play);
+			guarded = StageSystem.instance.Map.EventTileList.First(Guarded);
+			Stand(play, guarded);
+			play.Run("key E", "wait 2", "key S", "key W", "wait 0.2", "key E", "wait 3");
+			Assert.Contains(PlayData.BattleQueue, StageSystem.instance.StageData.EventEnemy.Select(q => q.Key));
+			Assert.False(guarded.TileEventObject.Monster);
+		}
+
+		// A locked object takes a key before it opens: without one E does nothing; with one the key is used and the
+		// lock is gone, and the next E opens it.
+		[Fact]
+		public void ALockedObjectTakesAKeyThenOpens()
+		{
+			Play play = Stage();
+			Until(play, Locked);
+			Ready(play);
+			PartyInventory.InvenM.DelItem(GDEItemKeys.Item_Misc_Item_Key, 1);
+			MapTile chest = StageSystem.instance.Map.EventTileList.First(Locked);
+			Stand(play, chest);
+			play.Run("key E", "wait 1");
+			Assert.True(chest.TileEventObject.Lock);
+			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
+
+			PartyInventory.InvenM.AddNewItem(GDEItemKeys.Item_Misc_Item_Key);
+			play.Run("key E", "wait 1");
+			Assert.False(chest.TileEventObject.Lock);
+			Assert.False(chest.TileEventObject.BUseless);
+			Assert.Equal(0, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Misc_Item_Key));
+			play.Run("key E", "wait 1");
+			Assert.True(chest.TileEventObject.BUseless);
+			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/", play.Run("show RewardUI"));
+		}
+
+		// The portal beside the boss opens the map, where every revealed event is offered but a battle or the boss;
+		// picking an event seen earlier takes the player back to it.
+		[Fact]
+		public void ThePortalWarpsToARevealedPlace()
+		{
+			Play play = Stage();
+			Ready(play);
+			HexMap map = StageSystem.instance.Map;
+			// An event seen from the road beside it (the tile she stands on is lit, but marked seen only from another).
+			MapTile seen = Find<TileTypes.Event>();
+			Vector2 beside = Enum.GetValues(typeof(Direction)).Cast<Direction>().Select(d => MapTile.Neighbor(seen.Pos, d))
+				.First(p => map.MapObject[(int)p.x, (int)p.y].Info.Type is TileTypes.Road || map.MapObject[(int)p.x, (int)p.y].Info.Type is TileTypes.DebugRoad);
+			Stand(play, map.MapObject[(int)beside.x, (int)beside.y]);
+			MapTile portal = Find<TileTypes.TeleportTile>();
+			Stand(play, portal);
+			play.Run("key E", "wait 1");
+			Assert.True(FieldSystem.instance.MiniMap.MapMode);
+			MiniHex[,] hexes = FieldSystem.instance.MiniMap.MapImages;
+			MapTile boss = Find<TileTypes.Boss>();
+			Assert.True(hexes[(int)boss.Pos.x, (int)boss.Pos.y].On);
+			Assert.False(hexes[(int)boss.Pos.x, (int)boss.Pos.y].TeleportImage.activeSelf);
+			MiniHex target = hexes[(int)seen.Pos.x, (int)seen.Pos.y];
+			Assert.True(target.TeleportImage.activeSelf);
+
+			target.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
+			play.Run("wait 1");
+			Assert.Equal(seen.Pos, StageSystem.instance.PlayerPos);
+			Assert.False(FieldSystem.instance.MiniMap.MapMode);
 		}
 	}
 }

@@ -66,8 +66,6 @@ namespace Game.Tests
 				.Replace("<TutorialEnd>false</TutorialEnd>", "<TutorialEnd>true</TutorialEnd>").Replace("<ViewLoop>false</ViewLoop>", "<ViewLoop>true</ViewLoop>")
 				.Replace("<ModeSelectView>false</ModeSelectView>", "<ModeSelectView>true</ModeSelectView>");
 			File.WriteAllText(save, xml);
-			// A game quit with the options open leaves this static set in the test process; a new game starts without it.
-			UIManager.MainOptionOut = false;
 			Play play = Play.Start("Field", title.SaveDir);
 			play.Run("wait 3");
 			return play;

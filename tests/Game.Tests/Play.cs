@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using GameDataEditor;
 using PlayerHost;
 using UnityEngine.Host;
@@ -17,6 +21,7 @@ namespace Game.Tests
 		{
 			EngineLoop.Reset();
 			GDEDataManager.ClearSaved();
+			Statics.Restore();
 			Play play = new Play(saveDir ?? Directory.CreateTempSubdirectory("game-test-").FullName);
 			play.Capture(() => Program.Start(scene, play.SaveDir, debug));
 			return play;
@@ -34,6 +39,54 @@ namespace Game.Tests
 		}
 
 		public bool Quit => EngineLoop.QuitRequested;
+
+		// Each start is a new process for the game: its static fields go back to the values they had before it first ran.
+		static class Statics
+		{
+			static List<(FieldInfo, object)> initial;
+
+			public static void Restore()
+			{
+				if (initial == null)
+				{
+					initial = new List<(FieldInfo, object)>();
+					foreach (Type t in typeof(SaveManager).Assembly.GetTypes())
+					{
+						if (t.ContainsGenericParameters)
+							continue;
+						foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+							if (!f.IsLiteral && !f.IsInitOnly)
+								initial.Add((f, Copy(f.GetValue(null), new Dictionary<object, object>(ReferenceEqualityComparer.Instance))));
+					}
+				}
+				foreach ((FieldInfo f, object value) in initial)
+					f.SetValue(null, Copy(value, new Dictionary<object, object>(ReferenceEqualityComparer.Instance)));
+			}
+
+			// A deep copy of plain data; engine objects and delegates are kept as they are.
+			static object Copy(object value, Dictionary<object, object> done)
+			{
+				if (value == null || value is string || value is Delegate || value is UnityEngine.Object || value.GetType().IsPrimitive || value.GetType().IsEnum)
+					return value;
+				if (done.TryGetValue(value, out object copied))
+					return copied;
+				Type t = value.GetType();
+				if (value is Array array)
+				{
+					Array a = (Array)array.Clone();
+					done[value] = a;
+					for (int i = 0; i < a.Length; i++)
+						a.SetValue(Copy(array.GetValue(i), done), i);
+					return a;
+				}
+				object copy = RuntimeHelpers.GetUninitializedObject(t);
+				done[value] = copy;
+				for (Type b = t; b != null; b = b.BaseType)
+					foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						f.SetValue(copy, Copy(f.GetValue(value), done));
+				return copy;
+			}
+		}
 
 		string Capture(Action action)
 		{

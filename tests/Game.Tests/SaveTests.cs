@@ -23,6 +23,7 @@ namespace Game.Tests
 			lian.Equip[0] = sword;
 			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Consume_Bread, 2));
 			PlayData.TSavedata._Gold = 321;
+			PlayData.TSavedata.Passive_Itembase[0] = ItemBase.GetItem("AncientShield");
 
 			play.Run("call SaveObject.SaveAndQuit", "wait 2");
 			Assert.Equal("Main", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
@@ -41,8 +42,32 @@ namespace Game.Tests
 			Assert.Equal("AgentSunglass", back.Equip[0]?.itemkey);
 			Assert.Equal(2, PlayData.TSavedata.Inventory.Where(i => i != null && i.itemkey == GDEItemKeys.Item_Consume_Bread).Sum(i => i.StackCount));
 			Assert.Equal(321, PlayData.TSavedata._Gold);
+			Assert.Equal("AncientShield", PlayData.TSavedata.Passive_Itembase[0]?.itemkey);
 			Assert.Equal(1, PlayData.TSavedata.StageNum);
 			Assert.Equal("Stage1_2", StageSystem.instance.Map.StageData.Key);
+		}
+
+		[Fact]
+		public void ContinueFromTheTitleResumesTheRunInTheField()
+		{
+			Play play = Play.Start("Field");
+			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "wait 1");
+			SaveManager.NowData.TryNum = 3;
+			SaveManager.NowData.TutorialEnd = true;
+			play.Run("call FieldSystem.ReturnArk", "wait 2");
+			PlayData.TSavedata._Gold = 77;
+			play.Run("call SaveObject.SaveAndQuit", "wait 2");
+
+			// The title of a new start: Continue, then the game start goes through Load to the Field, before the licence check quits.
+			Play title = Play.Start("Main", play.SaveDir);
+			string shown = title.Run("wait 1", "key Space", "wait 1", "show StartGameText", "call MainSceneScript.GameStart", "wait 8");
+			Assert.Contains("StartGameText: UI/Main/Continue", shown);
+			Assert.False(title.Quit);
+			Assert.Equal("Field", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+			Assert.Equal(new[] { "Lian", "Priest" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
+			Assert.Equal(77, PlayData.TSavedata._Gold);
+			Assert.Equal("Stage1_2", StageSystem.instance.Map.StageData.Key);
+			Assert.Contains("FieldMap/StageField(Clone)", title.Run("show FieldMap/"));
 		}
 
 		[Fact]

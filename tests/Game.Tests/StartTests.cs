@@ -18,10 +18,6 @@ namespace Game.Tests
 		[Fact]
 		public void GameStartEntersTheArk()
 		{
-			// Dialogue boxes of earlier plays are never destroyed through OnDestroy by the engine's reset: let them go.
-			Dialogue.ConversationStartedStatic = null;
-			Dialogue.ConversationOverStatic = null;
-			Dialogue.NextConversationNodeStatic = null;
 			Play play = Play.Start();
 			play.Run("wait 1", "key Space", "wait 1", "call MainSceneScript.GameStart");
 			string shown = play.Run("wait 8", "show");
