@@ -137,6 +137,7 @@ namespace PlayerHost.Prefabs
             button.CountingText = Text(button.Counting, "Count");
             button.AutoDelete = Scenes.Child(Scenes.Child(card, "AutoDelete"), "Turns").AddComponent<Text>();
             button.MainAni = card.AddComponent<Animator>();
+            card.AddComponent<DarkTonic.MasterAudio.EventSounds>();
             card.AddComponent<WasteEvent>().Main = main;
         }
 
