@@ -1,5 +1,3 @@
-using System.IO;
-using System.Text.Json;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Host;
@@ -39,19 +37,10 @@ namespace PlayerHost.Prefabs
                 Scenes.Child(go, "Card");
             });
             // The paths the game data names for the ally and enemy prefabs.
-            string data = EngineLoop.ResourcesPath == null ? null : Path.Combine(EngineLoop.ResourcesPath, "gdata.json");
-            if (data == null || !File.Exists(data))
-                return;
-            using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(data));
-            foreach (JsonProperty entry in doc.RootElement.EnumerateObject())
-            {
-                if (entry.Value.ValueKind != JsonValueKind.Object || !entry.Value.TryGetProperty("_gdeSchema", out JsonElement schema))
-                    continue;
-                if (schema.GetString() == "Character" && entry.Value.TryGetProperty("BattleChar", out JsonElement battleChar) && battleChar.GetString() is string allyPath && allyPath != "")
-                    EngineLoop.RegisterPrefab(allyPath, Ally);
-                else if (schema.GetString() == "Enemy" && entry.Value.TryGetProperty("BattleObject", out JsonElement battleObject) && battleObject.GetString() is string enemyPath && enemyPath != "")
-                    EngineLoop.RegisterPrefab(enemyPath, BattleObject);
-            }
+            foreach ((string _, string path) in PrefabBuilders.DataPaths("Character", "BattleChar"))
+                EngineLoop.RegisterPrefab(path, Ally);
+            foreach ((string _, string path) in PrefabBuilders.DataPaths("Enemy", "BattleObject"))
+                EngineLoop.RegisterPrefab(path, BattleObject);
         }
 
         // An ally: its HP bar and text, its picture, its basic skill and the points buffs and numbers rise from.

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Reflection;
-using System.Text.Json;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.Host;
@@ -30,6 +28,8 @@ namespace PlayerHost.Prefabs
             { "O_S_Chest", (typeof(ShareEvents), nameof(ShareEvents.Chest_Open)) },
             { "O_S_Golds", (typeof(ShareEvents), nameof(ShareEvents.Golds_Open)) },
             { "O_L_Cabin", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward)) },
+            { "O_L_Tent", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward)) },
+            { "O_L_Storehouse", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward)) },
             { "WarpPortal", (typeof(WarpPortal), nameof(MiniMap.MapModeChange)) },
             { "Objective", (typeof(ShareEvents), nameof(ShareEvents.Objective)) },
             { "AncientChest", (typeof(StageChest), nameof(StageChest.Open)) },
@@ -43,33 +43,19 @@ namespace PlayerHost.Prefabs
         {
             EngineLoop.RegisterPrefab(HexTilePath, HexTile);
             EngineLoop.RegisterPrefab(MiniHexPath, MiniHex);
-            string data = EngineLoop.ResourcesPath == null ? null : Path.Combine(EngineLoop.ResourcesPath, "gdata.json");
-            if (data == null || !File.Exists(data))
-                return;
-            using JsonDocument doc = JsonDocument.Parse(File.ReadAllText(data));
-            foreach (JsonProperty entry in doc.RootElement.EnumerateObject())
+            foreach ((string _, string path) in PrefabBuilders.DataPaths("Stage", "Tile_Iso"))
+                EngineLoop.RegisterPrefab(path, TileSet);
+            string[] objectFields = { "Object", "Object2", "Object3", "Object4" };
+            foreach ((string key, string path) in PrefabBuilders.DataPaths("FieldObject", objectFields))
             {
-                if (entry.Value.ValueKind != JsonValueKind.Object || !entry.Value.TryGetProperty("_gdeSchema", out JsonElement schema))
-                    continue;
-                if (schema.GetString() == "Stage" && entry.Value.TryGetProperty("Tile_Iso", out JsonElement tiles) && tiles.GetString() is string tilePath && tilePath != "")
-                    EngineLoop.RegisterPrefab(tilePath, TileSet);
-                if (schema.GetString() == "FieldObject" && (entry.Name == GameDataEditor.GDEItemKeys.FieldObject_MonsterGuard || entry.Name == GameDataEditor.GDEItemKeys.FieldObject_O_L_ChainObject))
+                if (key == GameDataEditor.GDEItemKeys.FieldObject_MonsterGuard)
+                    EngineLoop.RegisterCompletePrefab(path, MonsterGuard);
+                else if (key == GameDataEditor.GDEItemKeys.FieldObject_O_L_ChainObject)
+                    EngineLoop.RegisterCompletePrefab(path, Chain);
+                if (objects.TryGetValue(key, out var handler))
                 {
-                    Action<GameObject> build = entry.Name == GameDataEditor.GDEItemKeys.FieldObject_MonsterGuard ? MonsterGuard : Chain;
-                    foreach (string field in new[] { "Object", "Object2", "Object3", "Object4" })
-                    {
-                        if (entry.Value.TryGetProperty(field, out JsonElement obj) && obj.GetString() is string objPath && objPath != "")
-                            EngineLoop.RegisterCompletePrefab(objPath, build);
-                    }
-                }
-                if (schema.GetString() == "FieldObject" && objects.TryGetValue(entry.Name, out var handler))
-                {
-                    bool isLocked = locked.Contains(entry.Name);
-                    foreach (string field in new[] { "Object", "Object2", "Object3", "Object4" })
-                    {
-                        if (entry.Value.TryGetProperty(field, out JsonElement obj) && obj.GetString() is string objPath && objPath != "")
-                            EngineLoop.RegisterCompletePrefab(objPath, go => FieldObject(go, handler.type, handler.method, isLocked));
-                    }
+                    bool isLocked = locked.Contains(key);
+                    EngineLoop.RegisterCompletePrefab(path, go => FieldObject(go, handler.type, handler.method, isLocked));
                 }
             }
         }
