@@ -318,5 +318,27 @@ namespace Game.Tests
 			Assert.Equal(seen.Pos, StageSystem.instance.PlayerPos);
 			Assert.False(FieldSystem.instance.MiniMap.MapMode);
 		}
+
+		// Every stage of a run builds its map: each entry of the stage list at its place in the run, then the camps between
+		// them. Stage4's fixed map has five large events, each a different object drawn from the stage's large-event pool.
+		[Fact]
+		public void EveryStageOfARunAndEveryCampBuildsItsMap()
+		{
+			Play play = Play.Start("Field", debug: true);
+			play.Run("wait 1", "call FieldSystem.PartyAdd Lian");
+			var stages = new GDEStageListData(GDEItemKeys.StageList_NomalStage).Stages;
+			string[] camps = { GDEItemKeys.Stage_Stage_Camp, GDEItemKeys.Stage_Stage2_Camp, GDEItemKeys.Stage_Stage3_Camp, GDEItemKeys.Stage_Stage4_Camp };
+			for (int i = 0; i < stages.Count + camps.Length; i++)
+			{
+				string key = i < stages.Count ? stages[i].Key : camps[i - stages.Count];
+				if (i < stages.Count)
+					PlayData.TSavedata.StageNum = i;
+				play.Run("call FieldSystem.StageStart " + key, "wait 0.1");
+				HexMap map = StageSystem.instance.Map;
+				Assert.Equal(key, map.StageData.Key);
+				Assert.NotEmpty(map.EventTileList);
+				Assert.All(map.EventTileList.Where(t => t.Info.Type is TileTypes.BlockEvent), t => Assert.NotNull(t.TileEventObject));
+			}
+		}
 	}
 }
