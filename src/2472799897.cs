@@ -209,7 +209,7 @@ public class P_King : Buff, IP_HPChange, IP_BattleStart_Ones //킹
             if (MainAI.Phase == 1)
             {
                 (BChar as BattleEnemy).ChangeSprite(((BChar as BattleEnemy).MyComponent as C_King).Phase_1_2);
-                BChar.UI.CharShake.ShakeEndbled();
+                BChar.UI.CharShake.ShakeEndbled(BChar.UI.CharShake.StartAmount.x, BChar.UI.CharShake.StartAmount.y, BChar.UI.CharShake.StartDelay);
             }
         }
     }

@@ -46,7 +46,7 @@ public class MiniMap : MonoBehaviour
                                     bool flag3 = this.MapImages[i, j].FalseView;
                                     if (!flag3)
                                     {
-                                        // Tiles with the default or light sprite can never be
+                                        // Tiles with the null or light sprite can never be
                                         // teleport targets. In fast mode, battle and boss tiles
                                         // can be, but normally they are excluded as well.
                                         bool fastMode = SaveManager.NowData.GameOptions.FastMode;

@@ -90,11 +90,6 @@ public class Shake : MonoBehaviour
         ShakeEnable_i = 0;
     }
 
-    public void ShakeEndbled()
-    {
-        ShakeEndbled(StartAmount.x, StartAmount.y, StartDelay);
-    }
-
     public void ShakeEndbled(float MaxX, float MaxY, int delay)
     {
         ShakeEnable_i = delay;

@@ -156,7 +156,7 @@ namespace PlayerHost.Prefabs
             select.HopeModeView = Scenes.Child(select.ModeSelectObject, "HopeMode");
             select.NomalModeView = Scenes.Child(select.ModeSelectObject, "NomalMode");
             // The first party of all is told by Lucy as it is applied.
-            Talk(go, "PartySelectFirst", "Lucy: 같이 가자.");
+            Dialogues.Talk(go, "PartySelectFirst", "Lucy: 같이 가자.");
         }
 
         static void Map(GameObject go)
@@ -169,11 +169,11 @@ namespace PlayerHost.Prefabs
             GameObject hallDoorPos = Scenes.Child(main, "LucyRoomDoorPos");
             hallDoorPos.transform.position = new Vector3(0f, 0f, 0f);
             ark.NPCs = Scenes.Child(main, "NPCs");
-            GameObject miya = Interact(ark.NPCs, "Miya", new Vector3(0f, -3f, 0f), a => a.TalkMiya());
-            ark.MiyaTalk1 = Talk(miya, "MiyaTalk1", "Miya: 어서 와, 루시.");
-            ark.MiyaTalk2 = Talk(Scenes.Child(miya, "Talk2"), "MiyaTalk2", "Miya: 또 왔네.");
-            GameObject azar = Interact(ark.NPCs, "Azar", new Vector3(0f, -6f, 0f), a => a.TalkAzar());
-            ark.AzarTalks = new List<Dialogue> { Talk(azar, "AzarTalk", "Azar: ...") };
+            GameObject miya = Interact(ark.NPCs, "Miya", new Vector3(0f, -3f, 0f), ark, nameof(ArkCode.TalkMiya));
+            ark.MiyaTalk1 = Dialogues.Talk(miya, "MiyaTalk1", "Miya: 어서 와, 루시.");
+            ark.MiyaTalk2 = Dialogues.Talk(Scenes.Child(miya, "Talk2"), "MiyaTalk2", "Miya: 또 왔네.");
+            GameObject azar = Interact(ark.NPCs, "Azar", new Vector3(0f, -6f, 0f), ark, nameof(ArkCode.TalkAzar));
+            ark.AzarTalks = new List<Dialogue> { Dialogues.Talk(azar, "AzarTalk", "Azar: ...") };
             for (int i = 0; i < 5; i++)
                 ark.UnlockMainNPCList.Add(Scenes.Child(ark.NPCs, "MainNPC" + i));
             for (int i = 0; i < 3; i++)
@@ -182,31 +182,31 @@ namespace PlayerHost.Prefabs
             ark.LabStartUI = Resources.Load<GameObject>(LabStart);
             ark.LabStoreUI = Resources.Load<GameObject>(LabStore);
             ark.HopemodeinfoUI = Resources.Load<GameObject>(HopemodeInfo);
-            Interact(main, "Lab", new Vector3(-3f, 0f, 0f), a => a.Store());
+            Interact(main, "Lab", new Vector3(-3f, 0f, 0f), ark, nameof(ArkCode.Store));
             // The mirror: Lucy's clothes, the cat costume once it is bought.
-            GameObject mirror = Interact(main, "Mirror", new Vector3(-6f, 0f, 0f), a => a.MainArk.GetComponentInChildren<Mirror>().GetComponent<Dialogue>().Activate());
+            GameObject mirror = Scenes.Child(main, "Mirror");
             mirror.AddComponent<Mirror>();
-            Talk(mirror, "Mirror", Node("Lucy: 무엇을 입을까?",
-                Option("평상복", "ChangeNomal"),
-                Option("고양이 옷", "ChangeCat", "NeedCat"),
-                Option("그만두기")));
-            GameObject vending = Interact(main, "Vending", new Vector3(-9f, 0f, 0f), a => a.Vending.GetComponent<Dialogue>().Activate());
+            Interact(mirror, new Vector3(-6f, 0f, 0f), Dialogues.Talk(mirror, "Mirror", Dialogues.Ask("Ask", "Lucy: 무엇을 입을까?",
+                Dialogues.Option("평상복", null, "ChangeNomal"),
+                Dialogues.Option("고양이 옷", null, "ChangeCat", "NeedCat"),
+                Dialogues.Option("그만두기", null))), nameof(Dialogue.Activate));
+            GameObject vending = Scenes.Child(main, "Vending");
             ark.Vending = vending;
             Vending machine = vending.AddComponent<Vending>();
             machine.arkcode = ark;
-            Talk(vending, "Vending", Node("Vending: 무엇을 할까?",
-                Option("고양이 옷 (200)", "BuyCatCustome", "NeedTimeMoney"),
-                Option("코드 입력", "arkcodeinput"),
-                Option("그만두기")));
+            Interact(vending, new Vector3(-9f, 0f, 0f), Dialogues.Talk(vending, "Vending", Dialogues.Ask("Ask", "Vending: 무엇을 할까?",
+                Dialogues.Option("고양이 옷 (200)", null, "BuyCatCustome", "NeedTimeMoney"),
+                Dialogues.Option("코드 입력", null, "arkcodeinput"),
+                Dialogues.Option("그만두기", null))), nameof(Dialogue.Activate));
             ark.HopemodeObject = Scenes.Child(main, "HopemodeObject");
             ark.Try1Arkobject = Scenes.Child(main, "Try1Ark");
             ark.Story_7 = Scenes.Child(main, "Story_7");
             ark.ReturnArkCol = Scenes.Child(main, "ReturnArkCol");
-            ark.GameStartDoor_Start = Interact(main, "GameStartDoor_Start", new Vector3(12f, 0f, 0f), a => a.GoArk());
-            ark.GameStartDoor = Interact(main, "GameStartDoor", new Vector3(12f, 0f, 0f), a => a.GoArk());
+            ark.GameStartDoor_Start = Interact(main, "GameStartDoor_Start", new Vector3(12f, 0f, 0f), ark, nameof(ArkCode.GoArk));
+            ark.GameStartDoor = Interact(main, "GameStartDoor", new Vector3(12f, 0f, 0f), ark, nameof(ArkCode.GoArk));
             // The door to the first stage, used once the party is chosen.
-            GameObject stageDoor = Interact(main, "StageDoor", new Vector3(15f, 0f, 0f), a => a.MainArk.GetComponentInChildren<Door>().Trigger());
-            stageDoor.AddComponent<Door>();
+            GameObject stageDoor = Scenes.Child(main, "StageDoor");
+            Interact(stageDoor, new Vector3(15f, 0f, 0f), stageDoor.AddComponent<Door>(), nameof(Door.Trigger));
             GameObject hallToRoom = Scenes.Child(main, "DoorToLucyRoom");
             hallToRoom.transform.position = new Vector3(0f, 5f, 0f);
 
@@ -219,7 +219,7 @@ namespace PlayerHost.Prefabs
             ark.LucyRoomStartPos = startPos.transform;
             ark.LucyRoomIn = Scenes.Child(room, "LucyRoomIn");
             ark.LucyRoomEventIn = Scenes.Child(room, "LucyRoomEventIn");
-            ark.PrologueLucyRoom = Talk(ark.LucyRoomEventIn, "PrologueLucyRoom", "Lucy: ...여기는 내 방.");
+            ark.PrologueLucyRoom = Dialogues.Talk(ark.LucyRoomEventIn, "PrologueLucyRoom", "Lucy: ...여기는 내 방.");
             LucyRoom lucyRoom = room.AddComponent<LucyRoom>();
             GameObject roomDoorPos = Scenes.Child(room, "DoorPos");
             roomDoorPos.transform.position = new Vector3(103f, 0f, 0f);
@@ -232,8 +232,9 @@ namespace PlayerHost.Prefabs
             }
             Change(hallToRoom, roomDoorPos.transform, true);
 
-            GameObject lamp = Interact(room, "RoomSwitch", new Vector3(98f, 3f, 0f), a => a.LucyRoom.GetComponentInChildren<RoomSwitch>().Use());
+            GameObject lamp = Scenes.Child(room, "RoomSwitch");
             RoomSwitch roomSwitch = lamp.AddComponent<RoomSwitch>();
+            Interact(lamp, new Vector3(98f, 3f, 0f), roomSwitch, nameof(RoomSwitch.Use));
             roomSwitch.LightAni = lamp.AddComponent<Animator>();
             roomSwitch.Lamp = Scenes.Child(room, "Lamp").AddComponent<DLight>();
             roomSwitch.Map = room.GetComponent<StageMapChange>();
@@ -256,8 +257,8 @@ namespace PlayerHost.Prefabs
             // The prologue of the first start: its last line blurs the screen and ends it.
             GameObject story = Scenes.Child(go, "Story_Zero");
             ark.story_0 = story.AddComponent<Story_Zero>();
-            ark.story_0.mydial = Talk(story, "Story_Zero", "???: 루시, 일어나.", "???: 시간이 얼마 남지 않았어.|Blurstart");
-            ark.DemoNotice = Talk(Scenes.Child(go, "DemoNotice"), "DemoNotice", "...");
+            ark.story_0.mydial = Dialogues.Talk(story, "Story_Zero", "???: 루시, 일어나.", "???: 시간이 얼마 남지 않았어.|Blurstart");
+            ark.DemoNotice = Dialogues.Talk(Scenes.Child(go, "DemoNotice"), "DemoNotice", "...");
         }
 
         // A room of the Ark: a field map the code switches on and off by its tag.
@@ -285,10 +286,16 @@ namespace PlayerHost.Prefabs
             return change;
         }
 
-        // An object Lucy uses with E (or a right click) when she stands on it.
-        static GameObject Interact(GameObject parent, string name, Vector3 pos, Action<ArkCode> use)
+        // An object Lucy uses with E (or a right click) when she stands on it: its event calls target's method.
+        static GameObject Interact(GameObject parent, string name, Vector3 pos, Component target, string method)
         {
             GameObject go = Scenes.Child(parent, name);
+            Interact(go, pos, target, method);
+            return go;
+        }
+
+        static void Interact(GameObject go, Vector3 pos, Component target, string method)
+        {
             go.tag = "EventObject";
             go.transform.position = pos;
             BoxCollider2D box = go.AddComponent<BoxCollider2D>();
@@ -297,63 +304,7 @@ namespace PlayerHost.Prefabs
             eo.MainObject = go;
             eo.SpriteEvent = null;
             eo.SpriteBlur = null;
-            // The event is copied with the map, so it finds the Ark in play rather than this asset.
-            eo.TargetEvent.AddListener(() => use(UnityEngine.Object.FindObjectOfType<ArkCode>()));
-            return go;
-        }
-
-        // --- dialogue trees in their plainest form: a start node and a chain of lines ---
-
-        internal static Dialogue Talk(GameObject go, string name, params object[] lines)
-        {
-            Dialogue dialogue = go.AddComponent<Dialogue>();
-            dialogue.tree = Tree(name, lines);
-            return dialogue;
-        }
-
-        // A line is "Name: text" (with "|Event" for a message sent when it shows) or a node made by Node.
-        internal static DialogueTree Tree(string name, params object[] lines)
-        {
-            DialogueTree tree = new DialogueTree { name = name };
-            DialogueStartNode start = new DialogueStartNode { title = "Start" };
-            tree.nodes.Add(start);
-            BaseNode last = start;
-            int i = 0;
-            foreach (object line in lines)
-            {
-                DialogueNode node = line as DialogueNode ?? Node((string)line);
-                node.title = name + "_" + i++;
-                tree.nodes.Add(node);
-                if (last == start)
-                    start.options.Add(new DialogueBaseOption { target = node });
-                else
-                    last.options.Add(new DialogueNodeOption { Text = new List<string> { "" }, target = node });
-                last = node;
-            }
-            // A node always has an option: an empty one after the last line ends the talk.
-            if (last.options.Count == 0)
-                last.options.Add(new DialogueNodeOption { Text = new List<string> { "" } });
-            return tree;
-        }
-
-        internal static DialogueNode Node(string line, params DialogueNodeOption[] options)
-        {
-            string[] parts = line.Split('|');
-            DialogueNode node = new DialogueNode
-            {
-                Text = new List<string> { parts[0] },
-                Audio = new List<AudioClip> { null },
-                AudioDelay = new List<float> { 0f },
-            };
-            if (parts.Length > 1)
-                node.localEvent = parts[1];
-            node.options.AddRange(options);
-            return node;
-        }
-
-        internal static DialogueNodeOption Option(string text, string postEvent = "", string preCondition = "")
-        {
-            return new DialogueNodeOption { Text = new List<string> { text }, postEvent = postEvent, preCondition = preCondition };
+            Scenes.On(eo.TargetEvent, target, method);
         }
     }
 }

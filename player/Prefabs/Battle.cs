@@ -27,6 +27,8 @@ namespace PlayerHost.Prefabs
             // A damage or heal number over a character.
             EngineLoop.RegisterPrefab(EffectView, go =>
             {
+                Menus.Place(go, "3DUICanvas");
+                go.AddComponent<Animator>();
                 go.AddComponent<EffectView>();
                 Scenes.Child(go, "Text").AddComponent<Text>();
             });
@@ -59,7 +61,7 @@ namespace PlayerHost.Prefabs
             ally.TopPos = Scenes.Child(go, "TopPos").transform;
             GameObject basic = Scenes.Child(go, "BasicSkill");
             ally.MyBasicSkill = basic.AddComponent<BasicSkill>();
-            ally.MyBasicSkill.MP = Text(basic, "AP");
+            ally.MyBasicSkill.MP = Scenes.Text(basic, "AP");
             // The three overload marks.
             ally.OverloadAni = new Animator[3];
             for (int i = 0; i < 3; i++)
@@ -94,7 +96,7 @@ namespace PlayerHost.Prefabs
             {
                 GameObject badge = Scenes.Child(enemyUI, "Cast" + i);
                 enemy.EnemyTurnCheck.Add(badge.AddComponent<Animator>());
-                Text(badge, "Turn");
+                Scenes.Text(badge, "Turn");
             }
         }
 
@@ -115,15 +117,15 @@ namespace PlayerHost.Prefabs
         {
             go.tag = "SkillButton";
             SkillButtonMain main = go.AddComponent<SkillButtonMain>();
-            main.SkillNum = Text(go, "Num");
+            main.SkillNum = Scenes.Text(go, "Num");
             GameObject card = Scenes.Child(go, "Card");
             SkillButton button = card.AddComponent<SkillButton>();
             main.Skillbutton = button;
             button.MainButton = main;
-            button.Name = Text(card, "Name");
-            button.MP = Text(card, "AP");
+            button.Name = Scenes.Text(card, "Name");
+            button.MP = Scenes.Text(card, "AP");
             button.Counting = Scenes.Child(card, "Counting");
-            button.CountingText = Text(button.Counting, "Count");
+            button.CountingText = Scenes.Text(button.Counting, "Count");
             button.AutoDelete = Scenes.Child(Scenes.Child(card, "AutoDelete"), "Turns").AddComponent<Text>();
             button.MainAni = card.AddComponent<Animator>();
             card.AddComponent<DarkTonic.MasterAudio.EventSounds>();
@@ -151,9 +153,5 @@ namespace PlayerHost.Prefabs
             }
         }
 
-        static TextMeshProUGUI Text(GameObject parent, string name)
-        {
-            return Scenes.Child(parent, name).AddComponent<TextMeshProUGUI>();
-        }
     }
 }

@@ -74,8 +74,7 @@ namespace PlayerHost.Prefabs
             CampFire fire = go.AddComponent<CampFire>();
             global::Camp camp = go.AddComponent<global::Camp>();
             // Using the campfire (E by it) starts the camp.
-            ev.TargetEvent = new UnityEngine.Events.UnityEvent();
-            ev.TargetEvent.AddListener(fire.Camp);
+            Scenes.On(ev.TargetEvent, fire, nameof(CampFire.Camp));
 
             camp.PartyPos = new List<Transform>();
             camp.LucyPos = new List<Transform>();
@@ -102,8 +101,7 @@ namespace PlayerHost.Prefabs
             SaveObject saveObject = save.AddComponent<SaveObject>();
             saveObject.MyEventObj = save.AddComponent<EventObject>();
             saveObject.MyEventObj.MainObject = save;
-            saveObject.MyEventObj.TargetEvent = new UnityEngine.Events.UnityEvent();
-            saveObject.MyEventObj.TargetEvent.AddListener(saveObject.Savedial);
+            Scenes.On(saveObject.MyEventObj.TargetEvent, saveObject, nameof(SaveObject.Savedial));
             saveObject.Stop = save.AddComponent<PlayerStop>();
             saveObject.Stop.enabled = false;
             saveObject.Save = save.AddComponent<Dialogue>();
@@ -125,9 +123,7 @@ namespace PlayerHost.Prefabs
             button.text = go.AddComponent<TextMeshProUGUI>();
             button.text.text = label;
             button.MyAni = go.AddComponent<Animator>();
-            ItemClick click = go.AddComponent<ItemClick>();
-            click.Target = target;
-            click.Method = method;
+            Scenes.OnClick(go, target, method);
             return button;
         }
 

@@ -27,6 +27,7 @@ namespace PlayerHost.Prefabs
         {
             EngineLoop.RegisterPrefab(ChoicePath, go =>
             {
+                go.AddComponent<Animator>();
                 GameObject button = Scenes.Child(go, "Button");
                 ChoiceButton choice = button.AddComponent<ChoiceButton>();
                 choice.text = Scenes.Child(button, "Text").AddComponent<TextMeshProUGUI>();
@@ -178,12 +179,8 @@ namespace PlayerHost.Prefabs
             for (int i = 0; i < records.Length; i++)
             {
                 // On VoiceR's own object, so their events (Gl, BG0...) reach it.
-                Dialogue record = saveManager.AddComponent<Dialogue>();
-                List<Node> lines = new List<Node>();
-                for (int n = 0; n < records[i].Length; n++)
-                    lines.Add(Say("Line" + n, records[i][n], n + 1 < records[i].Length ? "Line" + (n + 1) : null, n == 0 ? "Gl" : null));
-                record.tree = Tree("VoiceRecord" + i, lines.ToArray());
-                voice.DialogueScripts.Add(record);
+                records[i][0] += "|Gl";
+                voice.DialogueScripts.Add(Talk(saveManager, "VoiceRecord" + i, records[i]));
             }
             voice.RecordImages = new List<Sprite> { Resources.Load<Sprite>("Journals/Record_4_Image") };
         }
@@ -215,6 +212,26 @@ namespace PlayerHost.Prefabs
         }
 
         // --- dialogue trees as plain data ---
+
+        /// <summary>A Dialogue on go whose tree is the lines one after another ("text|Event": the event the line sends as it shows).</summary>
+        public static Dialogue Talk(GameObject go, string name, params string[] lines)
+        {
+            Node[] nodes = new Node[lines.Length];
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string[] parts = lines[i].Split('|');
+                nodes[i] = Say("Line" + i, parts[0], i + 1 < lines.Length ? "Line" + (i + 1) : null, parts.Length > 1 ? parts[1] : null);
+            }
+            return Talk(go, name, nodes);
+        }
+
+        /// <summary>A Dialogue on go whose tree holds the nodes.</summary>
+        public static Dialogue Talk(GameObject go, string name, params Node[] nodes)
+        {
+            Dialogue dialogue = go.AddComponent<Dialogue>();
+            dialogue.tree = Tree(name, nodes);
+            return dialogue;
+        }
 
         /// <summary>One node of a tree: a line (Say), a line with choices (Ask), a conditioned branch (Branch) or a jump (Ref).</summary>
         public sealed class Node

@@ -73,7 +73,7 @@ namespace PlayerHost.Prefabs
                 buy.CashdeskPrice = Scenes.Child(Scenes.Child(go, "Cash"), "CashdeskPrice").AddComponent<TextMeshProUGUI>();
                 buy.BuyButton = Scenes.Child(go, "BuyButton");
                 buy.BuyBtn = buy.BuyButton.AddComponent<Button>();
-                OnClick(buy.BuyButton, buy, nameof(BuyWindow.BuyButtonClick));
+                Scenes.OnClick(buy.BuyButton, buy, nameof(BuyWindow.BuyButtonClick));
             });
             Window<HealingEvent>(HealingWindow, (go, w) => w.ButtonsUI = Buttons(go));
             Window<AnvilEvent>(AnvilWindow, (go, w) =>
@@ -92,8 +92,8 @@ namespace PlayerHost.Prefabs
                 select.AnvilEvent = w;
                 Parts(type, select);
                 select.Align = w.Align.GetComponent<RectTransform>();
-                OnClick(Scenes.Child(type, "CombineTab"), select, nameof(SelectAnvilType.ChangeToCombine));
-                OnClick(Scenes.Child(type, "ConvertTab"), select, nameof(SelectAnvilType.ChangeToConvert));
+                Scenes.OnClick(Scenes.Child(type, "CombineTab"), select, nameof(SelectAnvilType.ChangeToCombine));
+                Scenes.OnClick(Scenes.Child(type, "ConvertTab"), select, nameof(SelectAnvilType.ChangeToConvert));
             });
             Window<EnchantEvent>(EnchantWindow, (go, w) => { w.ButtonsUI = Buttons(go); w.Align = Scenes.Child(go, "Align"); Parts(go, w); });
             Window<CombineEvent>(CombineWindow, (go, w) => { w.ButtonsUI = Buttons(go); w.Align = Scenes.Child(go, "Align"); Parts(go, w); });
@@ -113,14 +113,6 @@ namespace PlayerHost.Prefabs
                 identify.ButtonsUI.ButtonPrefab = Resources.Load<GameObject>(SelectButtons).GetComponent<SelectButtons>().ButtonPrefab;
                 go.AddComponent<UI>().ESCEvent.AddListener(identify.ESC);
             });
-        }
-
-        // A button's On Click entry as a prefab holds it (target and method), so each copy calls its own copy of the target.
-        static void OnClick(GameObject button, Component target, string method)
-        {
-            ClickCall call = button.AddComponent<ClickCall>();
-            call.Target = target;
-            call.Method = method;
         }
 
         // The window's plain parts (buttons, labels, images, panels) the code reads: a child per unset field, named after it.
@@ -215,18 +207,6 @@ namespace PlayerHost.Prefabs
         {
             if (PlayData.GameStarted && !Stage.activeSelf)
                 Stage.SetActive(true);
-        }
-    }
-
-    /// <summary>The persistent On Click call of a prefab's button: the method by name on the (copied) target.</summary>
-    public class ClickCall : MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler
-    {
-        public Component Target;
-        public string Method;
-
-        public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
-        {
-            Target.GetType().GetMethod(Method, Type.EmptyTypes).Invoke(Target, null);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace PlayerHost.Prefabs
             { "O_L_Cabin", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward)) },
             { "O_L_Tent", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward)) },
             { "O_L_Storehouse", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward)) },
-            { "WarpPortal", (typeof(WarpPortal), nameof(MiniMap.MapModeChange)) },
+            { "WarpPortal", (typeof(WarpPortal), null) },
             { "Objective", (typeof(ShareEvents), nameof(ShareEvents.Objective)) },
             { "AncientChest", (typeof(StageChest), nameof(StageChest.Open)) },
             { "F1_Mansion", (typeof(Stage1Events), nameof(Stage1Events.Boss)) },
@@ -49,13 +49,13 @@ namespace PlayerHost.Prefabs
             foreach ((string key, string path) in PrefabBuilders.DataPaths("FieldObject", objectFields))
             {
                 if (key == GameDataEditor.GDEItemKeys.FieldObject_MonsterGuard)
-                    EngineLoop.RegisterCompletePrefab(path, MonsterGuard);
+                    EngineLoop.RegisterPrefab(path, MonsterGuard);
                 else if (key == GameDataEditor.GDEItemKeys.FieldObject_O_L_ChainObject)
-                    EngineLoop.RegisterCompletePrefab(path, Chain);
+                    EngineLoop.RegisterPrefab(path, Chain);
                 if (objects.TryGetValue(key, out var handler))
                 {
                     bool isLocked = locked.Contains(key);
-                    EngineLoop.RegisterCompletePrefab(path, go => FieldObject(go, handler.type, handler.method, isLocked));
+                    EngineLoop.RegisterPrefab(path, go => FieldObject(go, handler.type, handler.method, isLocked));
                 }
             }
         }
@@ -146,14 +146,12 @@ namespace PlayerHost.Prefabs
             main.AddComponent<SpriteRenderer>().sprite = Blank();
             ev.MainObject = main;
             Component target = go.AddComponent(type);
-            Set(target, "MyEventObj", ev);
-            Set(target, "MapObject", ev);
-            Set(target, "MyEventObject", ev);
-            Calls calls = go.AddComponent<Calls>();
-            calls.Source = ev;
-            calls.Event = nameof(EventObject.TargetEvent);
-            calls.Target = target;
-            calls.Method = method;
+            // A portal has no event of its own: the map (M) warps from it.
+            if (method != null)
+            {
+                Scenes.Set(target, "MyEventObj", ev);
+                Scenes.On(ev.TargetEvent, target, method);
+            }
             if (isLocked)
             {
                 // E on a locked object tries its lock first (PlayerController); once a key has opened it, E runs its event.
@@ -164,23 +162,17 @@ namespace PlayerHost.Prefabs
             }
             if (target is WarpPortal portal)
             {
-                // A portal opens the map, where a revealed place (the other portal among them) is picked to warp to.
                 portal.Mainimage = main.GetComponent<SpriteRenderer>();
                 portal.Open = Blank();
                 portal.Light = Scenes.Child(go, "Light").AddComponent<DLight>();
-                calls.Target = null;
-                calls.SceneTarget = typeof(MiniMap).Name;
             }
             if (target is StageChest chest)
             {
                 // Without a key the chest only says so (StageChest.Open plays the object's dialogue).
                 go.AddComponent<Dialogue>().tree = Dialogues.Tree("AncientChest", Dialogues.Say("Locked", "It is locked. A key would open it."));
                 // The chest rolls its tier when the map places it.
-                Calls init = go.AddComponent<Calls>();
-                init.Source = ev;
-                init.Event = nameof(EventObject.TargetInit);
-                init.Target = chest;
-                init.Method = nameof(StageChest.init);
+                chest.MapObject = ev;
+                Scenes.On(ev.TargetInit, chest, nameof(StageChest.init));
             }
         }
 
@@ -205,39 +197,5 @@ namespace PlayerHost.Prefabs
             Scenes.Child(go, "Main").AddComponent<SpriteRenderer>().sprite = Blank();
         }
 
-        static void Set(Component target, string field, object value)
-        {
-            FieldInfo f = target.GetType().GetField(field);
-            if (f != null && f.FieldType.IsInstanceOfType(value))
-                f.SetValue(target, value);
-        }
-    }
-
-    /// <summary>
-    /// A persistent call of a prefab's UnityEvent (the On Click / TargetEvent entries Unity keeps as target and
-    /// method name): each copy of the prefab calls the method on its own copy of the target.
-    /// </summary>
-    public class Calls : MonoBehaviour
-    {
-        public Component Source;
-        public string Event;
-        public Component Target;
-        public string Method;
-        // For a target outside the prefab: the type of the scene object found when the event is called.
-        public string SceneTarget;
-
-        void Awake()
-        {
-            UnityEvent ev = new UnityEvent();
-            if (Target == null)
-            {
-                Type type = typeof(MiniMap).Assembly.GetType(SceneTarget);
-                string method = Method;
-                ev.AddListener(() => { object c = typeof(UnityEngine.Object).GetMethod(nameof(FindObjectOfType), Type.EmptyTypes).MakeGenericMethod(type).Invoke(null, null); type.GetMethod(method).Invoke(c, null); });
-            }
-            else
-                ev.AddListener((UnityAction)Delegate.CreateDelegate(typeof(UnityAction), Target, Method));
-            Source.GetType().GetField(Event).SetValue(Source, ev);
-        }
     }
 }

@@ -36,7 +36,7 @@ namespace PlayerHost.Prefabs
                 InventoryManager inven = go.AddComponent<InventoryManager>();
                 reward.MyInven = inven;
                 inven.Align = Scenes.Child(go, "Align");
-                OnClick(Scenes.Child(go, "GetAll"), inven, "ToInventory");
+                Scenes.OnClick(Scenes.Child(go, "GetAll"), inven, "ToInventory");
             });
             EngineLoop.RegisterPrefab("Field/PassiveUnlockUI", go =>
             {
@@ -46,12 +46,14 @@ namespace PlayerHost.Prefabs
                 unlock.WindowRect = go.GetComponent<RectTransform>();
                 go.AddComponent<ContentSizeFitter>();
                 // The notice closes on a click.
-                OnClick(Scenes.Child(go, "Close"), unlock, "Delete");
+                Scenes.OnClick(Scenes.Child(go, "Close"), unlock, "Delete");
             });
             // The text that rises over a member when an item works on it (the game data's GUI_EffectView).
             EngineLoop.RegisterPrefab("GameobjectDatas/GUI_EffectView_Gameobject", go =>
             {
-                go.AddComponent<EffectView>().Text2 = Text(go, "Text2");
+                Menus.Place(go, "MainUICanvas");
+                go.AddComponent<Animator>();
+                go.AddComponent<EffectView>().Text2 = Scenes.Text(go, "Text2");
                 Scenes.Child(go, "Text").AddComponent<UnityEngine.UI.Text>();
             });
             // The skill choice after a level up: one card a skill; the card picked is added.
@@ -63,7 +65,7 @@ namespace PlayerHost.Prefabs
                 list.Backbutton = Scenes.Child(go, "Back");
                 list.Backbutton.AddComponent<Button>();
                 list.HideButtonobj = Scenes.Child(go, "Hide");
-                list.Text = Text(go, "Text");
+                list.Text = Scenes.Text(go, "Text");
             });
             // A skill card of the sheet: its name.
             EngineLoop.RegisterPrefab("Field/SkillView", go =>
@@ -99,21 +101,21 @@ namespace PlayerHost.Prefabs
                 UI_Identify w = go.AddComponent<UI_Identify>();
                 w.Inven = ScrollGrid(go, "Inven", w);
                 w.Equip = Enumerable.Range(0, 4).Select(i => ScrollGrid(go, "Equip" + i, w)).ToList();
-                w.Text = Text(go, "Text");
+                w.Text = Scenes.Text(go, "Text");
             });
             EngineLoop.RegisterPrefab("GameobjectDatas/GUI_ItemEnchant_Gameobject", go =>
             {
                 UI_Enchant w = go.AddComponent<UI_Enchant>();
                 w.Inven = ScrollGrid(go, "Inven", w);
                 w.Equip = Enumerable.Range(0, 4).Select(i => ScrollGrid(go, "Equip" + i, w)).ToList();
-                w.Text = Text(go, "Text");
+                w.Text = Scenes.Text(go, "Text");
             });
             EngineLoop.RegisterPrefab("GameobjectDatas/GUI_ItemMidas_Gameobject", go =>
             {
                 UI_Midas w = go.AddComponent<UI_Midas>();
                 w.Inven = ScrollGrid(go, "Inven", w);
                 w.Equip = Enumerable.Range(0, 4).Select(i => ScrollGrid(go, "Equip" + i, w)).ToList();
-                w.Text = Text(go, "Text");
+                w.Text = Scenes.Text(go, "Text");
             });
             // The three relic slots (PlayData.TSavedata.Passive_Itembase); a relic is dragged in from the inventory.
             EngineLoop.RegisterPrefab("Field/ArkPartUI", go =>
@@ -131,7 +133,7 @@ namespace PlayerHost.Prefabs
                 item.UpgradeText = Scenes.Child(go, "UpgradeText").AddComponent<Text>();
                 item.UpgradeCost = Scenes.Child(go, "UpgradeCost").AddComponent<Text>();
                 item.UpgradeButton = Scenes.Child(go, "UpgradeButton");
-                OnClick(item.UpgradeButton, item, "Click");
+                Scenes.OnClick(item.UpgradeButton, item, "Click");
             });
         }
 
@@ -147,19 +149,19 @@ namespace PlayerHost.Prefabs
             w.Illust = Scenes.Child(go, "Illust");
             w.SkillAlign = Scenes.Child(go, "Skills");
             w.SkillView = Resources.Load<GameObject>("Field/SkillView");
-            w.Name = Text(go, "Name");
-            w.LV = Text(go, "LV");
-            w.HP = Text(go, "HP");
-            w.StatText = Text(go, "Stat");
-            w.ResistText = Text(go, "Resist");
-            w.SuccessText = Text(go, "Success");
-            w.PassiveName = Text(go, "PassiveName");
+            w.Name = Scenes.Text(go, "Name");
+            w.LV = Scenes.Text(go, "LV");
+            w.HP = Scenes.Text(go, "HP");
+            w.StatText = Scenes.Text(go, "Stat");
+            w.ResistText = Scenes.Text(go, "Resist");
+            w.SuccessText = Scenes.Text(go, "Success");
+            w.PassiveName = Scenes.Text(go, "PassiveName");
             w.SoulStoneNum = Scenes.Child(go, "SoulStoneNum").AddComponent<UnityEngine.UI.Text>();
             GameObject levelUp = Scenes.Child(go, "LevelUp");
             w.Levelupbutton = levelUp.AddComponent<Button>();
-            OnClick(levelUp, w, "Upgrade");
-            OnClick(Scenes.Child(go, "Up"), w, "Upbutton");
-            OnClick(Scenes.Child(go, "Down"), w, "DownButton");
+            Scenes.OnClick(levelUp, w, "Upgrade");
+            Scenes.OnClick(Scenes.Child(go, "Up"), w, "Upbutton");
+            Scenes.OnClick(Scenes.Child(go, "Down"), w, "DownButton");
             w.BasicSkillView = Scenes.Child(go, "BasicSkill").AddComponent<BasicSkill>();
         }
 
@@ -170,8 +172,8 @@ namespace PlayerHost.Prefabs
             w.CharFace = Scenes.Child(go, "Face");
             GameObject nameLV = Scenes.Child(go, "NameLV");
             w.NameLV = nameLV;
-            w.CharName = Text(nameLV, "Name");
-            w.Level = Text(nameLV, "Level");
+            w.CharName = Scenes.Text(nameLV, "Name");
+            w.Level = Scenes.Text(nameLV, "Level");
             w.HPBar = Scenes.Child(go, "HPBar").AddComponent<Image>();
             w.BuffAlign = Scenes.Child(go, "Buffs").transform;
             w.TargetSelectPos = Scenes.Child(go, "TargetSelectPos").transform;
@@ -179,7 +181,7 @@ namespace PlayerHost.Prefabs
             w.Equips = Scenes.Child(go, "Equips");
             w.MyInven = w.Equips.AddComponent<CharEquipInven>();
             w.MyInven.Align = Scenes.Child(w.Equips, "Align");
-            OnClick(go, w, "Click");
+            Scenes.OnClick(go, w, "Click");
         }
 
         static InventoryManager ScrollGrid(GameObject window, string name, MonoBehaviour use)
@@ -192,18 +194,6 @@ namespace PlayerHost.Prefabs
             return inven;
         }
 
-        /// <summary>The On Click entry of a prefab's button: target's method by name, on each copy's own target.</summary>
-        static void OnClick(GameObject go, Component target, string method)
-        {
-            ItemClick click = go.AddComponent<ItemClick>();
-            click.Target = target;
-            click.Method = method;
-        }
-
-        static TextMeshProUGUI Text(GameObject parent, string name)
-        {
-            return Scenes.Child(parent, name).AddComponent<TextMeshProUGUI>();
-        }
 
         /// <summary>
         /// The party sheet of the Field interface (UIManager.CharstatUI), under parent and off until opened: four
@@ -216,7 +206,7 @@ namespace PlayerHost.Prefabs
             CharStatV3 sheet = go.AddComponent<CharStatV3>();
             // Set only while a soul stone window is open; the scene leaves it empty.
             sheet.SoulStoneObjectWIndow = null;
-            sheet.PartyStatsNum = Text(go, "PartyStats");
+            sheet.PartyStatsNum = Scenes.Text(go, "PartyStats");
             GameObject party = Scenes.Child(go, "Party");
             sheet.PartyAlign = new GameObject[4];
             for (int i = 0; i < 4; i++)
@@ -224,7 +214,7 @@ namespace PlayerHost.Prefabs
             sheet.CharacterInfoPre = Resources.Load<GameObject>("Field/CharacterWindow");
             sheet.SkillView = Resources.Load<GameObject>("Field/SkillView");
             sheet.SelectButton = Resources.Load<GameObject>("Field/SelectButton");
-            sheet.SoulNum = new[] { Text(go, "APCost"), Text(go, "DrawCost") };
+            sheet.SoulNum = new[] { Scenes.Text(go, "APCost"), Scenes.Text(go, "DrawCost") };
             GameObject ap = Scenes.Child(go, "APUpgrade"), draw = Scenes.Child(go, "DrawUpgrade");
             sheet.UpgradeButtons = new[] { ap.AddComponent<Button>(), draw.AddComponent<Button>() };
             sheet.UpgradeButtons[0].onClick.AddListener(sheet.MPUpgrade);
@@ -245,25 +235,6 @@ namespace PlayerHost.Prefabs
                 window.Init();
             });
             return go;
-        }
-    }
-
-    /// <summary>
-    /// A prefab button's On Click entry as Unity keeps it (target and method name), so each copy of the prefab calls
-    /// its own component; optional parameters take their defaults. A button that is not interactable does nothing.
-    /// </summary>
-    public class ItemClick : MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler
-    {
-        public Component Target;
-        public string Method;
-
-        public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
-        {
-            Selectable button = GetComponent<Selectable>();
-            if (button != null && !button.IsInteractable())
-                return;
-            MethodInfo m = Target.GetType().GetMethods().First(x => x.Name == Method && x.GetParameters().All(p => p.IsOptional));
-            m.Invoke(Target, m.GetParameters().Select(p => p.DefaultValue).ToArray());
         }
     }
 }

@@ -29,9 +29,10 @@ namespace PlayerHost.Prefabs
         {
             EngineLoop.RegisterPrefab(Caution, go =>
             {
-                go.AddComponent<PauseCautionWindow>().Desc = Text(go, "Desc");
-                On(Scenes.Child(go, "Apply"), "PauseCautionWindow", "Apply");
-                On(Scenes.Child(go, "Cancel"), "PauseCautionWindow", "Cancel");
+                PauseCautionWindow caution = go.AddComponent<PauseCautionWindow>();
+                caution.Desc = Scenes.Text(go, "Desc");
+                Scenes.OnClick(Scenes.Child(go, "Apply"), caution, "Apply");
+                Scenes.OnClick(Scenes.Child(go, "Cancel"), caution, "Cancel");
             });
 
             EngineLoop.RegisterPrefab(Pause, go =>
@@ -47,8 +48,9 @@ namespace PlayerHost.Prefabs
                     OptionButton option = button.AddComponent<OptionButton>();
                     option.ButtonAni = button.AddComponent<Animator>();
                     pause.Buttons.Add(option);
-                    Text(button, "Text").text = names[i];
-                    On(button, "PauseWindow", clicks[i]);
+                    Scenes.Text(button, "Text").text = names[i];
+                    Scenes.OnClick(button, pause, clicks[i]);
+                    button.AddComponent<OptionButtonAnimation>();
                 }
             });
 
@@ -62,16 +64,16 @@ namespace PlayerHost.Prefabs
                 // A prefab holds no scene object: the Ark hands itself over when Lucy's room starts.
                 loop.MainArkCode = null;
                 loop.TimeAni = go.AddComponent<Animator>();
-                loop.NumText = Text(go, "NumText");
-                loop.GameoverMessage = Text(go, "GameoverMessage");
-                loop.GameoverMainText = Text(go, "GameoverMainText");
-                loop.loopnum = Text(go, "LoopNum");
-                loop.loopnumplus = Text(go, "LoopNumPlus");
-                loop.NowUseText = Text(go, "NowUseText");
+                loop.NumText = Scenes.Text(go, "NumText");
+                loop.GameoverMessage = Scenes.Text(go, "GameoverMessage");
+                loop.GameoverMainText = Scenes.Text(go, "GameoverMainText");
+                loop.loopnum = Scenes.Text(go, "LoopNum");
+                loop.loopnumplus = Scenes.Text(go, "LoopNumPlus");
+                loop.NowUseText = Scenes.Text(go, "NowUseText");
                 GameObject clear = Scenes.Child(go, "Clear");
                 clear.SetActive(false);
                 loop.ClearAni = clear.AddComponent<Animator>();
-                loop.ClearTime = Text(clear, "ClearTime");
+                loop.ClearTime = Scenes.Text(clear, "ClearTime");
                 loop.ClearCanvas = go.AddComponent<CanvasGroup>();
                 loop.LoopMapObject = Resources.Load<GameObject>(LoopMap);
                 loop.Endlessob = Resources.Load<GameObject>(Endless);
@@ -92,7 +94,7 @@ namespace PlayerHost.Prefabs
             EngineLoop.RegisterPrefab(Endless, go =>
             {
                 EndlessScene endless = go.AddComponent<EndlessScene>();
-                endless.TPro = Text(go, "Text");
+                endless.TPro = Scenes.Text(go, "Text");
                 endless.FirstClearRestartScene = go.AddComponent<VideoPlayer>();
                 endless.render = Scenes.Child(go, "Render").AddComponent<UnityEngine.UI.RawImage>();
                 GameObject last = Scenes.Child(go, "LastScene");
@@ -111,7 +113,7 @@ namespace PlayerHost.Prefabs
             {
                 Place(go, "MainUICanvas");
                 FirstEndingCode ending = go.AddComponent<FirstEndingCode>();
-                ending.MainText = Text(go, "MainText");
+                ending.MainText = Scenes.Text(go, "MainText");
                 ending.Fade = go.AddComponent<Animator>();
                 ending.MaxText = "[t0.5]The clock stops.\n[long0.05]Time[lend] runs on.";
             });
@@ -150,10 +152,10 @@ namespace PlayerHost.Prefabs
                 global::DebugLoadBox box = go.AddComponent<global::DebugLoadBox>();
                 box.Partys = new List<TextMeshProUGUI>();
                 for (int i = 0; i < 4; i++)
-                    box.Partys.Add(Text(go, "Party" + i));
-                box.Mapname = Text(go, "Mapname");
-                On(Scenes.Child(go, "Load"), "DebugLoadBox", "Load");
-                On(Scenes.Child(go, "Delete"), "DebugLoadBox", "Delete");
+                    box.Partys.Add(Scenes.Text(go, "Party" + i));
+                box.Mapname = Scenes.Text(go, "Mapname");
+                Scenes.OnClick(Scenes.Child(go, "Load"), box, "Load");
+                Scenes.OnClick(Scenes.Child(go, "Delete"), box, "Delete");
             });
         }
 
@@ -184,30 +186,16 @@ namespace PlayerHost.Prefabs
             debug.Debug = Scenes.Child(go, "DebugDialogue").AddComponent<Dialogue>();
             debug.Debug.tree = Dialogues.Tree("Debug", Dialogues.Say("Line0", "*Lucy\nDebug."));
             foreach (string button in new[] { "ItemCheck", "BuffCheck", "DebugSkillCheck" })
-                On(Scenes.Child(go, button), "DebugScript", button);
+                Scenes.OnClick(Scenes.Child(go, button), debug, button);
         }
 
-        /// <summary>The On Click entry of a prefab's button: the method of the named component above it, in the copy clicked.</summary>
-        internal static void On(GameObject button, string component, string method)
-        {
-            PrefabClick click = button.AddComponent<PrefabClick>();
-            click.Target = component;
-            click.Method = method;
-        }
-
-        static void Place(GameObject go, string parent)
+        internal static void Place(GameObject go, string parent)
         {
             PositionSave place = go.AddComponent<PositionSave>();
             place.ParentName = parent;
             place.Scale = Vector3.one;
         }
 
-        internal static TextMeshProUGUI Text(GameObject parent, string name)
-        {
-            TextMeshProUGUI text = Scenes.Child(parent, name).AddComponent<TextMeshProUGUI>();
-            text.text = "";
-            return text;
-        }
     }
 
     /// <summary>
@@ -238,32 +226,19 @@ namespace PlayerHost.Prefabs
     }
 
     /// <summary>
-    /// A prefab button's On Click entry, kept as names as a scene keeps it, so a copy of the prefab calls its own
-    /// component. A button whose OptionButton is off does nothing.
+    /// The animator of an OptionButton: its "inter" state makes the button clickable or not. The controller starts it
+    /// interactable (OptionButton keeps the state unserialized, so the copy starts from the controller's default).
     /// </summary>
-    public class PrefabClick : MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler
+    public class OptionButtonAnimation : MonoBehaviour
     {
-        public string Target;
-        public string Method;
-
-        // A prefab's buttons start on; the window's own Start may turn some off.
         void Awake()
         {
-            OptionButton button = GetComponent<OptionButton>();
-            if (button != null)
-                button.Interactable = true;
+            GetComponent<OptionButton>().Interactable = true;
         }
 
-        public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
+        void LateUpdate()
         {
-            OptionButton button = GetComponent<OptionButton>();
-            if (button != null && !button.Interactable)
-                return;
-            System.Type type = Scenes.FindType(Target);
-            Component target = null;
-            for (Transform t = transform; t != null && target == null; t = t.parent)
-                target = System.Linq.Enumerable.FirstOrDefault(t.gameObject.GetComponents(type));
-            target.GetType().GetMethod(Method).Invoke(target, null);
+            GetComponent<UnityEngine.UI.Button>().interactable = GetComponent<OptionButton>().Interactable;
         }
     }
 }

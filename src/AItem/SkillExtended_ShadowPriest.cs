@@ -198,7 +198,7 @@ public class SkillExtended_ShadowPriest_Thurible : Skill_Extended
         {
             if (Maincharacter.IsDead)
             {
-                // Both branches use Info.stat, so unlike the item text this heal ignores battle
+                // Both branches use Info.get_stat, so unlike the item text this heal ignores battle
                 // stat changes.
                 HealNum = 5 + (int)Misc.PerToNum(Maincharacter.Info.get_stat.atk, 35);
             }

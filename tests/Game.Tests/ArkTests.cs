@@ -154,8 +154,8 @@ namespace Game.Tests
 
 			// The code machine: a wrong code only tells so, a right one unlocks its item and saves.
 			play.Run("hold A", "wait 0.25", "release A", "wait 0.5", "key E", "wait 1", "key S", "wait 0.2", "key Space", "wait 1");
-			string wrong = play.Run("call TMP_InputField.set_text nothing", "call UI_Code.Check", "wait 0.5", "show ActiveSlot");
-			Assert.Contains("UI_Code(Clone)/ToolTipWindow(Clone)", wrong);
+			string wrong = play.Run("call TMP_InputField.set_text nothing", "call UI_Code.Check", "wait 0.5", "show MainUICanvas");
+			Assert.Contains("MainUICanvas/ToolTipWindow(Clone)", wrong);
 			Assert.DoesNotContain("UnlockWindow", wrong);
 			string right = play.Run("call TMP_InputField.set_text bluegoguma", "call UI_Code.Check", "wait 0.5", "show ActiveSlot");
 			Assert.Contains("UnlockWindow(Clone)/Desc: SweetPotato", right);

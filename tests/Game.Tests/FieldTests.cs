@@ -289,7 +289,7 @@ namespace Game.Tests
 			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/", play.Run("show RewardUI"));
 		}
 
-		// The portal beside the boss opens the map, where every revealed event is offered but a battle or the boss;
+		// On the portal beside the boss the map (M) offers every revealed event but a battle or the boss;
 		// picking an event seen earlier takes the player back to it.
 		[Fact]
 		public void ThePortalWarpsToARevealedPlace()
@@ -304,7 +304,7 @@ namespace Game.Tests
 			Stand(play, map.MapObject[(int)beside.x, (int)beside.y]);
 			MapTile portal = Find<TileTypes.TeleportTile>();
 			Stand(play, portal);
-			play.Run("key E", "wait 1");
+			play.Run("key M", "wait 1");
 			Assert.True(FieldSystem.instance.MiniMap.MapMode);
 			MiniHex[,] hexes = FieldSystem.instance.MiniMap.MapImages;
 			MapTile boss = Find<TileTypes.Boss>();

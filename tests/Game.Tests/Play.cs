@@ -7,6 +7,10 @@ using System.Runtime.CompilerServices;
 using GameDataEditor;
 using PlayerHost;
 using UnityEngine.Host;
+using Xunit;
+
+// Each test plays the one game the engine stand-in runs: one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Game.Tests
 {

@@ -1,15 +1,34 @@
-// Stand-in for Unity's UnityEngine.Events (engine runtime): UnityEvent and UnityAction; listeners added in code or by the host run on Invoke.
+// Stand-in for Unity's UnityEngine.Events (engine runtime): UnityEvent and UnityAction; listeners added in code run on
+// Invoke, after the persistent calls a scene or prefab holds (target and method name, as the inspector keeps them).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0>(T0 arg0);
 
+    // A persistent call: Instantiate points the target at the copy's own object.
+    [Serializable]
+    internal sealed class PersistentCall
+    {
+        public Object target;
+        public string methodName;
+
+        // Unity's null target (destroyed) is skipped; a method's optional parameters take their defaults.
+        internal void Invoke()
+        {
+            if (target == null) return;
+            System.Reflection.MethodInfo m = target.GetType().GetMethods().First(x => x.Name == methodName && x.GetParameters().All(p => p.IsOptional));
+            m.Invoke(target, m.GetParameters().Select(p => p.DefaultValue).ToArray());
+        }
+    }
+
     [Serializable]
     public class UnityEvent
     {
+        internal List<PersistentCall> persistentCalls = new List<PersistentCall>();
         private List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call)
@@ -29,6 +48,10 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
+            foreach (PersistentCall call in persistentCalls.ToArray())
+            {
+                call.Invoke();
+            }
             foreach (UnityAction call in listeners.ToArray())
             {
                 call();
@@ -62,6 +85,19 @@ namespace UnityEngine.Events
             {
                 call(arg0);
             }
+        }
+    }
+}
+
+namespace UnityEditor.Events
+{
+    // Stand-in for Unity's editor API that a scene or prefab is built with: the host (player/) builds them.
+    public static class UnityEventTools
+    {
+        // The On Click / event entry: target's method by name.
+        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Object target, string methodName)
+        {
+            unityEvent.persistentCalls.Add(new UnityEngine.Events.PersistentCall { target = target, methodName = methodName });
         }
     }
 }

@@ -60,22 +60,12 @@ namespace UnityEngine.Host
 		}
 
 		// The host builds the content of a prefab the project lacks: Resources.Load(path) (and so the game data's
-		// object fields) gives an asset object, in no scene, whose children and components `build` adds.
+		// object fields) gives an asset object, in no scene, whose children and components `build` adds. It holds what
+		// `build` gives it: asking it (or a copy) for a part it lacks gives null, as in Unity.
 		public static void RegisterPrefab(string path, Action<GameObject> build)
 		{
 			Resources.s_PrefabBuilders[path] = build;
 			Resources.ClearCache();
-		}
-
-		// As RegisterPrefab, for a prefab `build` gives all its components: asking it (or a copy) for a part it
-		// lacks gives null, as in Unity, instead of a blank part.
-		public static void RegisterCompletePrefab(string path, Action<GameObject> build)
-		{
-			RegisterPrefab(path, go =>
-			{
-				build(go);
-				go.m_Placeholder = false;
-			});
 		}
 
 		public static void Run(float seconds)

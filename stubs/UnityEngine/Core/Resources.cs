@@ -54,7 +54,7 @@ namespace UnityEngine
 			{
 				if (!s_Prefabs.TryGetValue(path, out GameObject prefab))
 				{
-					prefab = Placeholders.NewGameObject(name);
+					prefab = GameObject.CreateDetached(name);
 					s_Prefabs[path] = prefab;
 					build(prefab);
 				}
