@@ -184,9 +184,13 @@ namespace PlayerHost
             string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
             string[] args = words.Skip(1).ToArray();
             Type type = Scenes.FindType(typeName) ?? throw new ArgumentException("no type " + typeName);
+            // An On Click entry names a method of the game's own scripts; the licence check (Stove) is not one to call.
+            Assembly game = typeof(SaveManager).Assembly;
+            if (type.Assembly != game || (type.Namespace ?? "").StartsWith("Stove"))
+                throw new ArgumentException(type.FullName + " is not a game type to call");
 
             MethodInfo method = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static)
-                .Where(m => m.Name == methodName && !m.IsGenericMethodDefinition)
+                .Where(m => m.Name == methodName && !m.IsGenericMethodDefinition && m.DeclaringType.Assembly == game)
                 .Where(m => m.GetParameters().Length >= args.Length && m.GetParameters().Skip(args.Length).All(p => p.IsOptional))
                 .OrderBy(m => m.GetParameters().Length)
                 .FirstOrDefault() ?? throw new ArgumentException("no method " + methodName + " with " + args.Length + " args on " + type.Name);
@@ -244,20 +248,40 @@ namespace PlayerHost
 
         // --- click PATH / rclick PATH (the right button) ---
 
-        /// <summary>Clicks the active object whose path is PATH or ends with /PATH: its pointer-click handlers (EventTrigger, Button) run.</summary>
+        /// <summary>
+        /// Clicks the active object whose path is PATH or ends with /PATH (PATH[N]: the Nth match), as Unity's input module
+        /// does: the press moves the selection (a left press selects an input field), and the click goes to the object's
+        /// pointer-click handlers (EventTrigger, Button), or to those of the nearest parent that has one.
+        /// </summary>
         static void Click(string path, UnityEngine.EventSystems.PointerEventData.InputButton button = UnityEngine.EventSystems.PointerEventData.InputButton.Left)
         {
             // Or, among buttons made from one prefab (same path), the one that shows PATH as its text.
-            GameObject go = Objects(true).FirstOrDefault(o => EngineLoop.Path(o) == path || EngineLoop.Path(o).EndsWith("/" + path))
+            GameObject go = Find(path)
                 ?? Objects(true).FirstOrDefault(o => o.GetComponents<Component>().OfType<UnityEngine.EventSystems.IPointerClickHandler>().Any()
                     && o.GetComponentsInChildren<Component>().Any(c => (c.GetType().GetProperty("text")?.GetValue(c) as string) == path))
                 ?? throw new ArgumentException("no active " + path);
-            var handlers = go.GetComponents<Component>().OfType<UnityEngine.EventSystems.IPointerClickHandler>().ToList();
-            if (handlers.Count == 0)
+            GameObject select = Handler<UnityEngine.EventSystems.ISelectHandler>(go), target = Handler<UnityEngine.EventSystems.IPointerClickHandler>(go);
+            if (select == null && target == null)
                 throw new ArgumentException(path + " takes no click");
-            foreach (var handler in handlers)
+            var events = UnityEngine.EventSystems.EventSystem.current;
+            if (events != null && select != events.currentSelectedGameObject)
+                events.SetSelectedGameObject(null);
+            if (events != null && button == UnityEngine.EventSystems.PointerEventData.InputButton.Left)
+                events.SetSelectedGameObject(select);
+            foreach (var handler in target?.GetComponents<UnityEngine.EventSystems.IPointerClickHandler>() ?? new UnityEngine.EventSystems.IPointerClickHandler[0])
                 handler.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null) { button = button });
             EngineLoop.Frame();
+        }
+
+        /// <summary>The object that takes the event T for go: go or its nearest parent with a handler of T (ExecuteEvents.GetEventHandler).</summary>
+        static GameObject Handler<T>(GameObject go)
+        {
+            for (Transform t = go.transform; t != null; t = t.parent)
+            {
+                if (t.gameObject.GetComponents<T>().Length > 0)
+                    return t.gameObject;
+            }
+            return null;
         }
 
         // --- drag FROM => TO ---
@@ -284,12 +308,16 @@ namespace PlayerHost
 
         static GameObject ActiveAt(string path)
         {
+            return Find(path) ?? throw new ArgumentException("no active " + path);
+        }
+
+        static GameObject Find(string path)
+        {
             // PATH[N]: the Nth (from 0) of the active objects at PATH, as the slots of one grid.
             int n = 0, open = path.LastIndexOf('[');
             if (path.EndsWith("]") && open > 0 && int.TryParse(path.Substring(open + 1, path.Length - open - 2), out n))
                 path = path.Substring(0, open);
-            return Objects(true).Where(o => EngineLoop.Path(o) == path || EngineLoop.Path(o).EndsWith("/" + path)).Skip(n).FirstOrDefault()
-                ?? throw new ArgumentException("no active " + path);
+            return Objects(true).Where(o => EngineLoop.Path(o) == path || EngineLoop.Path(o).EndsWith("/" + path)).Skip(n).FirstOrDefault();
         }
 
         // --- show [WORD] ---

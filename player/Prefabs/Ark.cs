@@ -74,6 +74,7 @@ namespace PlayerHost.Prefabs
                 UI_Code code = go.AddComponent<UI_Code>();
                 code.TextInput = Scenes.Child(go, "TextInput").AddComponent<TMP_InputField>();
                 code.ConfirmButton = Scenes.Child(go, "Confirm").transform;
+                Menus.On(code.ConfirmButton.gameObject, "UI_Code", "Check");
             });
             EngineLoop.RegisterPrefab(ModeSelect, go =>
             {

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace TMPro
@@ -172,15 +173,43 @@ namespace TMPro
     {
     }
 
-    public class TMP_InputField : Selectable
+    /// <summary>Selected (a click on it selects it), it takes the typed text (Input.inputString) each frame until it loses the selection.</summary>
+    public class TMP_InputField : Selectable, ISelectHandler, IDeselectHandler, IUpdateSelectedHandler
     {
         [SerializeField]
         protected string m_Text = "";
+
+        private bool m_AllowInput;
 
         public string text
         {
             get { return m_Text; }
             set { m_Text = value ?? ""; }
+        }
+
+        public virtual void OnSelect(BaseEventData eventData)
+        {
+            m_AllowInput = IsActive() && IsInteractable();
+        }
+
+        public virtual void OnDeselect(BaseEventData eventData)
+        {
+            m_AllowInput = false;
+        }
+
+        public virtual void OnUpdateSelected(BaseEventData eventData)
+        {
+            if (!m_AllowInput)
+            {
+                return;
+            }
+            foreach (char c in Input.inputString)
+            {
+                if (!char.IsControl(c))
+                {
+                    m_Text += c;
+                }
+            }
         }
     }
 }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using GameDataEditor;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests
@@ -152,17 +151,34 @@ namespace Game.Tests
 			Assert.Equal("skin_3", SaveManager.NowData.LucySkin);
 			Assert.Equal("skin_3", FieldSystem.instance.Playercontrol.Spinedata.initialSkinName);
 
-			// The code machine: a wrong code only tells so, a right one unlocks its item and saves.
+			// The code machine: a code typed into its field (a click selects it), then Confirm. A wrong code only
+			// tells so, a right one unlocks its item and saves.
 			play.Run("hold A", "wait 0.25", "release A", "wait 0.5", "key E", "wait 1", "key S", "wait 0.2", "key Space", "wait 1");
-			string wrong = play.Run("call TMP_InputField.set_text nothing", "call UI_Code.Check", "wait 0.5", "show ActiveSlot");
+			string wrong = play.Run("click UI_Code(Clone)/TextInput", "text bluegogu", "click UI_Code(Clone)/Confirm", "wait 0.5", "show ActiveSlot");
 			Assert.Contains("UI_Code(Clone)/ToolTipWindow(Clone)", wrong);
 			Assert.DoesNotContain("UnlockWindow", wrong);
-			string right = play.Run("call TMP_InputField.set_text bluegoguma", "call UI_Code.Check", "wait 0.5", "show ActiveSlot");
+			// Typed text goes to the selected field only: Confirm took the selection.
+			play.Run("text x", "click UI_Code(Clone)/TextInput", "text ma");
+			string right = play.Run("click UI_Code(Clone)/Confirm", "wait 0.5", "show ActiveSlot");
 			Assert.Contains("UnlockWindow(Clone)/Desc: SweetPotato", right);
 			Assert.DoesNotContain("UI_Code(Clone)", right);
 			string saved = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
 			Assert.Contains("<SaveedKey>SweetPotato</SaveedKey>", saved);
 			Assert.Contains("<string>bluegoguma</string>", saved);
+		}
+
+		[Fact]
+		public void MouseUsesAndWalks()
+		{
+			Play play = Later();
+			// A right click uses what Lucy stands on.
+			string vending = play.Run((ToVending.Replace("key E", "key Mouse1") + "|show ChoiceList").Split('|'));
+			Assert.Contains("ChoiceButton(Clone)/Button/Text: 코드 입력", vending);
+			// The held left button walks her toward the pointer (it rests at the screen's lower left corner).
+			Vector3 at = FieldSystem.instance.Player.transform.position;
+			play.Run("key S", "wait 0.2", "key S", "wait 0.2", "key Space", "wait 1", "hold Mouse0", "wait 0.3", "release Mouse0");
+			Vector3 to = FieldSystem.instance.Player.transform.position;
+			Assert.True(to.x < at.x - 1 && to.y < at.y - 1, at + " -> " + to);
 		}
 
 		[Fact]
@@ -176,12 +192,10 @@ namespace Game.Tests
 		}
 	
 
-		// A right click on a character of the party select grid (a left one only shows the character).
-		static void Pick(string character)
+		// A right click on a character's face in the party select grid (a left one only shows the character).
+		static void Pick(Play play, string character)
 		{
-			CharacterButton button = Object.FindObjectsOfType<CharacterButton>()
-				.First(b => b.Face != null && b.Face.name.StartsWith(character + "_"));
-			button.OnPointerClick(new PointerEventData(null) { button = PointerEventData.InputButton.Right });
+			play.Run("rclick CharacterButton(Clone)/Face/" + character + "_FaceOriginChar(Clone)");
 		}
 
 		static int[] Slots() => Object.FindObjectOfType<StartPartySelect>().Selected.Select(a => a.CharacterNum).ToArray();
@@ -198,8 +212,8 @@ namespace Game.Tests
 			Assert.Contains("Align/CharacterButton(Clone)/Face/Lian_FaceOriginChar(Clone)", party);
 			Assert.False(SaveManager.NowData.GameOptions.CasualMode);
 
-			Pick("Lian");
-			Pick("Azar");
+			Pick(play, "Lian");
+			Pick(play, "Azar");
 			StartPartySelect select = Object.FindObjectOfType<StartPartySelect>();
 			Assert.Equal(new[] { "Lian", "Azar" }, Slots().Select(i => select.Chars[i].Key));
 			play.Run("call StartPartySelect.SelectOriginN", "wait 0.2", "call StartPartySelect.Apply false", "wait 0.5");
@@ -256,10 +270,10 @@ namespace Game.Tests
 			Assert.True(queen.Lock);
 			Assert.False(queen.Role.gameObject.activeSelf);
 
-			Pick("Queen");
+			Pick(play, "Queen");
 			Assert.All(Slots(), n => Assert.Equal(-1, n));
-			Pick("Lian");
-			Pick("Lian");
+			Pick(play, "Lian");
+			Pick(play, "Lian");
 			Assert.Equal(new[] { "Lian" }, Slots().Where(n => n != -1).Select(n => select.Chars[n].Key));
 			Assert.False(select.Apll.gameObject.activeSelf);
 

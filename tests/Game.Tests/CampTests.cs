@@ -61,8 +61,7 @@ namespace Game.Tests
 			CharacterButton pick = UnityEngine.Object.FindObjectsOfType<CharacterButton>().First(b => b.Face != null);
 			string key = pick.Face.name.Split('_')[0];
 			Assert.DoesNotContain(key, new[] { "Lian", "Priest", "TW" });
-			pick.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null) { button = UnityEngine.EventSystems.PointerEventData.InputButton.Right });
-			play.Run("call StartPartySelect.Apply false", "wait 0.5");
+			play.Run("rclick CharacterButton(Clone)/Face/" + pick.Face.name, "call StartPartySelect.Apply false", "wait 0.5");
 			Camp camp = UnityEngine.Object.FindObjectOfType<CampUI>().MainCampScript;
 			Assert.Equal(key, camp.NewParty.Key);
 			Assert.Equal(2, PlayData.TSavedata.Party.Count);

@@ -100,8 +100,7 @@ namespace Game.Tests
 		// (the stage's first tutorials close with the first Escapes).
 		static void RunWithPickedParty(Play play)
 		{
-			play.Run("call ArkCode.GoArk", "wait 1", "call StartPartySelect.InfoView 0", "call StartPartySelect.Select",
-				"call StartPartySelect.InfoView 1", "call StartPartySelect.Select", "call StartPartySelect.Apply false", "wait 0.5",
+			play.Run("call ArkCode.GoArk", "wait 1", "rclick CharacterButton(Clone)[0]", "rclick CharacterButton(Clone)[1]", "call StartPartySelect.Apply false", "wait 0.5",
 				"call FieldSystem.StageStart", "wait 0.5");
 			for (int i = 0; i < 5 && play.Run("show PauseWindow(Clone)/Restart") == ""; i++)
 				play.Run("key Escape", "wait 0.3");

@@ -29,7 +29,9 @@ namespace Game.Tests
 		public void LicenceCheckQuitsTheGame()
 		{
 			Play play = Play.Start();
-			string shown = play.Run("wait 9", "show QuitMSG");
+			// No command stops it: call takes the game's own methods only, none of the licence's.
+			Assert.Contains("not a game type", play.Run("wait 1", "call OwnershipSample.StopAllCoroutines"));
+			string shown = play.Run("wait 8", "show QuitMSG");
 			Assert.Contains("OwnershipSample/QuitMSG", shown);
 			Assert.False(play.Quit);
 			play.Run("wait 3");

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.EventSystems (uGUI event system): event data, handler interfaces, EventSystem and EventTrigger; no raycasting.
+// Stand-in for Unity's UnityEngine.EventSystems (uGUI event system): event data, handler interfaces, EventSystem (the selection) and EventTrigger; no raycasting.
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
@@ -52,6 +52,21 @@ namespace UnityEngine.EventSystems
     public interface IDropHandler : IEventSystemHandler
     {
         void OnDrop(PointerEventData eventData);
+    }
+
+    public interface ISelectHandler : IEventSystemHandler
+    {
+        void OnSelect(BaseEventData eventData);
+    }
+
+    public interface IDeselectHandler : IEventSystemHandler
+    {
+        void OnDeselect(BaseEventData eventData);
+    }
+
+    public interface IUpdateSelectedHandler : IEventSystemHandler
+    {
+        void OnUpdateSelected(BaseEventData eventData);
     }
 
     public class BaseEventData
@@ -140,9 +155,42 @@ namespace UnityEngine.EventSystems
             get { return selected; }
         }
 
+        /// <summary>The old selection gets its deselect event, the new one its select event.</summary>
         public void SetSelectedGameObject(GameObject selected)
         {
+            if (this.selected == selected)
+            {
+                return;
+            }
+            GameObject old = this.selected;
             this.selected = selected;
+            if (old != null)
+            {
+                foreach (IDeselectHandler handler in old.GetComponents<IDeselectHandler>())
+                {
+                    handler.OnDeselect(new BaseEventData(this));
+                }
+            }
+            if (selected != null)
+            {
+                foreach (ISelectHandler handler in selected.GetComponents<ISelectHandler>())
+                {
+                    handler.OnSelect(new BaseEventData(this));
+                }
+            }
+        }
+
+        /// <summary>Each frame the selected object gets its update-selected event, as the input module sends it.</summary>
+        protected virtual void Update()
+        {
+            if (current != this || selected == null || !selected.activeInHierarchy)
+            {
+                return;
+            }
+            foreach (IUpdateSelectedHandler handler in selected.GetComponents<IUpdateSelectedHandler>())
+            {
+                handler.OnUpdateSelected(new BaseEventData(this));
+            }
         }
 
         /// <summary>There is no pointer over any UI in a headless run.</summary>
