@@ -9,19 +9,11 @@ using UnityEngine;
 public class LocalizeManager : MonoBehaviour
 {
 	/// <summary>
-	/// Option.Language values.
+	/// Option.Language values (0 to 4: Korean, English, Japanese, Chinese, Chinese-TW).
 	/// </summary>
 	public static class Languages
 	{
 		public const int KOREAN = 0;
-
-		public const int ENGLISH = 1;
-
-		public const int JAPANESE = 2;
-
-		public const int CHINESE = 3;
-
-		public const int CHINESE_TW = 4;
 	}
 
 	/// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for I2 Localization (namespace I2.Loc): terms are looked up in a translation table the host or data may fill; a term with no source text shows its term name.
+// Stand-in for I2 Localization (namespace I2.Loc): there is no language source, so a term shows its term name.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -6,8 +6,6 @@ namespace I2.Loc
 {
     public static class LocalizationManager
     {
-        // language -> term -> translation
-        private static readonly Dictionary<string, Dictionary<string, string>> sources = new Dictionary<string, Dictionary<string, string>>();
         private const string DefaultLanguage = "English";
         private static string currentLanguage = DefaultLanguage;
 
@@ -22,37 +20,13 @@ namespace I2.Loc
             set { currentLanguage = value ?? ""; }
         }
 
-        internal static void AddTranslation(string language, string term, string translation)
-        {
-            Dictionary<string, string> terms;
-            if (!sources.TryGetValue(language, out terms))
-            {
-                terms = new Dictionary<string, string>();
-                sources[language] = terms;
-            }
-            terms[term] = translation;
-        }
-
-        internal static void ClearTranslations()
-        {
-            sources.Clear();
-        }
-
         /// <summary>
-        /// The translation of Term in overrideLanguage (or the current language). A term with no
-        /// source text comes back as the term itself. No text here is right-to-left, so the RTL
-        /// options change nothing; maxLineLength 0 means no limit.
+        /// The translation of Term: with no source text it comes back as the term itself, in any
+        /// language. No text here is right-to-left, so the RTL options change nothing.
         /// </summary>
         public static string GetTranslation(string Term, bool FixForRTL = true, int maxLineLengthForRTL = 0, bool ignoreRTLnumbers = true, bool applyParameters = false, GameObject localParametersRoot = null, string overrideLanguage = null)
         {
-            if (string.IsNullOrEmpty(Term))
-                return "";
-            string language = overrideLanguage ?? currentLanguage;
-            Dictionary<string, string> terms;
-            string translation;
-            if (sources.TryGetValue(language, out terms) && terms.TryGetValue(Term, out translation) && !string.IsNullOrEmpty(translation))
-                return translation;
-            return Term;
+            return Term ?? "";
         }
     }
 
@@ -84,12 +58,6 @@ namespace I2.Loc
         public void SetParameterValue(string ParamName, string ParamValue)
         {
             parameters[ParamName] = ParamValue;
-        }
-
-        internal string GetParameterValue(string ParamName)
-        {
-            string v;
-            return parameters.TryGetValue(ParamName, out v) ? v : null;
         }
     }
 }

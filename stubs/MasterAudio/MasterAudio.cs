@@ -67,25 +67,10 @@ namespace DarkTonic.MasterAudio
                 instance = null;
         }
 
-        internal static void AssignGroupToBus(string soundGroupName, string busName)
-        {
-            groupBuses[soundGroupName] = busName;
-        }
-
-        internal static bool IsSoundGroupPlaying(string soundGroupName)
-        {
-            return playing.ContainsKey(soundGroupName);
-        }
-
         internal static float GetBusVolume(string busName)
         {
             float v;
             return busVolumes.TryGetValue(busName, out v) ? v : 1f;
-        }
-
-        internal static bool IsBusMuted(string busName)
-        {
-            return mutedBuses.Contains(busName);
         }
 
         public static void PlaySound(string sType, float volumePercentage = 1f, float? pitch = null, float delaySoundTime = 0f, string variationName = null, double? timeToSchedulePlay = null, bool isChaining = false, bool isSingleSubscribedPlay = false)

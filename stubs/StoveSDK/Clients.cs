@@ -21,9 +21,10 @@ namespace StoveSDKforUnity.Desktop.Client
         }
     }
 
-    public static class OwnershipClient
+    // What every client has: its own callback queue, an Initialize that fails, the error callback and the callback pump.
+    public abstract class Client<T>
     {
-        private static readonly CallbackQueue Queue = new CallbackQueue();
+        private protected static readonly CallbackQueue Queue = new CallbackQueue();
 
         public static bool Initialize()
         {
@@ -40,6 +41,14 @@ namespace StoveSDKforUnity.Desktop.Client
             return Queue.Register(dispatch, out callback);
         }
 
+        public static void RunCallback()
+        {
+            Queue.Run();
+        }
+    }
+
+    public sealed class OwnershipClient : Client<OwnershipClient>
+    {
         public static bool RegisterCallbackForRead(Callback<OwnershipReadResult<OwnershipInfo[]>>.DispatchDelegate dispatch, out Callback<OwnershipReadResult<OwnershipInfo[]>> callback)
         {
             return Queue.Register(dispatch, out callback);
@@ -70,32 +79,10 @@ namespace StoveSDKforUnity.Desktop.Client
         {
             ReadBelonging(serviceId, callId);
         }
-
-        public static void RunCallback()
-        {
-            Queue.Run();
-        }
     }
 
-    public static class MemberClient
+    public sealed class MemberClient : Client<MemberClient>
     {
-        private static readonly CallbackQueue Queue = new CallbackQueue();
-
-        public static bool Initialize()
-        {
-            return false;
-        }
-
-        public static void Uninitialize()
-        {
-            Queue.Clear();
-        }
-
-        public static bool RegisterCallbackForError(Callback<ErrorResult>.DispatchDelegate dispatch, out Callback<ErrorResult> callback)
-        {
-            return Queue.Register(dispatch, out callback);
-        }
-
         public static bool RegisterCallbackForRead(Callback<MemberReadResult>.DispatchDelegate dispatch, out Callback<MemberReadResult> callback)
         {
             return Queue.Register(dispatch, out callback);
@@ -110,30 +97,13 @@ namespace StoveSDKforUnity.Desktop.Client
         {
             Queue.Post(Refusal.Error("MemberClient", "ReadAsync", callId));
         }
-
-        public static void RunCallback()
-        {
-            Queue.Run();
-        }
     }
 
-    public static class SessionClient
+    public sealed class SessionClient : Client<SessionClient>
     {
-        private static readonly CallbackQueue Queue = new CallbackQueue();
-
         public static bool Initialize(string domain)
         {
             return false;
-        }
-
-        public static void Uninitialize()
-        {
-            Queue.Clear();
-        }
-
-        public static bool RegisterCallbackForError(Callback<ErrorResult>.DispatchDelegate dispatch, out Callback<ErrorResult> callback)
-        {
-            return Queue.Register(dispatch, out callback);
         }
 
         public static bool RegisterCallbackForConnect(Callback<SessionConnectResult>.DispatchDelegate dispatch, out Callback<SessionConnectResult> callback)
@@ -180,32 +150,10 @@ namespace StoveSDKforUnity.Desktop.Client
         {
             return ConnectionState.Disconnected;
         }
-
-        public static void RunCallback()
-        {
-            Queue.Run();
-        }
     }
 
-    public static class CloudFileClient
+    public sealed class CloudFileClient : Client<CloudFileClient>
     {
-        private static readonly CallbackQueue Queue = new CallbackQueue();
-
-        public static bool Initialize()
-        {
-            return false;
-        }
-
-        public static void Uninitialize()
-        {
-            Queue.Clear();
-        }
-
-        public static bool RegisterCallbackForError(Callback<ErrorResult>.DispatchDelegate dispatch, out Callback<ErrorResult> callback)
-        {
-            return Queue.Register(dispatch, out callback);
-        }
-
         public static bool RegisterCallbackForBulkCreate(Callback<CloudFileBulkCreateResult>.DispatchDelegate dispatch, out Callback<CloudFileBulkCreateResult> callback)
         {
             return Queue.Register(dispatch, out callback);
@@ -279,11 +227,6 @@ namespace StoveSDKforUnity.Desktop.Client
         public static void DownloadAsync(string serviceType, string serviceId, string userType, string userId, string fileId, string fileFullPath, string fileCheckSum, int callId = 0)
         {
             Queue.Post(Refusal.Error("CloudFileClient", "DownloadAsync", callId));
-        }
-
-        public static void RunCallback()
-        {
-            Queue.Run();
         }
     }
 }

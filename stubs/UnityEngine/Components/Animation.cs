@@ -124,12 +124,6 @@ namespace UnityEngine
             ints[name] = value;
         }
 
-        public int GetInteger(string name)
-        {
-            int value;
-            return ints.TryGetValue(name, out value) ? value : 0;
-        }
-
         public void SetFloat(string name, float value)
         {
             floats[name] = value;
@@ -149,11 +143,6 @@ namespace UnityEngine
         public void ResetTrigger(string name)
         {
             triggers.Remove(name);
-        }
-
-        internal bool IsTriggerSet(string name)
-        {
-            return triggers.Contains(name);
         }
 
         private LayerState Layer(int layer)

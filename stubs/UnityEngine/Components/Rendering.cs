@@ -173,17 +173,6 @@ namespace UnityEngine
             }
         }
 
-        public Color GetPixel(int x, int y)
-        {
-            if (m_Width == 0 || m_Height == 0)
-            {
-                return Color.clear;
-            }
-            x = Mathf.Clamp(x, 0, m_Width - 1);
-            y = Mathf.Clamp(y, 0, m_Height - 1);
-            return pixels[y * m_Width + x];
-        }
-
         /// <summary>Would upload the pixels to the GPU; there is none.</summary>
         public void Apply()
         {

@@ -142,14 +142,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StopNamed(MonoBehaviour owner, string name)
-		{
-			foreach (Coroutine co in s_All.ToArray())
-			{
-				if (ReferenceEquals(co.m_Owner, owner) && co.m_MethodName == name) Stop(co);
-			}
-		}
-
 		internal static void StopAll(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in s_All.ToArray())
@@ -295,15 +287,6 @@ namespace UnityEngine
 					s_Timers.Remove(t);
 				}
 			}
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			foreach (Timer t in s_Timers)
-			{
-				if (ReferenceEquals(t.Owner, owner) && (method == null || t.Method == method)) return true;
-			}
-			return false;
 		}
 
 		internal static void Run()

@@ -165,10 +165,6 @@ namespace UnityEngine.Host
 		public static void HoldKey(KeyCode key) => Input.Hold(key);
 		public static void ReleaseKey(KeyCode key) => Input.Release(key);
 		public static void TypeText(string text) => Input.Type(text);
-		public static void SetMouse(Vector3 position) => Input.SetMouse(position);
-		public static void PressMouse(int button) => Input.Press(KeyCode.Mouse0 + button);
-		public static void HoldMouse(int button) => Input.Hold(KeyCode.Mouse0 + button);
-		public static void ReleaseMouse(int button) => Input.Release(KeyCode.Mouse0 + button);
 
 		// ---- inspection ----
 

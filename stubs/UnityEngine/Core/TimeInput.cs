@@ -117,7 +117,6 @@ namespace UnityEngine
 		internal static void Hold(KeyCode k) => s_PendingHold.Add(k);
 		internal static void Release(KeyCode k) => s_PendingRelease.Add(k);
 		internal static void Type(string text) => s_PendingText += text ?? "";
-		internal static void SetMouse(Vector3 p) => s_MousePosition = p;
 
 		// Applies the host's input for the frame that starts.
 		internal static void BeginFrame()
