@@ -16,11 +16,7 @@ public class Azar_Ex_0 : Skill_Extended
         {
             return;
         }
-        Azar_Ex_0 mark = Skill_Extended.DataToExtended(GDEItemKeys.SkillExtended_Azar_Ex_0) as Azar_Ex_0;
-        if (mark == null)
-        {
-            mark = new Azar_Ex_0();
-        }
+        Azar_Ex_0 mark = (Azar_Ex_0)Skill_Extended.DataToExtended(GDEItemKeys.SkillExtended_Azar_Ex_0);
         mark.MasterChar = Master;
         skill.ExtendedAdd(mark);
     }

@@ -812,7 +812,8 @@ public class BattleSystem : MonoBehaviour
 
     /// <summary>
     /// Uses skill now on Target (or on TargetSkill for the skill-targeting types). With UseButton
-    /// the card leaves the hand as used. Quick does not wait for the skill's effects.
+    /// the card leaves the hand as used. Quick does not wait for the skill's effects. Debuff turns
+    /// the skill on its user's own side (an enemy's doing): its hits there count as attacks.
     /// </summary>
     public IEnumerator ForceAction(Skill skill, BattleChar Target, bool UseButton = true, bool Debuff = false, bool Quick = false, Skill TargetSkill = null)
     {
@@ -821,6 +822,7 @@ public class BattleSystem : MonoBehaviour
             yield break;
         }
         skill.ForceAction = true;
+        skill.TeamAttack |= Debuff;
         yield return StartCoroutine(ActionUse(skill, Target, UseButton, Quick, TargetSkill));
     }
 
@@ -913,6 +915,8 @@ public class BattleSystem : MonoBehaviour
 
     /// <summary>
     /// An ally cast whose count ran out: used on its target, then the card goes to the used deck.
+    /// At the turn's end it runs outside the effect queue and waits for the effects it queued;
+    /// within the turn it runs inside a queued effect, so those effects are run here, in order.
     /// </summary>
     public IEnumerator AllyCastingSkillUse(CastingSkill Cast, bool TurnEnd)
     {
@@ -927,7 +931,7 @@ public class BattleSystem : MonoBehaviour
             Cast.Target = GetRandomUse(Cast.Usestate, Cast.skill);
         }
         Cast.Use();
-        yield return StartCoroutine(WaitParticles());
+        yield return StartCoroutine(WaitEffects(!TurnEnd));
         Cast.skill.IsNowCasting = false;
         if (!Cast.skill.isExcept && !Cast.skill.Disposable && Cast.skill.MyTeam != null)
         {

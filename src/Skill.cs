@@ -209,15 +209,26 @@ public class Skill
     }
 
     /// <summary>
-    /// The first extension of the given class (or data key).
+    /// The first extension of the given class (or data key); unless ExactType, one of a class derived from it too.
     /// </summary>
     public Skill_Extended ExtendedFind(string Name, bool ExactType = true)
     {
         foreach (Skill_Extended extended in AllExtendeds)
         {
-            if (!extended.isDestroy && (extended.GetType().Name == Name || (extended.Data != null && extended.Data.Key == Name)))
+            if (extended.isDestroy)
+            {
+                continue;
+            }
+            if (extended.Data != null && extended.Data.Key == Name)
             {
                 return extended;
+            }
+            for (System.Type type = extended.GetType(); type != null; type = ExactType ? null : type.BaseType)
+            {
+                if (type.Name == Name)
+                {
+                    return extended;
+                }
             }
         }
         return null;
