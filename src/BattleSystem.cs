@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using GameDataEditor;
+using I2.Loc;
 
 /// <summary>
 /// Runs a battle in the Battle scene: builds both teams from the party and the enemy queue given to
@@ -296,6 +297,9 @@ public class BattleSystem : MonoBehaviour
             ip_BattleStart_Ones.BattleStart(this);
         }
         yield return StartCoroutine(WaitEffects(false));
+        // The teams cache their living members once a frame, and the allies joined after this frame's list was made:
+        // the first turn (its draw and action counts) starts on the next frame.
+        yield return null;
         yield return StartCoroutine(PlayerTurn());
     }
 
@@ -954,9 +958,16 @@ public class BattleSystem : MonoBehaviour
         yield return StartCoroutine(WaitParticles());
     }
 
+    /// <summary>
+    /// An ally cast landing on enemies: once its particles are done, the camera shakes with the blow.
+    /// </summary>
     public IEnumerator AttackScene(List<BattleChar> Targets)
     {
-        yield break;
+        yield return StartCoroutine(WaitParticles());
+        if (Camera.main != null && Targets.Exists((BattleChar c) => c != null && !c.IsDead))
+        {
+            Camera.main.GetComponent<Shake>().ShakeEndbled(10f, 10f, 10);
+        }
     }
     #endregion
 
@@ -1005,6 +1016,18 @@ public class BattleSystem : MonoBehaviour
         // An enemy acts through its own UseSkill (hooks, animation, particles), as a boss part does.
         BattleEnemy enemy = Cast.Usestate as BattleEnemy;
         List<BattleChar> hit = Cast.TargetReturn();
+        // The allies' guards see the picked targets first and may change them in place (protection, counters).
+        if (hit.Exists((BattleChar c) => c.Info.Ally))
+        {
+            foreach (IP_TargetedAlly ip_TargetedAlly in IReturn<IP_TargetedAlly>())
+            {
+                IEnumerator targeted = ip_TargetedAlly.Targeted(Cast.Usestate, hit, Cast.skill);
+                if (targeted != null)
+                {
+                    yield return StartCoroutine(targeted);
+                }
+            }
+        }
         if (enemy != null && hit.Count != 0 && Cast.skill.MySkill.Target.Key != GDEItemKeys.s_targettype_Misc && Cast.skill.MySkill.Target.Key != GDEItemKeys.s_targettype_skill)
         {
             enemy.SelectedSkill = Cast.skill;
@@ -1160,24 +1183,66 @@ public class BattleSystem : MonoBehaviour
     #endregion
 
     #region Delayed effects
+    /// <summary>
+    /// A buff just added: its effect (the data's ally or enemy effect) comes out on its holder once,
+    /// and unless the adder hid the string (Debuff false) its name rises over the holder.
+    /// </summary>
     public IEnumerator BuffAddDelay(Buff buff, bool Debuff)
     {
-        yield return null;
+        if (buff.BChar == null || buff.BChar.IsLucy || buff.DestroyBuff)
+        {
+            yield break;
+        }
+        GameObject effect = buff.BChar.Info.Ally ? buff.BuffData.AllyBuffEffect : buff.BuffData.EnemyBuffEffect;
+        if (!buff.EffectOut && buff.BE == null && effect != null)
+        {
+            buff.BE = Instantiate(effect, buff.BChar.transform).GetComponent<BuffEffect>();
+            buff.BE.transform.position = buff.BE.Head ? buff.BChar.GetTopPos() : buff.BChar.GetPos();
+        }
+        buff.EffectOut = true;
+        if (Debuff)
+        {
+            buff.BChar.SimpleTextOut(buff.BuffData.Name);
+        }
+        yield return new WaitForSeconds(0.1f);
     }
 
+    /// <summary>
+    /// A buff that ends takes its effect off its holder.
+    /// </summary>
     public IEnumerator BuffDeleteDelay(Buff buff, bool Debuff)
     {
-        yield return null;
+        if (buff.BE != null)
+        {
+            buff.BE.OffEvent?.Invoke();
+            Destroy(buff.BE.gameObject);
+            buff.BE = null;
+        }
+        yield return new WaitForSeconds(0.1f);
     }
 
+    /// <summary>
+    /// A debuff its target resisted: the buff's name and the resist word rise over the target.
+    /// </summary>
     public IEnumerator DebuffResist(Buff buff)
     {
-        yield return null;
+        if (buff.BChar != null)
+        {
+            buff.BChar.SimpleTextOut(buff.BuffData.Name + " " + ScriptLocalization.UI_Battle.DebuffResist);
+        }
+        yield return new WaitForSeconds(0.1f);
     }
 
+    /// <summary>
+    /// An extension just put on a card in the hand: the card shows its particle before the next effect.
+    /// </summary>
     public IEnumerator ExtendedSkillAddDelay(Skill skill)
     {
-        yield return null;
+        foreach (Skill_Extended extended in skill.AllExtendeds)
+        {
+            extended.SkillParticleAdd();
+        }
+        yield return new WaitForSeconds(0.1f);
     }
     #endregion
 

@@ -78,7 +78,7 @@ public class Skill
 
     private bool _BasicOption;
 
-    public void Init(GDESkillData Data, BattleChar Char, BattleTeam Team)
+    public void Init(GDESkillData Data, BattleChar Char, BattleTeam Team, bool NotExtended = false)
     {
         MySkill = Data;
         Master = Char;
@@ -90,22 +90,39 @@ public class Skill
         Image_Skill = Data.Image_0;
         Image_Button = Data.Image_1;
         Image_Basic = Data.Image_2;
+        if (NotExtended)
+        {
+            return;
+        }
+        // SkillExtended names the extensions' classes; SKillExtendedItem holds SkillExtended data entries.
         if (Data.SkillExtended != null)
         {
             foreach (string key in Data.SkillExtended)
             {
                 if (!string.IsNullOrEmpty(key) && key != "null")
                 {
-                    ExtendedAdd(Skill_Extended.DataToExtended(key));
+                    ExtendedAdd(Skill_Extended.DataToExtendedC(key));
                 }
+            }
+        }
+        if (Data.SKillExtendedItem != null)
+        {
+            foreach (GDESkillExtendedData data in Data.SKillExtendedItem)
+            {
+                ExtendedAdd(Skill_Extended.DataToExtended(data));
             }
         }
     }
 
+    /// <summary>
+    /// A card made for the moment. NotExtended leaves out the extensions its data names; a Preview card is only
+    /// shown and cannot be played.
+    /// </summary>
     public static Skill TempSkill(string key, BattleChar Char = null, BattleTeam Team = null, bool NotExtended = false, bool Preview = false)
     {
         Skill skill = new Skill();
-        skill.Init(new GDESkillData(key), Char, Team);
+        skill.Init(new GDESkillData(key), Char, Team, NotExtended);
+        skill.NotAvailable = Preview;
         return skill;
     }
 
@@ -161,7 +178,7 @@ public class Skill
         {
             foreach (Skill_Extended extended in AllExtendeds)
             {
-                if (extended.Data == null || MySkill.SkillExtended == null || !MySkill.SkillExtended.Contains(extended.Data.Key))
+                if (!FromData(extended))
                 {
                     Skill_Extended copy = (Skill_Extended)System.Activator.CreateInstance(extended.GetType());
                     copy.Data = extended.Data;
@@ -171,6 +188,16 @@ public class Skill
             }
         }
         return skill;
+    }
+
+    // Whether Init made the extension from the skill's data (by its class name or its data entry).
+    private bool FromData(Skill_Extended extended)
+    {
+        if (extended.Data != null)
+        {
+            return MySkill.SKillExtendedItem != null && MySkill.SKillExtendedItem.Exists((GDESkillExtendedData d) => d.Key == extended.Data.Key);
+        }
+        return MySkill.SkillExtended != null && MySkill.SkillExtended.Contains(extended.GetType().Name);
     }
 
     public Skill_Extended ExtendedAdd(Skill_Extended Extended)

@@ -27,7 +27,8 @@ namespace PlayerHost.Prefabs
             // A damage or heal number over a character.
             EngineLoop.RegisterPrefab(EffectView, go =>
             {
-                go.AddComponent<EffectView>();
+                go.AddComponent<EffectView>().Text2 = Text(go, "Text2");
+                go.AddComponent<Animator>();
                 Scenes.Child(go, "Text").AddComponent<Text>();
             });
             // The card that flies between the deck and the hand.
@@ -51,6 +52,7 @@ namespace PlayerHost.Prefabs
             ally.UI = ui;
             ui.CharImage = Scenes.Child(go, "CharImage");
             ui.CharImage.AddComponent<Image>();
+            ui.CharImage.AddComponent<CharClick>().Char = ally;
             ui.HP = Scenes.Child(go, "HPBar");
             ui.HP.AddComponent<Image>();
             ui.HPText = Scenes.Child(go, "HP").AddComponent<Text>();
@@ -82,6 +84,7 @@ namespace PlayerHost.Prefabs
             Scenes.Child(ui.CharImage, "Mirror0").AddComponent<SpriteRenderer>();
             Scenes.Child(ui.CharImage, "Mirror1").AddComponent<SpriteRenderer>();
             enemy.SpriteCollider = ui.CharImage.AddComponent<BoxCollider2D>();
+            ui.CharImage.AddComponent<CharClick>().Char = enemy;
             GameObject enemyUI = Scenes.Child(pos, "EnemyUI");
             enemy.MyUIObject = enemyUI.AddComponent<EnemyUI>();
             ui.EnemyUIObject = enemyUI;
@@ -128,6 +131,20 @@ namespace PlayerHost.Prefabs
             button.MainAni = card.AddComponent<Animator>();
             card.AddComponent<DarkTonic.MasterAudio.EventSounds>();
             card.AddComponent<WasteEvent>().Main = main;
+        }
+
+        /// <summary>
+        /// The click on a battle character's picture (its EventTrigger's Pointer Click): BattleChar.Click of that
+        /// character (the copy's own, as Instantiate points the reference at the copy).
+        /// </summary>
+        public class CharClick : MonoBehaviour, UnityEngine.EventSystems.IPointerClickHandler
+        {
+            public BattleChar Char;
+
+            public void OnPointerClick(UnityEngine.EventSystems.PointerEventData eventData)
+            {
+                Char.Click();
+            }
         }
 
         /// <summary>

@@ -103,6 +103,9 @@ namespace PlayerHost.Prefabs
             set.WeekSkew = Blanks(2);
             set.StrongSkew = Blanks(2);
             set.GhostDeco = Blanks(2);
+            // The haze over a monster's tile; a won fight turns its emission off.
+            set.GhostParticle = Scenes.Child(go, "GhostParticle");
+            set.GhostParticle.AddComponent<ParticleSystem>();
         }
 
         // A hex of the stage map: hex columns lie 5 apart and rows 3 apart (StageSystem.InstantiateIsometric), so a

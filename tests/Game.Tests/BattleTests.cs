@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+using GameDataEditor;
 using Xunit;
 
 namespace Game.Tests
@@ -26,6 +29,8 @@ namespace Game.Tests
 			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 3", shown);
 			Assert.Contains("SkillWindow/SkillButton(Clone)/Card/Name: DefultSkill 0", shown);
 			Assert.Contains("BattleActWindow/MP: 99999", shown);
+			// The first hand: two cards, and one more per ally.
+			Assert.Equal(4, shown.Split("/Card/Name:").Length - 1);
 		}
 
 		[Fact]
@@ -38,6 +43,15 @@ namespace Game.Tests
 			Assert.Contains("BattleMap/MonsterPos/E_Slime/EnemyUI/HP: 7", shown);
 			Assert.Contains("BattleActWindow/MP: 99998", shown);
 			Assert.DoesNotContain("TargetSelect(Clone)", shown);
+		}
+
+		[Fact]
+		public void ACardClickedAndThenAnEnemyClickedHitsThatEnemy()
+		{
+			Play play = Battle("Q_S1_A");
+			string shown = play.Run("click SkillButton(Clone)/Card", "wait 0.5", "click MonsterPos/E_Rat/CharImage", "wait 4", "show EnemyUI/HP");
+			Assert.Contains("E_Slime/EnemyUI/HP: 13", shown);
+			Assert.Contains("E_Rat/EnemyUI/HP: 7", shown);
 		}
 
 		[Fact]
@@ -55,19 +69,32 @@ namespace Game.Tests
 		public void DiscardingRedrawsAndTheBasicSkillAndWaitNeedNoCard()
 		{
 			Play play = Battle("TestQueue");
+			// A lone ally's first hand is three cards; the discarded one is redrawn from the deck, which then takes the
+			// used pile back.
 			string discarded = play.Run("hold LeftShift", "key 1", "release LeftShift", "wait 2", "show BattleActWindow");
-			Assert.Contains("BattleActWindow/TrashNum: 1", discarded);
+			Assert.Contains("BattleActWindow/TrashNum: 0", discarded);
 			Assert.Contains("BattleActWindow/DeckNum: 1", discarded);
 			Assert.DoesNotContain("TrashBadge/Num", discarded);
-			Assert.Contains("SkillButton(Clone)/Card/Name: DefultSkill 2", discarded);
-			Assert.Equal(2, discarded.Split("/Card/Name:").Length - 1);
+			Assert.DoesNotContain("Card/Name: DefultSkill 1", discarded);
+			Assert.Equal(3, discarded.Split("/Card/Name:").Length - 1);
 
 			string basic = play.Run("key F1", "wait 0.5", "key E", "wait 4", "show");
 			Assert.Contains("E_Slime/EnemyUI/HP: 7", basic);
-			Assert.Contains("BattleActWindow/TrashNum: 1", basic);
+			Assert.Contains("BattleActWindow/TrashNum: 0", basic);
 
 			string waited = play.Run("click WaitButton", "wait 4", "show WaitBadge");
 			Assert.DoesNotContain("WaitBadge/Num", waited);
+		}
+
+		// The used pile goes back into the emptied deck and the hand keeps filling.
+		[Fact]
+		public void TheHandKeepsDrawingAfterTheDeckEmpties()
+		{
+			Play play = Battle("TestQueue");
+			string shown = play.Run("key 1", "wait 0.5", "key E", "wait 4", "key Q", "wait 8", "show BattleActWindow");
+			Assert.Contains("BattleActWindow/DeckNum: 0", shown);
+			Assert.Contains("BattleActWindow/TrashNum: 0", shown);
+			Assert.Equal(4, shown.Split("/Card/Name:").Length - 1);
 		}
 
 		[Fact]
@@ -128,6 +155,57 @@ namespace Game.Tests
 			Assert.Contains("EffectView(Clone)/Text: 9", numbers);
 			Assert.Contains("EffectView(Clone)/Text: 40", numbers);
 			Assert.Contains("BattleMap/AllyPos/Lian/HP: 40/40", play.Run("wait 6", "show HP"));
+		}
+
+		// Hein 0's extension (its class, named by the skill's data) adds a second enemy to the hit.
+		[Fact]
+		public void Hein0HitsTwoEnemies()
+		{
+			Play play = Play.Start("Field");
+			play.Run("call FieldSystem.PartyAdd Hein", "wait 1");
+			PlayData.TSavedata.Party[0].Skills = new List<GDESkillData> { new GDESkillData("S_Hein_0") };
+			string shown = play.Run("call FieldSystem.BattleStart Q_S1_A TestMap", "wait 5", "key 1", "wait 0.5", "key E", "wait 4", "show EnemyUI/HP");
+			Assert.Contains("E_Slime/EnemyUI/HP: 7", shown);
+			Assert.Contains("E_Rat/EnemyUI/HP: 7", shown);
+		}
+
+		// Lian protects Azar (the buff another job's skill gives): the boss's hit aimed at Azar lands on Lian.
+		[Fact]
+		public void AProtectionBuffTakesAnEnemysHitForTheProtected()
+		{
+			Play play = Battle("TestQueue_Boss", "Azar", "Lian");
+			BattleSystem.instance.AllyList[0].BuffAdd(GDEItemKeys.Buff_B_Common_Protection, BattleSystem.instance.AllyList[1]);
+			string shown = play.Run("wait 0.5", "key Q", "wait 8", "show HP");
+			Assert.Contains("AllyPos/Azar/HP: 30/30", shown);
+			Assert.DoesNotContain("AllyPos/Lian/HP: 40/40", shown);
+		}
+
+		// The enemy's hit carries Rest with no chance against the target's resistance.
+		[Fact]
+		public void AResistedDebuffShowsItsText()
+		{
+			Play play = Battle("TestQueue_Rest");
+			Assert.Contains("EffectView(Clone)/Text2: Common Rest UI/Battle/DebuffResist", play.Run("key Q", "wait 1.5", "show Text2"));
+		}
+
+		// A won fight on a stage's monster tile gives the field back: the player walks on into the next monster.
+		[Fact]
+		public void AfterAWinOnAMonsterTileThePlayerWalksIntoTheNext()
+		{
+			Play play = FieldTests.Stage();
+			FieldTests.Ready(play);
+			FieldTests.Walk(play, StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is TileTypes.Monster));
+			play.Run("wait 5");
+			// The fight nearly won (the battle's own job): each card played kills.
+			foreach (BattleEnemy enemy in BattleSystem.instance.EnemyList)
+				enemy.Info.Hp = 1;
+			for (int i = 0; i < 4 && play.Run("show BattleMap").Contains("BattleMap/"); i++)
+				play.Run("key 1", "wait 0.5", "key E", "wait 4");
+			play.Run("wait 3", "key E", "wait 1");
+			MapTile next = StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is TileTypes.Monster);
+			FieldTests.Walk(play, next);
+			Assert.DoesNotContain(next, StageSystem.instance.Map.EventTileList);
+			Assert.Contains("BattleMap/MonsterPos/", play.Run("wait 5", "show MonsterPos"));
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Game.Tests
 	{
 		// A run's first stage, its intro played out. The scene's start resets the run's data within its first second, so
 		// the party joins after it; debug mode keeps the first-time tutorials from stopping the player.
-		static Play Stage()
+		internal static Play Stage()
 		{
 			Play play = Play.Start("Field", debug: true);
 			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 5");
@@ -27,7 +27,7 @@ namespace Game.Tests
 		}
 
 		// The stage's opening line read through, and the player free to move again.
-		static void Ready(Play play)
+		internal static void Ready(Play play)
 		{
 			play.Run("wait 2");
 			for (int i = 0; i < 10 && UIManager.GetIsdialogue; i++)
@@ -57,7 +57,7 @@ namespace Game.Tests
 
 		// Walks with held keys, a tenth of a second at a time, until the player stands on the tile (a monster's tile
 		// leaves the map's events as its battle starts).
-		static void Walk(Play play, MapTile target)
+		internal static void Walk(Play play, MapTile target)
 		{
 			for (int i = 0; i < 200 && StageSystem.instance.PlayerPos != target.Pos && StageSystem.instance.Map.EventTileList.Contains(target); i++)
 			{
