@@ -1143,7 +1143,6 @@ public class BattleSystem : MonoBehaviour
         {
             yield break;
         }
-        TurnNum++;
         yield return StartCoroutine(PlayerTurn());
     }
 
@@ -1154,24 +1153,25 @@ public class BattleSystem : MonoBehaviour
     private IEnumerator PlayerTurn()
     {
         EnemyCheck = true;
+        AllyTeam.MyTurn();
+        // The round's number: 1 for the first (the team's refill above reads 0 there); the enemies pick by it.
+        TurnNum++;
         EnemyTeam.NewTurn();
         foreach (IP_PlayerTurn_EnemyAfter ip_PlayerTurn_EnemyAfter in IReturn<IP_PlayerTurn_EnemyAfter>())
         {
             ip_PlayerTurn_EnemyAfter.PlayerTurn_EnemyAfter();
-        }
-        AllyTeam.MyTurn();
-        if (TurnNum == 0)
-        {
-            foreach (IP_PlayerTurn_1 ip_PlayerTurn_ in IReturn<IP_PlayerTurn_1>())
-            {
-                ip_PlayerTurn_.Turn1();
-            }
         }
         foreach (IP_PlayerTurn ip_PlayerTurn in IReturn<IP_PlayerTurn>())
         {
             ip_PlayerTurn.Turn();
         }
         AllyTeam.NewTurn();
+        yield return StartCoroutine(WaitEffects(false));
+        // Once the hand is drawn (the hooks mark or add cards in it).
+        foreach (IP_PlayerTurn_1 ip_PlayerTurn_ in IReturn<IP_PlayerTurn_1>())
+        {
+            ip_PlayerTurn_.Turn1();
+        }
         yield return StartCoroutine(WaitEffects(false));
         EnemyCheck = false;
         if (ActWindow != null)

@@ -1,5 +1,5 @@
 /// <summary>
-/// Called at the start of the first player turn of a battle.
+/// Called at the start of every player turn, once the hand is drawn.
 /// </summary>
 public interface IP_PlayerTurn_1
 {

@@ -188,6 +188,17 @@ namespace Game.Tests
 			Assert.Contains("EffectView(Clone)/Text2: Common Rest UI/Battle/DebuffResist", play.Run("key Q", "wait 1.5", "show Text2"));
 		}
 
+		// The Witch acts by AI_Witch: alone, she calls her servants; her passive puts its card in the hand.
+		[Fact]
+		public void TheWitchBossActsByItsAi()
+		{
+			Play play = Battle("Queue_Witch");
+			Assert.Contains("Card/Name: Witch P 0", play.Run("wait 5", "show Card/Name"));
+			string shown = play.Run("key Q", "wait 8", "show MonsterPos");
+			Assert.Contains("MonsterPos/E_Slime/EnemyUI", shown);
+			Assert.Contains("MonsterPos/E_Rat/EnemyUI", shown);
+		}
+
 		// A won fight on a stage's monster tile gives the field back: the player walks on into the next monster.
 		[Fact]
 		public void AfterAWinOnAMonsterTileThePlayerWalksIntoTheNext()
