@@ -597,6 +597,7 @@ public class PlayData
             Info = c,
             NullCheck = true,
             MyTeam = TempBattleTeam,
+            BattleInfo = BattleSystem.instance,
         };
     }
 
