@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using GameDataEditor;
+using I2.Loc;
 
 /// <summary>
 /// Runs a battle in the Battle scene: builds both teams from the party and the enemy queue given to
@@ -296,6 +297,9 @@ public class BattleSystem : MonoBehaviour
             ip_BattleStart_Ones.BattleStart(this);
         }
         yield return StartCoroutine(WaitEffects(false));
+        // The teams cache their living members once a frame, and the allies joined after this frame's list was made:
+        // the first turn (its draw and action counts) starts on the next frame.
+        yield return null;
         yield return StartCoroutine(PlayerTurn());
     }
 
@@ -812,7 +816,8 @@ public class BattleSystem : MonoBehaviour
 
     /// <summary>
     /// Uses skill now on Target (or on TargetSkill for the skill-targeting types). With UseButton
-    /// the card leaves the hand as used. Quick does not wait for the skill's effects.
+    /// the card leaves the hand as used. Quick does not wait for the skill's effects. Debuff turns
+    /// the skill on its user's own side (an enemy's doing): its hits there count as attacks.
     /// </summary>
     public IEnumerator ForceAction(Skill skill, BattleChar Target, bool UseButton = true, bool Debuff = false, bool Quick = false, Skill TargetSkill = null)
     {
@@ -821,6 +826,7 @@ public class BattleSystem : MonoBehaviour
             yield break;
         }
         skill.ForceAction = true;
+        skill.TeamAttack |= Debuff;
         yield return StartCoroutine(ActionUse(skill, Target, UseButton, Quick, TargetSkill));
     }
 
@@ -913,6 +919,8 @@ public class BattleSystem : MonoBehaviour
 
     /// <summary>
     /// An ally cast whose count ran out: used on its target, then the card goes to the used deck.
+    /// At the turn's end it runs outside the effect queue and waits for the effects it queued;
+    /// within the turn it runs inside a queued effect, so those effects are run here, in order.
     /// </summary>
     public IEnumerator AllyCastingSkillUse(CastingSkill Cast, bool TurnEnd)
     {
@@ -927,7 +935,7 @@ public class BattleSystem : MonoBehaviour
             Cast.Target = GetRandomUse(Cast.Usestate, Cast.skill);
         }
         Cast.Use();
-        yield return StartCoroutine(WaitParticles());
+        yield return StartCoroutine(WaitEffects(!TurnEnd));
         Cast.skill.IsNowCasting = false;
         if (!Cast.skill.isExcept && !Cast.skill.Disposable && Cast.skill.MyTeam != null)
         {
@@ -950,9 +958,16 @@ public class BattleSystem : MonoBehaviour
         yield return StartCoroutine(WaitParticles());
     }
 
+    /// <summary>
+    /// An ally cast landing on enemies: once its particles are done, the camera shakes with the blow.
+    /// </summary>
     public IEnumerator AttackScene(List<BattleChar> Targets)
     {
-        yield break;
+        yield return StartCoroutine(WaitParticles());
+        if (Camera.main != null && Targets.Exists((BattleChar c) => c != null && !c.IsDead))
+        {
+            Camera.main.GetComponent<Shake>().ShakeEndbled(10f, 10f, 10);
+        }
     }
     #endregion
 
@@ -1001,6 +1016,18 @@ public class BattleSystem : MonoBehaviour
         // An enemy acts through its own UseSkill (hooks, animation, particles), as a boss part does.
         BattleEnemy enemy = Cast.Usestate as BattleEnemy;
         List<BattleChar> hit = Cast.TargetReturn();
+        // The allies' guards see the picked targets first and may change them in place (protection, counters).
+        if (hit.Exists((BattleChar c) => c.Info.Ally))
+        {
+            foreach (IP_TargetedAlly ip_TargetedAlly in IReturn<IP_TargetedAlly>())
+            {
+                IEnumerator targeted = ip_TargetedAlly.Targeted(Cast.Usestate, hit, Cast.skill);
+                if (targeted != null)
+                {
+                    yield return StartCoroutine(targeted);
+                }
+            }
+        }
         if (enemy != null && hit.Count != 0 && Cast.skill.MySkill.Target.Key != GDEItemKeys.s_targettype_Misc && Cast.skill.MySkill.Target.Key != GDEItemKeys.s_targettype_skill)
         {
             enemy.SelectedSkill = Cast.skill;
@@ -1116,7 +1143,6 @@ public class BattleSystem : MonoBehaviour
         {
             yield break;
         }
-        TurnNum++;
         yield return StartCoroutine(PlayerTurn());
     }
 
@@ -1127,24 +1153,25 @@ public class BattleSystem : MonoBehaviour
     private IEnumerator PlayerTurn()
     {
         EnemyCheck = true;
+        AllyTeam.MyTurn();
+        // The round's number: 1 for the first (the team's refill above reads 0 there); the enemies pick by it.
+        TurnNum++;
         EnemyTeam.NewTurn();
         foreach (IP_PlayerTurn_EnemyAfter ip_PlayerTurn_EnemyAfter in IReturn<IP_PlayerTurn_EnemyAfter>())
         {
             ip_PlayerTurn_EnemyAfter.PlayerTurn_EnemyAfter();
-        }
-        AllyTeam.MyTurn();
-        if (TurnNum == 0)
-        {
-            foreach (IP_PlayerTurn_1 ip_PlayerTurn_ in IReturn<IP_PlayerTurn_1>())
-            {
-                ip_PlayerTurn_.Turn1();
-            }
         }
         foreach (IP_PlayerTurn ip_PlayerTurn in IReturn<IP_PlayerTurn>())
         {
             ip_PlayerTurn.Turn();
         }
         AllyTeam.NewTurn();
+        yield return StartCoroutine(WaitEffects(false));
+        // Once the hand is drawn (the hooks mark or add cards in it).
+        foreach (IP_PlayerTurn_1 ip_PlayerTurn_ in IReturn<IP_PlayerTurn_1>())
+        {
+            ip_PlayerTurn_.Turn1();
+        }
         yield return StartCoroutine(WaitEffects(false));
         EnemyCheck = false;
         if (ActWindow != null)
@@ -1156,24 +1183,66 @@ public class BattleSystem : MonoBehaviour
     #endregion
 
     #region Delayed effects
+    /// <summary>
+    /// A buff just added: its effect (the data's ally or enemy effect) comes out on its holder once,
+    /// and unless the adder hid the string (Debuff false) its name rises over the holder.
+    /// </summary>
     public IEnumerator BuffAddDelay(Buff buff, bool Debuff)
     {
-        yield return null;
+        if (buff.BChar == null || buff.BChar.IsLucy || buff.DestroyBuff)
+        {
+            yield break;
+        }
+        GameObject effect = buff.BChar.Info.Ally ? buff.BuffData.AllyBuffEffect : buff.BuffData.EnemyBuffEffect;
+        if (!buff.EffectOut && buff.BE == null && effect != null)
+        {
+            buff.BE = Instantiate(effect, buff.BChar.transform).GetComponent<BuffEffect>();
+            buff.BE.transform.position = buff.BE.Head ? buff.BChar.GetTopPos() : buff.BChar.GetPos();
+        }
+        buff.EffectOut = true;
+        if (Debuff)
+        {
+            buff.BChar.SimpleTextOut(buff.BuffData.Name);
+        }
+        yield return new WaitForSeconds(0.1f);
     }
 
+    /// <summary>
+    /// A buff that ends takes its effect off its holder.
+    /// </summary>
     public IEnumerator BuffDeleteDelay(Buff buff, bool Debuff)
     {
-        yield return null;
+        if (buff.BE != null)
+        {
+            buff.BE.OffEvent?.Invoke();
+            Destroy(buff.BE.gameObject);
+            buff.BE = null;
+        }
+        yield return new WaitForSeconds(0.1f);
     }
 
+    /// <summary>
+    /// A debuff its target resisted: the buff's name and the resist word rise over the target.
+    /// </summary>
     public IEnumerator DebuffResist(Buff buff)
     {
-        yield return null;
+        if (buff.BChar != null)
+        {
+            buff.BChar.SimpleTextOut(buff.BuffData.Name + " " + ScriptLocalization.UI_Battle.DebuffResist);
+        }
+        yield return new WaitForSeconds(0.1f);
     }
 
+    /// <summary>
+    /// An extension just put on a card in the hand: the card shows its particle before the next effect.
+    /// </summary>
     public IEnumerator ExtendedSkillAddDelay(Skill skill)
     {
-        yield return null;
+        foreach (Skill_Extended extended in skill.AllExtendeds)
+        {
+            extended.SkillParticleAdd();
+        }
+        yield return new WaitForSeconds(0.1f);
     }
     #endregion
 

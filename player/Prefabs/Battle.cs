@@ -29,7 +29,7 @@ namespace PlayerHost.Prefabs
             {
                 Menus.Place(go, "3DUICanvas");
                 go.AddComponent<Animator>();
-                go.AddComponent<EffectView>();
+                go.AddComponent<EffectView>().Text2 = Scenes.Text(go, "Text2");
                 Scenes.Child(go, "Text").AddComponent<Text>();
             });
             // The card that flies between the deck and the hand.
@@ -53,6 +53,7 @@ namespace PlayerHost.Prefabs
             ally.UI = ui;
             ui.CharImage = Scenes.Child(go, "CharImage");
             ui.CharImage.AddComponent<Image>();
+            Scenes.OnClick(ui.CharImage, ally, nameof(BattleChar.Click));
             ui.HP = Scenes.Child(go, "HPBar");
             ui.HP.AddComponent<Image>();
             ui.HPText = Scenes.Child(go, "HP").AddComponent<Text>();
@@ -84,6 +85,7 @@ namespace PlayerHost.Prefabs
             Scenes.Child(ui.CharImage, "Mirror0").AddComponent<SpriteRenderer>();
             Scenes.Child(ui.CharImage, "Mirror1").AddComponent<SpriteRenderer>();
             enemy.SpriteCollider = ui.CharImage.AddComponent<BoxCollider2D>();
+            Scenes.OnClick(ui.CharImage, enemy, nameof(BattleChar.Click));
             GameObject enemyUI = Scenes.Child(pos, "EnemyUI");
             enemy.MyUIObject = enemyUI.AddComponent<EnemyUI>();
             ui.EnemyUIObject = enemyUI;
