@@ -10,7 +10,6 @@ public class CharEquipInven : InventoryManager
 		int maxhp = this.Info.get_stat.maxhp;
 		float num = Misc.NumToPer(maxhp, this.Info.Hp);
 		base.AddNewItem(ItemNum, Item);
-		(Item as Item_Equip)?.EquipFunc(this.Info);
 		this.Info.ForceGetStat();
 		if (maxhp == this.Info.get_stat.maxhp)
 		{
@@ -30,7 +29,6 @@ public class CharEquipInven : InventoryManager
 	{
 		int maxhp = this.Info.get_stat.maxhp;
 		float num = Misc.NumToPer(maxhp, this.Info.Hp);
-		(base.InventoryItems[ItemNum] as Item_Equip)?.UnEquipFunc(this.Info);
 		base.DragItem(ItemNum);
 		this.Info.ForceGetStat();
 		this.Info.Hp = Mathf.CeilToInt(Misc.PerToNum(this.Info.get_stat.maxhp, num));
