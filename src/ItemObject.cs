@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The icon of one item in an inventory slot (prefab Prefebs/SmallUI/Item, made by
 /// InventoryManager.ItemUpdateFromInven). Left drag moves the item to another slot (ItemSlot)
-/// or a drop area; right click uses it; Ctrl + right click throws one away. Pointing at it shows
+/// or a drop area; right click uses it; Shift + right click throws one away. Pointing at it shows
 /// its tooltip.
 /// </summary>
 public class ItemObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler
@@ -140,7 +140,7 @@ public class ItemObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 			return;
 		}
 		ToolTipWindow.ToolTipDestroy();
-		if (Input.GetKey(KeyCode.LeftControl) || Input.GetKey(KeyCode.RightControl))
+		if (Input.GetKey(KeyCode.LeftShift) || Input.GetKey(KeyCode.RightShift))
 		{
 			Item.ShiftClick();
 			return;
@@ -159,7 +159,7 @@ public class ItemObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
 		}
 		if (Item is Item_Skill)
 		{
-			(Item as Item_Skill).SkillView();
+			(Item as Item_Skill).RightClick();
 			return;
 		}
 		if (!Item.Active)

@@ -4,8 +4,8 @@ using UnityEngine.EventSystems;
 /// <summary>
 /// One slot of an inventory grid (prefab Prefebs/SmallUI/InventorySlot). Number is its index in
 /// the manager's InventoryItems; Item is the item icon it holds, if any. Dropping a dragged item
-/// on it moves the item here when the manager accepts it (InventoryManager.OnDropSlot); onto the
-/// same stackable item it fills that stack.
+/// on it moves the item here (from another grid: into the grid, by its AddNewItem) when the manager
+/// accepts it (InventoryManager.OnDropSlot); onto the same stackable item it fills that stack.
 /// </summary>
 public class ItemSlot : MonoBehaviour, IDropHandler
 {
@@ -44,12 +44,20 @@ public class ItemSlot : MonoBehaviour, IDropHandler
 		ItemBase here = MyManager.InventoryItems[Number];
 		if (here == null)
 		{
+			// From another grid the item goes in by AddNewItem(ItemBase), which a window may refuse (the Greed window takes only bread).
+			if (fromManager != MyManager && !MyManager.AddNewItem(item))
+			{
+				return;
+			}
 			if (fromManager != null && fromNumber >= 0)
 			{
 				fromManager.DragItem(fromNumber);
 				fromManager.ItemUpdateFromInven();
 			}
-			MyManager.AddNewItem(Number, item);
+			if (fromManager == MyManager)
+			{
+				MyManager.AddNewItem(Number, item);
+			}
 			ItemObject.itemBeingDragged = null;
 			return;
 		}

@@ -38,7 +38,32 @@ public class Item_Skill : Item_SkillBase
 	public void SkillView()
 	{
 		List<Skill> list = new List<Skill>();
-		list.Add(Skill.TempSkill(SkillData.Key));
+		list.Add(Skill.TempSkill(SkillData.Key, PlayData.BattleDummy, PlayData.TempBattleTeam));
 		SelectSkillList.NewSelectSkillList(true, ScriptLocalization.System_SkillSelect.SkillPreView, list, null, true, true);
+	}
+
+	/// <summary>
+	/// Offers the book to each member (System/Item/Learn : name): the member picked learns the skill and the book is spent.
+	/// </summary>
+	public void RightClick()
+	{
+		List<ButtonData> list = new List<ButtonData>();
+		foreach (Character character in PlayData.TSavedata.Party)
+		{
+			list.Add(new ButtonData
+			{
+				Text = ScriptLocalization.System_Item.Learn + " : " + character.Name,
+				call = delegate
+				{
+					character.SkillAdd(SkillData);
+					MyManager.DelItem(this, 1);
+				}
+			});
+		}
+		list.Add(new ButtonData
+		{
+			Text = ScriptLocalization.UI.Cancel
+		});
+		UIManager.InstantiateActive(UIManager.inst.SelectButtons).GetComponent<SelectButtons>().Init(list);
 	}
 }

@@ -127,30 +127,9 @@ namespace PlayerHost.Prefabs
             button.Counting = Scenes.Child(card, "Counting");
             button.CountingText = Scenes.Text(button.Counting, "Count");
             button.AutoDelete = Scenes.Child(Scenes.Child(card, "AutoDelete"), "Turns").AddComponent<Text>();
-            button.MainAni = card.AddComponent<Animator>();
+            // The end of the card's discard animation: the card leaves the hand.
+            button.MainAni = AnimationEnd.Add(card, "SkillButton_Waste", main, "Waste");
             card.AddComponent<DarkTonic.MasterAudio.EventSounds>();
-            card.AddComponent<WasteEvent>().Main = main;
-        }
-
-        /// <summary>
-        /// The event at the end of the card's discard animation (SkillButton_Waste): the card leaves the hand.
-        /// </summary>
-        public class WasteEvent : MonoBehaviour
-        {
-            public SkillButtonMain Main;
-            float time;
-
-            void Update()
-            {
-                if (!GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("SkillButton_Waste"))
-                    return;
-                time += Time.deltaTime;
-                if (time >= 0.5f)
-                {
-                    enabled = false;
-                    Main.Waste();
-                }
-            }
         }
 
     }

@@ -75,12 +75,15 @@ namespace PlayerHost.Prefabs
                 main.Skillbutton = button.AddComponent<SkillButton>();
                 main.Skillbutton.Name = Scenes.Child(button, "Name").AddComponent<TextMeshProUGUI>();
                 main.Skillbutton.AutoDelete = Scenes.Child(Scenes.Child(button, "AutoDeleteBadge"), "Num").AddComponent<UnityEngine.UI.Text>();
+                // A card taken off the sheet (made the basic skill, forgotten) leaves at the end of its animation.
+                main.Skillbutton.MainAni = AnimationEnd.Add(button, "SkillButton_Waste", main, "Waste");
             });
             // The context menu of a skill: one button a choice.
             EngineLoop.RegisterPrefab("Field/SelectButton", go =>
             {
                 SelectButtons menu = go.AddComponent<SelectButtons>();
                 menu.ClickNoCancel = true;
+                AnimationEnd.Add(go, "SelectButtonOff", menu, "SelfDestroy");
                 menu.ButtonPrefab = Resources.Load<GameObject>("Field/SelectButton_Btn");
             });
             EngineLoop.RegisterPrefab("Field/SelectButton_Btn", go =>
@@ -204,6 +207,8 @@ namespace PlayerHost.Prefabs
             GameObject go = Scenes.Child(parent, "CharStatV3");
             go.SetActive(false);
             CharStatV3 sheet = go.AddComponent<CharStatV3>();
+            // Closing (Esc, Tab, Close) plays CharStat_Off, whose end puts the sheet away.
+            sheet.Ani = AnimationEnd.Add(go, "CharStat_Off", sheet, "SelfDestroy");
             // Set only while a soul stone window is open; the scene leaves it empty.
             sheet.SoulStoneObjectWIndow = null;
             sheet.PartyStatsNum = Scenes.Text(go, "PartyStats");

@@ -9,10 +9,10 @@ namespace GameDataEditor
 	/// </summary>
 	public static class ListExtensions
 	{
-		/// <summary>One element picked at random; the element type's default for an empty or null list.</summary>
+		/// <summary>One element picked at random; an empty list throws, as indexing it would.</summary>
 		public static T Random<T>(this List<T> list)
 		{
-			return IListExtensions.Random(list);
+			return list[UnityEngine.Random.Range(0, list.Count)];
 		}
 
 		/// <summary>Up to count different elements (fewer when the list is shorter), in the order drawn.</summary>

@@ -9,18 +9,10 @@ namespace Game.Tests
 	{
 		const string Slot = "PartyInventory/Align/InventorySlot(Clone)/";
 
-		// Lian and Priest on the first stage; the start hands out the necklace, two breads and a key.
-		static Play Party()
-		{
-			Play play = Play.Start("Field");
-			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "call FieldSystem.StageStart", "wait 1");
-			return play;
-		}
-
 		[Fact]
 		public void ItemsFillTheirStackThenTakeANewSlot()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			string shown = play.Run("show " + Slot);
 			Assert.Contains(Slot + "Bread/StackText: 2", shown);
 			Assert.Contains(Slot + "LucysNecklace", shown);
@@ -41,7 +33,7 @@ namespace Game.Tests
 		[Fact]
 		public void APotionAndABreadWorkOnTheMemberPicked()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			Character lian = PlayData.TSavedata.Party[0];
 			play.Run("call FieldSystem.ItemAdd Potion_poison");
 
@@ -59,9 +51,54 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ASkillBookOffersTwoSkillsToTheMemberPickedAndOneToTheOther()
+		{
+			Play play = Play.Party();
+			string shown = play.Run("call FieldSystem.ItemAdd SkillBookCharacter", "rclick " + Slot + "SkillBookCharacter", "click Priest", "wait 0.5",
+				"show SelectSkillList(Clone)/Align");
+			Assert.Equal(2, shown.Split('\n').Count(l => l.Contains("Card/Name: Priest ")));
+			Assert.Single(shown.Split('\n'), l => l.Contains("Card/Name: Lian "));
+			play.Run("click Priest 4", "wait 0.5");
+			Assert.Contains(PlayData.TSavedata.Party[1].Skills, s => s.Name == "Priest 4");
+			Assert.DoesNotContain(Slot + "SkillBookCharacter", play.Run("show " + Slot));
+		}
+
+		[Fact]
+		public void ABookOfOneSkillIsLearnedByTheMemberPicked()
+		{
+			Play play = Play.Party();
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(new GameDataEditor.GDESkillData("S_Public_0")));
+			string shown = play.Run("rclick " + Slot + "Item_Skill", "wait 0.1", "show SelectButtons");
+			Assert.Contains("Text: System/Item/Learn : Lian", shown);
+			shown = play.Run("click System/Item/Learn : Priest", "wait 0.6", "show");
+			Assert.Contains(PlayData.TSavedata.Party[1].Skills, s => s.KeyID == "S_Public_0");
+			Assert.DoesNotContain("SelectButtons", shown);
+			Assert.DoesNotContain(Slot + "Item_Skill", shown);
+		}
+
+		[Fact]
+		public void TheGreedSlotRefusesAHerb()
+		{
+			Play play = Play.Party();
+			string shown = play.Run("call FieldSystem.ItemAdd Herb", "call Greed.WindowOpen", "wait 0.2", "drag " + Slot + "Herb => Greed(Clone)/Align/InventorySlot(Clone)",
+				"wait 0.1", "show");
+			Assert.DoesNotContain("Greed(Clone)/Align/InventorySlot(Clone)/Herb", shown);
+			Assert.Contains(Slot + "Herb", shown);
+		}
+
+		[Fact]
+		public void AMemberQuipsOnAPotion()
+		{
+			Play play = Play.Party();
+			string shown = play.Run("call FieldSystem.ItemAdd Potion_heal", "rclick " + Slot + "Potion_heal", "click Lian", "wait 0.5", "show");
+			Assert.Contains("TextPos/BattleTalkText(Clone)/Text: Better.", shown);
+			Assert.DoesNotContain("Exception", shown);
+		}
+
+		[Fact]
 		public void TheIdentifyScrollIdentifiesTheItemPickedInItsWindow()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			play.Run("call FieldSystem.ItemAdd Scroll_Identify", "call FieldSystem.ItemAdd Potion_heal");
 			ItemBase potion = PartyInventory.InvenM.ReturnItem("Potion_heal");
 			Assert.False(potion.IsIdentify);
@@ -81,7 +118,7 @@ namespace Game.Tests
 		[Fact]
 		public void EnchantAndMidasScrollsWorkOnTheItemPicked()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			play.Run("call FieldSystem.ItemAdd Scroll_Enchant", "call FieldSystem.ItemAdd Scroll_Midas", "call FieldSystem.ItemAdd LongSword",
 				"call FieldSystem.ItemAdd Herb");
 			Item_Equip sword = (Item_Equip)PartyInventory.InvenM.ReturnItem("LongSword");
@@ -105,7 +142,7 @@ namespace Game.Tests
 		[Fact]
 		public void RelicsWorkFromTheirThreeSlotsAndTakeNothingElse()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			play.Run("call FieldSystem.ItemAdd WhiteMoon", "call FieldSystem.ItemAdd LostResearchJournal", "call FieldSystem.ItemAdd Scroll_Transfer");
 
 			// The transfer scroll opens the relic slots.
@@ -134,10 +171,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void CtrlClickThrowsOneAwayButNotTheNecklace()
+		public void ShiftClickThrowsOneAwayButNotTheNecklace()
 		{
-			Play play = Party();
-			string shown = play.Run("hold LeftControl", "wait 0.1", "rclick " + Slot + "Bread", "rclick " + Slot + "LucysNecklace", "release LeftControl",
+			Play play = Play.Party();
+			string shown = play.Run("hold LeftShift", "wait 0.1", "rclick " + Slot + "Bread", "rclick " + Slot + "LucysNecklace", "release LeftShift",
 				"wait 0.1", "show " + Slot);
 			Assert.Contains(Slot + "Bread/StackText: 1", shown);
 			Assert.Contains(Slot + "LucysNecklace", shown);
@@ -147,7 +184,7 @@ namespace Game.Tests
 		[Fact]
 		public void ADownedMemberTakesNoBreadButTheNecklaceRaisesIt()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			Character priest = PlayData.TSavedata.Party[1];
 			priest.Hp = 0;
 			priest.Incapacitated = true;

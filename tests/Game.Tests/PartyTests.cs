@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -8,17 +9,10 @@ namespace Game.Tests
 	{
 		const string Lian = "Member0/CharacterWindow(Clone)/";
 
-		static Play Party()
-		{
-			Play play = Play.Start("Field");
-			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "call FieldSystem.StageStart", "wait 1");
-			return play;
-		}
-
 		[Fact]
 		public void TabShowsEachMembersStatsAndSkills()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			string shown = play.Run("key Tab", "wait 0.2", "show CharStatV3");
 			Assert.Contains(Lian + "Name: Lian", shown);
 			Assert.Contains(Lian + "HP: 40/40", shown);
@@ -30,7 +24,7 @@ namespace Game.Tests
 		[Fact]
 		public void EquipmentChangesTheStatsWhileWorn()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			play.Run("call FieldSystem.ItemAdd LongSword", "key Tab", "wait 0.2");
 
 			// The sword offers each member; worn by Lian it adds 10% damage, 2 hit and 3 crit.
@@ -50,7 +44,7 @@ namespace Game.Tests
 		[Fact]
 		public void TheFirstLevelUpShowsThePassiveAndOffersSkills()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			int soul = PlayData.Soul;
 			int cost = PlayData.TSavedata.Party[0].UpgradeStoneNum;
 			string shown = play.Run("key Tab", "wait 0.2", "click " + Lian + "LevelUp", "wait 0.5", "show");
@@ -65,15 +59,17 @@ namespace Game.Tests
 		[Fact]
 		public void ASkillClickedOnTheSheetBecomesTheBasicSkill()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			Character lian = PlayData.TSavedata.Party[0];
 			string before = lian.BasicSkill.Key;
 			string shown = play.Run("key Tab", "wait 0.2", "click DefultSkill 2", "wait 0.1", "show SelectButton");
 			Assert.Contains("Text: UI/CharInfo/ToBasic", shown);
 
-			// The old basic skill goes back among the others, so none is lost.
+			// The old basic skill goes back among the others, so none is lost; the menu closes and the card leaves the sheet.
 			int count = lian.Skills.Count;
-			play.Run("click UI/CharInfo/ToBasic", "wait 0.2");
+			shown = play.Run("click UI/CharInfo/ToBasic", "wait 0.6", "show");
+			Assert.DoesNotContain("SelectButton", shown);
+			Assert.Equal(count, shown.Split('\n').Count(l => l.EndsWith(Lian + "Skills/SkillView(Clone)")));
 			Assert.Equal("DefultSkill 2", lian.BasicSkill.Name);
 			Assert.Contains(lian.Skills, s => s.Key == before);
 			Assert.DoesNotContain(lian.Skills, s => s.Name == "DefultSkill 2");
@@ -81,9 +77,23 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheSheetClosesWithEscTabAndClose()
+		{
+			Play play = Play.Party();
+			// The first start's tutorial and backdrop are closed first, and the sheet's own tutorial is taken as seen.
+			SaveManager.NowData.TutorialFlags[11] = true;
+			play.Run("key Escape", "wait 0.1", "key Escape", "wait 0.1");
+			foreach (string close in new[] { "key Escape", "key Tab", "click CharStatV3/Close" })
+			{
+				Assert.Contains(Lian + "Name: Lian", play.Run("click FieldAllyAlign/AllyWindow(Clone)", "wait 0.2", "show CharStatV3"));
+				Assert.Equal("", play.Run(close, "wait 0.6", "show CharStatV3"));
+			}
+		}
+
+		[Fact]
 		public void SoulUpgradesArePaidInSoulAndRefusedWithoutIt()
 		{
-			Play play = Party();
+			Play play = Play.Party();
 			int soul = PlayData.Soul;
 			string shown = play.Run("key Tab", "wait 0.2", "click CharStatV3/SoulUpgrade", "click PartyUpgradeItem(Clone)/UpgradeButton",
 				"wait 0.1", "show PartyUpgradeItem(Clone)/Upgrade");

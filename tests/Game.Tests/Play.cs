@@ -31,6 +31,14 @@ namespace Game.Tests
 			return play;
 		}
 
+		// The field with Lian and Priest on the first stage; the start hands out the necklace, two breads and a key.
+		public static Play Party()
+		{
+			Play play = Start("Field");
+			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "call FieldSystem.StageStart", "wait 1");
+			return play;
+		}
+
 		// Runs the commands, one a line, and gives back what the game and the player printed.
 		public string Run(params string[] lines)
 		{
