@@ -806,6 +806,18 @@ public class FieldSystem : MonoBehaviour
 				list.Add(GDEItemKeys.Item_Equip_King_Armor);
 				list.Add(GDEItemKeys.Item_Equip_King_Cape);
 				PlayData.TSavedata.EquipList_Legendary.AddRange(list.Random(2));
+				foreach (Character member in PlayData.TSavedata.Party)
+				{
+					Statistics_Character played = SaveManager.NowData.statistics.GetCharData(member.KeyData);
+					if (SaveManager.NowData.GameOptions.CasualMode)
+					{
+						played.HopePlayNum++;
+					}
+					else
+					{
+						played.PlayNum++;
+					}
+				}
 				PlayData.TSavedata.GameStarted = true;
 			}
 			else

@@ -25,6 +25,7 @@ namespace PlayerHost.Prefabs
         public const string ModeSelect = "Prefebs/Ark/UI_ModeSelect";
         public const string PartySelect = "Prefebs/Ark/StartPartySelect";
         public const string CharSelect = "Prefebs/Ark/CharacterButton";
+        public const string Memory = "Prefebs/Ark/Memory1";
 
         public static void Register()
         {
@@ -82,6 +83,10 @@ namespace PlayerHost.Prefabs
                 mode.MainAni = go.AddComponent<Animator>();
                 mode.HopeAni = Scenes.Child(go, "Hope").AddComponent<Animator>();
                 mode.NomalAni = Scenes.Child(go, "Nomal").AddComponent<Animator>();
+                Scenes.OnClick(mode.HopeAni.gameObject, mode, nameof(UI_ModeSelect.HopeSelect));
+                Scenes.OnClick(mode.NomalAni.gameObject, mode, nameof(UI_ModeSelect.NomalSelect));
+                // The end of the exit clip opens the party select.
+                ClipEvents.Add(go, "ModeSelectExit", (0.5f, mode, nameof(UI_ModeSelect.PartySelect)));
             });
             EngineLoop.RegisterPrefab(CharSelect, go =>
             {
@@ -102,6 +107,12 @@ namespace PlayerHost.Prefabs
                 button.MainFrame = go.AddComponent<Image>();
             });
             EngineLoop.RegisterPrefab(PartySelect, PartySelectWindow);
+            // Story_7's memory: an image that closes at the end of its clip.
+            EngineLoop.RegisterPrefab(Memory, go =>
+            {
+                go.AddComponent<Image>();
+                ClipEvents.Add(go, "", (2f, go.AddComponent<UI>(), nameof(UI.Delete)));
+            });
         }
 
         /// <summary>The Ark's windows that UIManager opens, as the Field scene holds them.</summary>
@@ -110,6 +121,9 @@ namespace PlayerHost.Prefabs
             ui.CodeUI = Resources.Load<GameObject>(Code);
             ui.ModeSelectUI = Resources.Load<GameObject>(ModeSelect);
             ui.PartyAddUI = Resources.Load<GameObject>(PartySelect);
+            // The TimeMoney counter, shown in the Ark between runs.
+            ui.TimeMoney = Scenes.Child(ui.MainCanvas.gameObject, "TimeMoney");
+            ui.TimeMoneyText = Scenes.Child(ui.TimeMoney, "Text").AddComponent<Text>();
         }
 
         static void PartySelectWindow(GameObject go)
@@ -125,7 +139,7 @@ namespace PlayerHost.Prefabs
             select.PassiveName = Scenes.Child(info, "PassiveName").AddComponent<TextMeshProUGUI>();
             select.PassiveImage = Scenes.Child(info, "PassiveImage").AddComponent<Image>();
             select.InfoAni = info.AddComponent<Animator>();
-            select.InputButton = Scenes.Child(info, "InputButton").AddComponent<Button>();
+            select.InputButton = Scenes.OnClick(Scenes.Child(info, "InputButton"), select, nameof(StartPartySelect.Select));
             select.Illust = Scenes.Child(info, "Illust").transform;
             select.IllustView = Scenes.Child(info, "IllustView").transform;
             select.StartButton = Scenes.Child(go, "StartButton");
@@ -146,10 +160,13 @@ namespace PlayerHost.Prefabs
                 select.Selected[i] = ally;
             }
             select.Apll = Scenes.Child(go, "Apply").transform;
+            Scenes.OnClick(select.Apll.gameObject, select, nameof(StartPartySelect.Apply), false);
             select.SelectDifficulty = Scenes.Child(go, "SelectDifficulty");
             select.CasualButton = Scenes.Child(select.SelectDifficulty, "Casual").AddComponent<Image>();
             select.OriginButton = Scenes.Child(select.SelectDifficulty, "Origin").AddComponent<Image>();
             select.OriginNButton = Scenes.Child(select.SelectDifficulty, "OriginN").AddComponent<Image>();
+            Scenes.OnClick(select.OriginButton.gameObject, select, nameof(StartPartySelect.SelectOrigin));
+            Scenes.OnClick(select.OriginNButton.gameObject, select, nameof(StartPartySelect.SelectOriginN));
             select.CasualObject = Scenes.Child(select.SelectDifficulty, "CasualInfo");
             select.ExpertObject = Scenes.Child(select.SelectDifficulty, "ExpertInfo");
             select.IllustViewAni = Scenes.Child(go, "IllustViewAni").AddComponent<Animator>();
@@ -199,9 +216,14 @@ namespace PlayerHost.Prefabs
                 Dialogues.Option("고양이 옷 (200)", null, "BuyCatCustome", "NeedTimeMoney"),
                 Dialogues.Option("코드 입력", null, "arkcodeinput"),
                 Dialogues.Option("그만두기", null))), nameof(Dialogue.Activate));
-            ark.HopemodeObject = Scenes.Child(main, "HopemodeObject");
+            // The kept Hope mode run's sign: using it offers to end that run (its talks are on the machine, whose events they call).
+            ark.HopemodeObject = Interact(main, "HopemodeObject", new Vector3(6f, -3f, 0f), machine, nameof(Vending.HopeModeObject));
+            machine.HopemodeExitDial = Dialogues.Talk(vending, "HopemodeExit", Dialogues.Ask("Ask", "Lucy: 희망 모드를 끝낼까?",
+                Dialogues.Option("끝낸다", null, nameof(Vending.HopemodeExit)),
+                Dialogues.Option("그만두기", null)));
+            machine.HopemodeExitDial_End = Dialogues.Talk(vending, "HopemodeExit_End", "Lucy: 희망 모드는 끝났다.");
             ark.Try1Arkobject = Scenes.Child(main, "Try1Ark");
-            ark.Story_7 = Scenes.Child(main, "Story_7");
+            ark.Story_7 = Story7(main, ark);
             ark.ReturnArkCol = Scenes.Child(main, "ReturnArkCol");
             ark.GameStartDoor_Start = Interact(main, "GameStartDoor_Start", new Vector3(12f, 0f, 0f), ark, nameof(ArkCode.GoArk));
             ark.GameStartDoor = Interact(main, "GameStartDoor", new Vector3(12f, 0f, 0f), ark, nameof(ArkCode.GoArk));
@@ -233,6 +255,9 @@ namespace PlayerHost.Prefabs
             }
             Change(hallToRoom, roomDoorPos.transform, true);
 
+            // The desk with the records found so far: it opens the journal viewer (its prefab's UI_Journals.Instanti).
+            Interact(room, "Journals", new Vector3(100f, -3f, 0f), Resources.Load<GameObject>(Dialogues.JournalsPath).GetComponent<UI_Journals>(), nameof(UI_Journals.Instanti));
+
             GameObject lamp = Scenes.Child(room, "RoomSwitch");
             RoomSwitch roomSwitch = lamp.AddComponent<RoomSwitch>();
             Interact(lamp, new Vector3(98f, 3f, 0f), roomSwitch, nameof(RoomSwitch.Use));
@@ -262,6 +287,36 @@ namespace PlayerHost.Prefabs
             ark.DemoNotice = Dialogues.Talk(Scenes.Child(go, "DemoNotice"), "DemoNotice", "...");
         }
 
+        /// <summary>
+        /// The first return to the Ark in the story part (FieldSystem._ReturnArkStory1 switches it on): its clip's event
+        /// shows a memory (Clock), then Story_8's talk, whose events show the clock tower (ClockScene) and, if Lucy turns
+        /// back, end the scene in her room (SceneEnd).
+        /// </summary>
+        static GameObject Story7(GameObject main, ArkCode ark)
+        {
+            GameObject go = Scenes.Child(main, "Story_7");
+            go.SetActive(false);
+            Story_7 story = go.AddComponent<Story_7>();
+            story.MainArk = ark;
+            story.Memory1 = Resources.Load<GameObject>(Memory);
+            story.ClockT = Resources.Load<GameObject>(Menus.ClockTower);
+            GameObject eight = Scenes.Child(go, "Story_8");
+            story.Story_8 = eight.AddComponent<CutSceneMain>();
+            story.Story_8.MainAni = eight.AddComponent<Animator>();
+            story.Story_8.CameraPos = null;
+            story.Story_8.PlayerPos = null;
+            story.Story_8.LastPos = null;
+            // On Story_7's object, so the talk's events reach it.
+            story.Story_8.MyDial = Dialogues.Talk(go, "Story_8",
+                Dialogues.Say("Line0", "Lucy: ...이건 누구의 기억이지?", "Line1"),
+                Dialogues.Say("Line1", "Lucy: 시계 소리... 저 탑에서 들려.", "Ask", nameof(Story_7.ClockScene)),
+                Dialogues.Ask("Ask", "Lucy: 시계를 멈추면 되돌릴 수 있을까?",
+                    Dialogues.Option("시계를 멈춘다", null),
+                    Dialogues.Option("방으로 돌아간다", null, nameof(Story_7.SceneEnd))));
+            ClipEvents.Add(go, "", (1f, story, nameof(Story_7.Clock)));
+            return go;
+        }
+
         // A room of the Ark: a field map the code switches on and off by its tag.
         static GameObject Room(GameObject parent, string name, string mapName)
         {
@@ -273,7 +328,7 @@ namespace PlayerHost.Prefabs
             return room;
         }
 
-        static MapChange Change(GameObject go, Transform target, bool walk)
+        internal static MapChange Change(GameObject go, Transform target, bool walk)
         {
             MapChange change = go.AddComponent<MapChange>();
             change.TargetPos = target;
@@ -288,14 +343,14 @@ namespace PlayerHost.Prefabs
         }
 
         // An object Lucy uses with E (or a right click) when she stands on it: its event calls target's method.
-        static GameObject Interact(GameObject parent, string name, Vector3 pos, Component target, string method)
+        internal static GameObject Interact(GameObject parent, string name, Vector3 pos, Component target, string method)
         {
             GameObject go = Scenes.Child(parent, name);
             Interact(go, pos, target, method);
             return go;
         }
 
-        static void Interact(GameObject go, Vector3 pos, Component target, string method)
+        internal static void Interact(GameObject go, Vector3 pos, Component target, string method)
         {
             go.tag = "EventObject";
             go.transform.position = pos;

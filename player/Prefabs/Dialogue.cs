@@ -39,7 +39,9 @@ namespace PlayerHost.Prefabs
                 window.Title = Scenes.Child(go, "Title").AddComponent<TextMeshProUGUI>();
                 window.Desc = Scenes.Child(go, "Desc").AddComponent<TextMeshProUGUI>();
                 window.Icon = Scenes.Child(go, "Icon").AddComponent<Image>();
-                window.ButtonText = Scenes.Child(Scenes.Child(go, "Button"), "Text").AddComponent<TextMeshProUGUI>();
+                GameObject close = Scenes.Child(go, "Button");
+                window.ButtonText = Scenes.Child(close, "Text").AddComponent<TextMeshProUGUI>();
+                Scenes.OnClick(close, window, nameof(UI.Delete));
             });
             EngineLoop.RegisterPrefab(TutorialPath, go =>
             {
@@ -52,8 +54,9 @@ namespace PlayerHost.Prefabs
                 video.AddComponent<UnityEngine.Video.VideoPlayer>();
                 tutorial.MyImage = video.AddComponent<RawImage>();
                 tutorial.ButtonObject = Scenes.Child(window, "Next");
+                Scenes.OnClick(tutorial.ButtonObject, tutorial, nameof(TutorialObject.Out));
                 tutorial.BlockRay = Scenes.Child(go, "BlockRay");
-                go.AddComponent<OffClipEnd>().State = "Tutorial_Off";
+                ClipEvents.Add(go, "Tutorial_Off", (0.25f, tutorial, nameof(UI.Delete)));
             });
             EngineLoop.RegisterPrefab(JournalImagePath, go =>
             {
@@ -67,6 +70,8 @@ namespace PlayerHost.Prefabs
                 GameObject inven = Scenes.Child(go, "Inven");
                 journals.Inven = inven.AddComponent<InventoryManager>();
                 journals.Inven.Align = Scenes.Child(inven, "Align");
+                // A right click on a record is the viewer's to use.
+                journals.Inven.UseScript = journals;
                 journals.EmptyJ = Scenes.Child(go, "EmptyJ").AddComponent<Dialogue>();
                 journals.EmptyJ.tree = Tree("Journals_Empty", Say("Line0", "*Lucy\nNo journal found yet."));
             });
@@ -93,7 +98,8 @@ namespace PlayerHost.Prefabs
                 code.Memory0Dials = new[] { memory0, memory1 };
                 // The clock in the grass: on the script object, so its events reach TutorialEventsCode.
                 code.TimeShadeAni = Scenes.Child(go, "TimeShade").AddComponent<Animator>();
-                go.AddComponent<Dialogue>().tree = Tree("Tutorial_TimeShade",
+                Dialogue clock = go.AddComponent<Dialogue>();
+                clock.tree = Tree("Tutorial_TimeShade",
                     Branch("Check", ("NotShown", "Leave"), (null, "Clock")),
                     Ask("Clock", "*루시\n풀밭에 시계가 떨어져 있다.",
                         Option("줍는다", "Taken", "GetTimeShade"),
@@ -102,6 +108,12 @@ namespace PlayerHost.Prefabs
                     Say("Taken", "*루시\n시계를 주웠다."),
                     Say("Leave", "*루시\n나중에 다시 오자."),
                     Ref("Back", "Leave"));
+                // What Lucy uses on the stage: the clock (its talk), the necklace (its memory ends in the light's page),
+                // the signpost (the map's page).
+                Ark.Interact(code.TimeShadeAni.gameObject, new Vector3(4f, 0f, 0f), clock, nameof(Dialogue.Activate));
+                Ark.Interact(code.NecklessPos.gameObject, new Vector3(8f, 0f, 0f), code, nameof(TutorialEventsCode.NeckClose));
+                Scenes.On(code.NecklessPos.GetComponent<EventObject>().TargetEvent, code, nameof(TutorialEventsCode.NeckAfter));
+                Ark.Interact(go, "Signpost", new Vector3(0f, 4f, 0f), code, nameof(TutorialEventsCode.TutoMapM));
             });
             // The help window shown when the tutorial stage's opening ends.
             EngineLoop.RegisterPrefab(StoryHelpPath, go =>
@@ -121,6 +133,11 @@ namespace PlayerHost.Prefabs
             Spine.Unity.SkeletonAnimation lucy = field.Player.transform.Find("Lucy").gameObject.AddComponent<Spine.Unity.SkeletonAnimation>();
             lucy.separatorSlotNames = new[] { "separator_front", "separator_back" };
             field.Player.GetComponent<PlayerController>().Spinedata = lucy;
+            // Her draw order by height (the tutorial's necklace memory updates it after moving her).
+            ObjectSort sort = lucy.gameObject.AddComponent<ObjectSort>();
+            sort.Spine = true;
+            sort.MR = lucy.gameObject.AddComponent<MeshRenderer>();
+            field.Player.GetComponent<PlayerController>().Sortsc = sort;
             Box(ui.TextDialogue);
             ui.UnlockUI = Resources.Load<GameObject>(UnlockPath);
             ui.TutorialUI = Resources.Load<GameObject>(TutorialPath);
@@ -145,12 +162,18 @@ namespace PlayerHost.Prefabs
             box.Standing1 = Scenes.Child(go, "Standing1").AddComponent<Image>();
             box.Standing2 = Scenes.Child(go, "Standing2").AddComponent<Image>();
             box.BG = Scenes.Child(go, "BG").AddComponent<Image>();
+            // Switched on and off with the box's other parts: Lucy stands still while a talk is open.
+            GameObject stop = Scenes.Child(go, "PlayerStop");
+            stop.AddComponent<PlayerStop>();
+            stop.SetActive(false);
         }
 
-        /// <summary>The collection panel with its character cards; no code opens it (it is wired in the scene).</summary>
+        /// <summary>The collection panel with its character cards, its tab's pointer events and the buttons that open and close it.</summary>
         static void Collection(GameObject panel)
         {
             panel.SetActive(false);
+            Scenes.OnClick(Scenes.Child(panel.transform.parent.gameObject, "CollectionsButton"), panel, nameof(GameObject.SetActive), true);
+            Scenes.OnClick(Scenes.Child(panel, "Close"), panel, nameof(GameObject.SetActive), false);
             Collections tabs = panel.AddComponent<Collections>();
             tabs.SelectPos = (RectTransform)Scenes.Child(panel, "SelectPos").transform;
             GameObject category = Scenes.Child(panel, "Category");
@@ -159,6 +182,9 @@ namespace PlayerHost.Prefabs
             tabs.CategorySelectEffect = new List<Image> { Scenes.Child(category, "Effect").AddComponent<Image>() };
             tabs.CategoryText = new List<TextMeshProUGUI> { Scenes.Child(category, "Text").AddComponent<TextMeshProUGUI>() };
             tabs.CategoryText[0].text = "Characters";
+            Scenes.Click(category, () => tabs.SelectCategory(0));
+            Scenes.Click(category, () => tabs.MouseOverCategory(0), UnityEngine.EventSystems.EventTriggerType.PointerEnter);
+            Scenes.Click(category, () => tabs.MouseExitCategory(0), UnityEngine.EventSystems.EventTriggerType.PointerExit);
             CharacterCollection characters = Scenes.Child(panel, "CharacterCollection").AddComponent<CharacterCollection>();
             characters.Align = Scenes.Child(characters.gameObject, "Align");
             characters.CharacterPrefab = Resources.Load<GameObject>(CharacterCardPath);
@@ -335,22 +361,39 @@ namespace PlayerHost.Prefabs
     }
 
     /// <summary>
-    /// The event at the end of a window's closing clip: once its Animator has played State for the clip's length,
-    /// the window (UI) is deleted.
+    /// The events of an Animator clip (the animation-event stand-in): while the object's Animator plays State (any state
+    /// when State is empty) at a speed other than 0, the clip's time runs and each event fires once its time is reached.
     /// </summary>
-    sealed class OffClipEnd : MonoBehaviour
+    public sealed class ClipEvents : MonoBehaviour
     {
-        public string State;
-        public float Length = 0.25f;
+        public string State = "";
+        public List<float> Times = new List<float>();
+        public List<UnityEngine.Events.UnityEvent> Events = new List<UnityEngine.Events.UnityEvent>();
         float played;
+        int fired;
+
+        /// <summary>Adds the clip's events to go: (time, target, method), in the order of their times.</summary>
+        public static ClipEvents Add(GameObject go, string state, params (float time, Component target, string method)[] events)
+        {
+            ClipEvents clip = go.AddComponent<ClipEvents>();
+            clip.State = state;
+            foreach (var e in events)
+            {
+                clip.Times.Add(e.time);
+                clip.Events.Add(new UnityEngine.Events.UnityEvent());
+                Scenes.On(clip.Events[clip.Events.Count - 1], e.target, e.method);
+            }
+            return clip;
+        }
 
         void Update()
         {
-            if (!GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName(State))
+            Animator animator = GetComponent<Animator>();
+            if (animator != null && (animator.speed == 0f || State != "" && !animator.GetCurrentAnimatorStateInfo(0).IsName(State)))
                 return;
             played += Time.deltaTime;
-            if (played >= Length)
-                GetComponent<UI>().Delete();
+            while (fired < Times.Count && played >= Times[fired])
+                Events[fired++].Invoke();
         }
     }
 }

@@ -20,6 +20,7 @@ namespace PlayerHost.Prefabs
         public const string EarlyEnd = "Menus/EarlyEnd";
         public const string FirstEnding = "Menus/FirstEnding";
         public const string ClockTower = "Menus/ClockTower";
+        public const string Dream = "FieldMaps/Map_Dream1_Map";
         public const string DebugLoad = "Menus/UI_DebugLoadWindow";
         public const string DebugLoadBox = "Menus/DebugLoadBox";
         public const string AllItemView = "Menus/AllItemViewUI";
@@ -91,6 +92,22 @@ namespace PlayerHost.Prefabs
                 loopMap.TimeObject = time;
             });
 
+            // The first dream (FieldMaps_Map_Dream1), where LoopScript.BedStart takes Lucy: a room of its own, its move there,
+            // and its cutscene, whose last event wakes her in the Ark (EndScene).
+            EngineLoop.RegisterPrefab(Dream, go =>
+            {
+                go.tag = "FieldMap";
+                StageMapChange map = go.AddComponent<StageMapChange>();
+                map.MapName = "Dream1";
+                map.VisualStage = true;
+                GameObject start = Scenes.Child(go, "StartPos");
+                start.transform.position = new Vector3(0f, -200f, 0f);
+                Ark.Change(go, start.transform, false);
+                Dream1Triggers dream = go.AddComponent<Dream1Triggers>();
+                ClipEvents.Add(go, "", (1f, dream, nameof(Dream1Triggers.BodyFallSound)), (2f, dream, nameof(Dream1Triggers.ShakeCam)),
+                    (3f, dream, nameof(Dream1Triggers.Hanging)), (6f, dream, nameof(Dream1Triggers.EndScene)));
+            });
+
             EngineLoop.RegisterPrefab(Endless, go =>
             {
                 EndlessScene endless = go.AddComponent<EndlessScene>();
@@ -131,6 +148,8 @@ namespace PlayerHost.Prefabs
                     tower.HandParticle.Add(Scenes.Child(go, "Hand" + i).AddComponent<ParticleSystem>());
                 // Before the first ending the loop it starts is that ending's text.
                 tower.LoopObject = Resources.Load<GameObject>(FirstEnding);
+                // Its first clip starts it: E turns the clock once the tower and the camera have played their start.
+                ClipEvents.Add(go, "", (0f, tower, nameof(ClockTowerMap.ClockTowerStart)));
             });
 
             RegisterDebug();
@@ -189,6 +208,31 @@ namespace PlayerHost.Prefabs
                 Scenes.OnClick(Scenes.Child(go, button), debug, button);
         }
 
+        /// <summary>
+        /// The title's menu on its canvas: the menu shows once a key is pressed (the animator's "Start"), the credits while
+        /// "Cradit" is set; each button's On Click calls MainSceneScript. Gives the canvas animator (MainSceneScript.UI).
+        /// </summary>
+        public static Animator Title(GameObject canvas, MainSceneScript title)
+        {
+            TitleAnimation animation = canvas.AddComponent<TitleAnimation>();
+            animation.UI = canvas.AddComponent<Animator>();
+            animation.PressAnyKey = Scenes.Text(canvas, "PressAnyKey").gameObject;
+            animation.PressAnyKey.GetComponent<TextMeshProUGUI>().text = I2.Loc.ScriptLocalization.UI_Main.PressAnyKey;
+            animation.Menu = Scenes.Child(canvas, "Menu");
+            animation.Credits = Scenes.Child(canvas, "Credits");
+            Scenes.Text(animation.Credits, "Text").text = "Credits";
+            string[] names = { "Start", "Option", "Language", "Credit", "Quit" };
+            string[] clicks = { "GameStart", "Option", "LanguageButton", "CraditOpen", "QuitGame" };
+            for (int i = 0; i < names.Length; i++)
+                Scenes.OnClick(Scenes.Child(animation.Menu, names[i]), title, clicks[i]);
+            title.StartGameText = Scenes.Text(animation.Menu.transform.Find("Start").gameObject, "StartGameText");
+            title.StartGameText.text = I2.Loc.ScriptLocalization.UI_Main.Start;
+            Scenes.OnClick(Scenes.Child(animation.Credits, "Back"), title, "CraditBack");
+            animation.Menu.SetActive(false);
+            animation.Credits.SetActive(false);
+            return animation.UI;
+        }
+
         internal static void Place(GameObject go, string parent)
         {
             PositionSave place = go.AddComponent<PositionSave>();
@@ -196,6 +240,20 @@ namespace PlayerHost.Prefabs
             place.Scale = Vector3.one;
         }
 
+    }
+
+    /// <summary>The title canvas's animator states: the key prompt, then the menu ("Start"), the credits ("Cradit").</summary>
+    public class TitleAnimation : MonoBehaviour
+    {
+        public Animator UI;
+        public GameObject PressAnyKey, Menu, Credits;
+
+        void LateUpdate()
+        {
+            PressAnyKey.SetActive(!UI.GetBool("Start"));
+            Menu.SetActive(UI.GetBool("Start") && !UI.GetBool("Cradit"));
+            Credits.SetActive(UI.GetBool("Cradit"));
+        }
     }
 
     /// <summary>

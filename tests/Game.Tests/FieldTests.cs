@@ -86,6 +86,7 @@ namespace Game.Tests
 		public void WalkingTheMapLiftsTheFogAndAMonsterTileStartsABattle()
 		{
 			Play play = Stage();
+			Ready(play);
 			Vector2 start = StageSystem.instance.PlayerPos;
 			Assert.IsType<TileTypes.Start>(StageSystem.instance.Map.MapObject[(int)start.x, (int)start.y].Info.Type);
 			int before = Revealed(play);
@@ -150,6 +151,7 @@ namespace Game.Tests
 		public void TheBossClearsTheStageAndTheCampLeadsToTheNextStage()
 		{
 			Play play = Stage();
+			Ready(play);
 			MapTile boss = Find<TileTypes.Boss>();
 			Stand(play, boss);
 			play.Run("key E", "wait 1");

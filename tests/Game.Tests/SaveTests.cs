@@ -32,7 +32,7 @@ namespace Game.Tests
 
 			// A new start: the title offers to continue; the licence check quits the game before long.
 			Play title = Play.Start("Main", play.SaveDir);
-			Assert.Contains("StartGameText: UI/Main/Continue", title.Run("wait 1", "show StartGameText"));
+			Assert.Contains("StartGameText: UI/Main/Continue", title.Run("wait 1", "key Space", "wait 0.1", "show StartGameText"));
 
 			Play again = Play.Start("Field", play.SaveDir);
 			again.Run("wait 1");

@@ -15,13 +15,16 @@ namespace UnityEngine.Events
     {
         public Object target;
         public string methodName;
+        // The call's one argument (Unity's bool, int, float, string or object argument), or null for none.
+        public object argument;
 
         // Unity's null target (destroyed) is skipped; a method's optional parameters take their defaults.
         internal void Invoke()
         {
             if (target == null) return;
-            System.Reflection.MethodInfo m = target.GetType().GetMethods().First(x => x.Name == methodName && x.GetParameters().All(p => p.IsOptional));
-            m.Invoke(target, m.GetParameters().Select(p => p.DefaultValue).ToArray());
+            System.Reflection.MethodInfo m = target.GetType().GetMethods().First(x => x.Name == methodName && (argument == null
+                ? x.GetParameters().All(p => p.IsOptional) : x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsInstanceOfType(argument)));
+            m.Invoke(target, argument == null ? m.GetParameters().Select(p => p.DefaultValue).ToArray() : new[] { argument });
         }
     }
 
@@ -94,10 +97,10 @@ namespace UnityEditor.Events
     // Stand-in for Unity's editor API that a scene or prefab is built with: the host (player/) builds them.
     public static class UnityEventTools
     {
-        // The On Click / event entry: target's method by name.
-        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Object target, string methodName)
+        // The On Click / event entry: target's method by name, with the argument it passes (null: none).
+        public static void AddPersistentListener(UnityEngine.Events.UnityEvent unityEvent, UnityEngine.Object target, string methodName, object argument = null)
         {
-            unityEvent.persistentCalls.Add(new UnityEngine.Events.PersistentCall { target = target, methodName = methodName });
+            unityEvent.persistentCalls.Add(new UnityEngine.Events.PersistentCall { target = target, methodName = methodName, argument = argument });
         }
     }
 }
