@@ -80,12 +80,13 @@ namespace Game.Tests
 		public void LabUpgradePaysTimeMoneyAndIsKept()
 		{
 			Play play = Later(timeMoney: 7);
+			Assert.Contains("MainUICanvas/TimeMoney/Text: 7", play.Run("wait 0.1", "show TimeMoney"));
 			string lab = play.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5", "show UpgradeList");
 			Assert.Contains("ArkUpgradeButton(Clone)/Name: Neckless1", lab);
 			Assert.Contains("ArkUpgradeButton(Clone)/Price: 5", lab);
 			string bought = play.Run("click Neckless1", "wait 0.5", "show UnlockWindow");
 			Assert.Contains("Neckless1", bought);
-			Assert.Equal(2, SaveManager.NowData.TimeMoney);
+			Assert.Contains("MainUICanvas/TimeMoney/Text: 2", play.Run("wait 0.1", "show TimeMoney"));
 
 			// The save keeps it: the next visit offers the next necklace instead.
 			Play again = Later(timeMoney: 2, saveDir: play.SaveDir);
@@ -133,6 +134,12 @@ namespace Game.Tests
 		}
 	
 
+		// From Lucy's room to the hall, then along it to the start door, E.
+		const string ToHall = "hold D|wait 0.7|release D|wait 0.5";
+		static readonly string[] ToStartDoor = (ToHall + "|hold D|wait 1|release D|wait 0.3|key E|wait 1.5").Split('|');
+		// From the start door on to the stage door, E.
+		static readonly string[] ToStageDoor = { "hold D", "wait 0.3", "release D", "wait 0.3", "key E", "wait 6" };
+
 		// From Lucy's room to the hall and along it to the vending machine, E.
 		const string ToVending = "hold D|wait 0.7|release D|wait 0.5|hold A|wait 1.05|release A|wait 0.3|key E|wait 1";
 
@@ -147,7 +154,11 @@ namespace Game.Tests
 			play.Run("key Space", "wait 1");
 			Assert.Equal(50, SaveManager.NowData.TimeMoney);
 			Assert.Contains("skin_3", SaveManager.NowData.unlockList.UnlockItems);
-			play.Run("hold D", "wait 0.25", "release D", "wait 0.5", "key E", "wait 1", "key S", "wait 0.2", "key Space", "wait 3");
+			// W wraps from the first choice to the last, W again up to the costume; E takes it. Lucy stands still while the talk is open.
+			play.Run("hold D", "wait 0.25", "release D", "wait 0.5", "key E", "wait 1");
+			Vector3 at = FieldSystem.instance.Player.transform.position;
+			play.Run("hold A", "wait 0.3", "release A", "key W", "wait 0.2", "key W", "wait 0.2", "key E", "wait 3");
+			Assert.Equal(at, FieldSystem.instance.Player.transform.position);
 			Assert.Equal("skin_3", SaveManager.NowData.LucySkin);
 			Assert.Equal("skin_3", FieldSystem.instance.Playercontrol.Spinedata.initialSkinName);
 
@@ -200,41 +211,48 @@ namespace Game.Tests
 
 		static int[] Slots() => Object.FindObjectOfType<StartPartySelect>().Selected.Select(a => a.CharacterNum).ToArray();
 
+		// The start door opens the mode select; Normal plays its exit clip, at whose end the party select opens. A left click
+		// on a face shows the character, its Input button takes it. Expert, Apply, the stage door: the run starts, and counts
+		// for its members (Control's NPC shows in the Ark from then on).
 		[Fact]
 		public void ModeAndPartySelectStartARun()
 		{
 			Play play = Later();
-			play.Run("hold D", "wait 0.7", "release D", "wait 0.5");
-			string mode = play.Run("call ArkCode.GoArk", "wait 1", "show ActiveSlot");
-			Assert.Contains("UI_ModeSelect(Clone)", mode);
-			string party = play.Run("call UI_ModeSelect.NomalSelect", "call UI_ModeSelect.PartySelect", "wait 0.5", "show StartPartySelect");
+			Assert.Contains("UI_ModeSelect(Clone)", play.Run(ToStartDoor.Append("show ActiveSlot").ToArray()));
+			string party = play.Run("click UI_ModeSelect(Clone)/Nomal", "wait 1", "show MainUICanvas");
 			Assert.DoesNotContain("UI_ModeSelect(Clone)", party);
 			Assert.Contains("Align/CharacterButton(Clone)/Face/Lian_FaceOriginChar(Clone)", party);
 			Assert.False(SaveManager.NowData.GameOptions.CasualMode);
 
-			Pick(play, "Lian");
-			Pick(play, "Azar");
+			play.Run("click Lian_FaceOriginChar(Clone)", "click InputButton", "click Control_FaceOriginChar(Clone)", "click InputButton");
 			StartPartySelect select = Object.FindObjectOfType<StartPartySelect>();
-			Assert.Equal(new[] { "Lian", "Azar" }, Slots().Select(i => select.Chars[i].Key));
-			play.Run("call StartPartySelect.SelectOriginN", "wait 0.2", "call StartPartySelect.Apply false", "wait 0.5");
-			Assert.Equal(new[] { "Lian", "Azar" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
+			Assert.Equal(new[] { "Lian", "Control" }, Slots().Select(i => select.Chars[i].Key));
+			play.Run("click SelectDifficulty/OriginN", "wait 0.2", "click StartPartySelect(Clone)/Apply", "wait 0.5");
+			Assert.Equal(new[] { "Lian", "Control" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
 			Assert.Equal(2, SaveManager.NowData.GameOptions.Difficulty);
 			Assert.Equal("Lian", PlayData.TSavedata.LastPickChar1);
 
-			// The start door: the first stage, with the starting items (one bread on Expert).
-			string stage = play.Run("call Door.Trigger", "wait 6", "show FieldMap/");
+			// The stage door (past the party select's tutorial page, closed with its Next button): the first stage, with
+			// the starting items (one bread on Expert).
+			play.Run("click TutorialObject(Clone)/Window/Next", "wait 0.5");
+			string stage = play.Run(ToStageDoor.Append("show FieldMap/").ToArray());
 			Assert.Contains("FieldMap/StageField(Clone)", stage);
 			Assert.DoesNotContain("FieldMap/MainArk", stage);
 			List<string> items = PartyInventory.InvenM.InventoryItems.Where(i => i != null).Select(i => i.itemkey).ToList();
 			Assert.Contains("LucysNecklace", items);
 			Assert.Contains("Item_Key", items);
 			Assert.Equal(1, PartyInventory.InvenM.InventoryItems.First(i => i != null && i.itemkey == "Bread").StackCount);
+
+			// The game closes (the run is not kept); the next start's Ark shows Control's NPC, not Priest's.
+			UnityEngine.Host.EngineLoop.Quit();
+			string npcs = Field(play.SaveDir).Run(("wait 3|" + ToHall + "|show NPCs/MainNPC").Split('|'));
+			Assert.Contains("NPCs/MainNPC3", npcs);
+			Assert.DoesNotContain("NPCs/MainNPC4", npcs);
 		}
 
-		[Fact]
-		public void HopeModeRunKeptIsShownAtTheDoorAndResumedThroughIt()
+		// A Hope mode run that reached its first stage, then the game was closed; the next start wakes in the Ark.
+		static Play KeptHopeRun()
 		{
-			// A Hope mode run that reached its first stage, then the game was closed.
 			Play first = Field();
 			first.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest");
 			SaveManager.NowData.TryNum = 2;
@@ -243,25 +261,46 @@ namespace Game.Tests
 			SaveManager.NowData.GameOptions.CasualMode = true;
 			first.Run("call FieldSystem.StageStart", "wait 1");
 			SaveManager.savemanager.Save();
-
 			Play later = Field(first.SaveDir);
-			later.Run("wait 3", "hold D", "wait 0.7", "release D", "wait 0.5");
+			later.Run(("wait 3|" + ToHall).Split('|'));
+			return later;
+		}
+
+		[Fact]
+		public void HopeModeRunKeptIsShownAtTheDoorAndResumedThroughIt()
+		{
+			Play later = KeptHopeRun();
 			Assert.True(Object.FindObjectOfType<ArkCode>().HopemodeObject.activeSelf);
 			Assert.Empty(PlayData.TSavedata.Party);
-			string info = later.Run("call ArkCode.GoArk", "wait 1", "show ActiveSlot");
+			string info = later.Run(ToStartDoor.Skip(4).Append("show ActiveSlot").ToArray());
 			Assert.Contains("HopemodeinfoUI(Clone)", info);
 			Assert.DoesNotContain("StartPartySelect", info);
 
-			string stage = later.Run("call Door.Trigger", "wait 6", "show FieldMap/");
+			string stage = later.Run(ToStageDoor.Append("show FieldMap/").ToArray());
 			Assert.Contains("FieldMap/StageField(Clone)", stage);
 			Assert.Equal(new[] { "Lian", "Priest" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
+		}
+
+		// The kept run's sign offers to end it: its run save is deleted, and the start door opens the party select.
+		[Fact]
+		public void HopeModeIsLeftThroughItsSign()
+		{
+			Play later = KeptHopeRun();
+			later.Run("hold D", "wait 0.4", "release D", "hold S", "wait 0.3", "release S", "wait 0.3", "key E", "wait 1");
+			Assert.Contains("Lucy: 희망 모드를 끝낼까?", later.Run("show MainText"));
+			later.Run("key E", "wait 1");
+			Assert.False(File.Exists(Path.Combine(later.SaveDir, "Save0.sav")));
+			Assert.Contains("Lucy: 희망 모드는 끝났다.", later.Run("key E", "wait 1", "show MainText"));
+			string party = later.Run("key Space", "wait 1", "hold W", "wait 0.3", "release W", "hold D", "wait 0.6", "release D", "wait 0.3", "key E", "wait 1.5", "show MainUICanvas");
+			Assert.Contains("StartPartySelect(Clone)", party);
+			Assert.DoesNotContain("HopemodeinfoUI", party);
 		}
 
 		[Fact]
 		public void PartySelectRosterAndLockedPicks()
 		{
 			Play play = Later();
-			play.Run("call ArkCode.GoArk", "wait 1", "call UI_ModeSelect.PartySelect", "wait 0.5");
+			play.Run(ToStartDoor.Concat(new[] { "click UI_ModeSelect(Clone)/Nomal", "wait 1" }).ToArray());
 			StartPartySelect select = Object.FindObjectOfType<StartPartySelect>();
 			GDEDataManager.GetAllDataKeysBySchema(GDESchemaKeys.Character, out List<string> keys);
 			Assert.Equal(keys.Where(k => !new GDECharacterData(k).Off), select.Chars.Select(c => c.Key));
@@ -277,8 +316,8 @@ namespace Game.Tests
 			Assert.Equal(new[] { "Lian" }, Slots().Where(n => n != -1).Select(n => select.Chars[n].Key));
 			Assert.False(select.Apll.gameObject.activeSelf);
 
-			// The mode select shows the first time only.
-			string again = play.Run("call ArkCode.GoArk", "wait 1", "show MainUICanvas");
+			// The mode select shows the first time only (past the party select's tutorial page).
+			string again = play.Run("click TutorialObject(Clone)/Window/Next", "wait 0.5", "key E", "wait 1.5", "show MainUICanvas");
 			Assert.DoesNotContain("UI_ModeSelect", again);
 			Assert.Equal(2, Object.FindObjectsOfType<StartPartySelect>().Length);
 		}

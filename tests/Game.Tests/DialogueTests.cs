@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.Host;
 using Xunit;
 
 namespace Game.Tests
@@ -24,20 +23,16 @@ namespace Game.Tests
 			return Play.Start("Field", saveDir, debug);
 		}
 
-		// The tutorial stage's script object, with the clock's dialogue on it, placed as the stage places it.
+		// The tutorial stage's script object placed as the stage places it, Lucy put at its clock, E.
 		static Play Clock()
 		{
 			Play play = Field(true);
-			play.Run("wait 1");
-			UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Field/TutorialTriggers"), FieldSystem.instance.FieldMap.transform);
+			play.Run("wait 3");
+			GameObject stage = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Field/TutorialTriggers"), FieldSystem.instance.FieldMap.transform);
 			play.Run("wait 0.1");
-			Find("Tutorial_TimeShade").Activate();
+			FieldSystem.instance.Player.transform.position = stage.transform.Find("TimeShade").position;
+			play.Run("wait 0.2", "key E");
 			return play;
-		}
-
-		static Dialogue Find(string tree)
-		{
-			return EngineLoop.LiveObjects().SelectMany(go => go.GetComponents<Dialogue>()).First(d => d.tree != null && d.tree.name == tree);
 		}
 
 		// The tutorial's clock: a conditioned branch, then a line with choices; the one taken calls its method.
@@ -71,22 +66,30 @@ namespace Game.Tests
 			play.Run("key Space", "wait 1");
 
 			SaveManager.NowData.GameOptions.Language = LocalizeManager.Languages.KOREAN;
-			Find("Tutorial_TimeShade").Activate();
+			play.Run("key E");
 			string shown = play.Run("wait 2", "show DialogueUI");
 			Assert.Contains("MainText: 풀밭에 시계가 떨어져 있다.", shown);
 			Assert.Contains("Button/Text: 줍는다", shown);
 		}
 
-		// With the tutorial not done and TryNum >= 1, the Field starts the tutorial stage.
+		// With the tutorial not done and TryNum >= 1, the Field starts the tutorial stage. Once Lucy is up (its help closed
+		// with Escape, the soul page with Tab and its party sheet with Escape), she walks to the clock and talks with E, then
+		// to the signpost, whose E shows the map's page.
 		[Fact]
-		public void TutorialStageStarts()
+		public void TutorialStagePlaysItsClockTalkAndMapPage()
 		{
 			Play play = Field(false);
 			play.Run("wait 1");
 			Assert.True(PlayData.StoryPart);
 			Assert.True(UIManager.inst.LetterBoxOn);
 			Assert.Equal(GameDataEditor.GDEItemKeys.Stage_StageDemo_Tutorial, StageSystem.instance.StageData.Key);
-			Assert.NotNull(UnityEngine.Object.FindObjectOfType<TutorialEventsCode>());
+
+			play.Run("wait 16", "key Escape", "wait 0.5", "key Tab", "wait 1", "key Escape", "wait 0.5", "key Escape", "wait 0.5");
+			Assert.Contains("MainText: A clock lies in the grass.", play.Run("hold D", "wait 0.67", "release D", "wait 0.3", "key E", "wait 2", "show MainText"));
+			play.Run("key E", "wait 2", "key Space", "wait 1");
+			Assert.True(StageSystem.instance.ClearBoss);
+			play.Run("hold A", "wait 0.67", "release A", "hold W", "wait 0.67", "release W", "wait 0.3", "key E", "wait 1");
+			Assert.Contains("Text: The map", play.Run("show TutorialObject"));
 		}
 
 		[Fact]
@@ -108,34 +111,30 @@ namespace Game.Tests
 
 		static readonly string[] Records = { "VoiceRecording_0", "Record_1", "Record_2", "Record_3", "Record_4" };
 
-		static void UseJournal(string key)
-		{
-			UI_Journals journals = UIManager.InstantiateActive(Resources.Load<GameObject>("UI/Journals")).GetComponent<UI_Journals>();
-			GameObject slot = new GameObject("Slot");
-			slot.SetActive(false);
-			ItemObject item = slot.AddComponent<ItemObject>();
-			item.Item = ItemBase.GetItem(key);
-			journals.ItemUse(item);
-		}
+		// The desk in Lucy's room opens the journals (S from where she wakes, E).
+		static readonly string[] ToJournals = { "hold S", "wait 0.3", "release S", "wait 0.3", "key E", "wait 1" };
 
-		// Records picked up count as journals (the fifth unlocks SilverStein); a record plays its voice, the last shows its image.
+		// Records picked up count as journals (the fifth unlocks SilverStein); at the desk a right click on a record plays
+		// its voice, on the last shows its image.
 		[Fact]
 		public void JournalsCountPlayAndShow()
 		{
 			Play play = Field(true);
-			play.Run("wait 1");
+			play.Run("wait 3");
 			foreach (string key in Records)
 				Assert.True(PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(key)));
 			Assert.Equal(5, SaveManager.NowData.Journals);
 			Assert.Contains("Unlocked: Unlock SilverStein.", play.Run("wait 0.5", "show UnlockWindow"));
 
-			UseJournal("VoiceRecording_0");
-			string rec = play.Run("wait 4", "show MainText");
+			// Its button closes the unlock popup.
+			Assert.Equal("", play.Run("click UnlockWindow(Clone)/Button", "wait 0.5", "show UnlockWindow"));
+			play.Run(ToJournals);
+			string rec = play.Run("rclick Journals(Clone)/Inven/Align/InventorySlot(Clone)/VoiceRecording_0", "wait 4", "show MainText");
 			Assert.True(rec.Contains("MainText: This is the first record."), rec);
 			play.Run("key Escape", "wait 1");
 			Assert.False(UIManager.GetIsdialogue);
 
-			UseJournal("Record_4");
+			play.Run("key E", "wait 1", "rclick Journals(Clone)/Inven/Align/InventorySlot(Clone)/Record_4");
 			Assert.Contains("JournalImage(Clone)", play.Run("wait 3", "show JournalImage"));
 		}
 
@@ -143,25 +142,23 @@ namespace Game.Tests
 		public void FourRecordsUnlockNothingAndNoneOpensTheEmptyJournal()
 		{
 			Play play = Field(true);
-			play.Run("wait 1");
-			UI_Journals journals = UIManager.InstantiateActive(Resources.Load<GameObject>("UI/Journals")).GetComponent<UI_Journals>();
-			journals.Instanti();
-			Assert.Contains("MainText: No journal found yet.", play.Run("wait 2", "show MainText"));
+			play.Run("wait 3");
+			Assert.Contains("MainText: No journal found yet.", play.Run(ToJournals.Append("wait 1").Append("show MainText").ToArray()));
 			for (int i = 0; i < 4; i++)
 				PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(Records[i]));
 			Assert.DoesNotContain(GameDataEditor.GDEItemKeys.Character_SilverStein, SaveManager.NowData.unlockList.UnlockCharacter);
 		}
 
-		// The collection lists ten characters of the game data, with their names.
+		// The collection opens from its button and lists ten characters of the game data; its tab is chosen with a click.
 		[Fact]
 		public void CharacterCollectionListsCharacters()
 		{
 			Play play = Field(true);
-			play.Run("wait 1");
-			EngineLoop.LiveObjects().First(g => g.name == "Collections").SetActive(true);
-			string shown = play.Run("wait 0.5", "show CharacterCollection");
+			string shown = play.Run("wait 1", "click CollectionsButton", "wait 0.5", "click Collections/Category", "show CharacterCollection");
 			Assert.Equal(10, shown.Split('\n').Count(l => l.Contains("CharacterCard(Clone)/Name: ")));
 			Assert.Contains("CharacterCard(Clone)/Name: Azar", shown);
+			Assert.Equal(TMPro.FontStyles.Bold, UnityEngine.Object.FindObjectOfType<Collections>().CategoryText[0].fontStyle);
+			Assert.Equal("", play.Run("click Collections/Close", "show Collections/"));
 		}
 
 		// An unlock joins its list once, shows its popup and is saved; IsUnlock then lets it in.

@@ -6,7 +6,7 @@ namespace Game.Tests
 	// Options, pause, game over with the loop restart, and the endings.
 	public class MenuTests
 	{
-		static readonly string[] OpenSound = { "wait 1", "key Space", "wait 0.5", "call MainSceneScript.Option", "wait 0.5", "click MainOptions/Button0", "wait 0.1" };
+		static readonly string[] OpenSound = { "wait 1", "key Space", "wait 0.5", "click Menu/Option", "wait 0.5", "click MainOptions/Button0", "wait 0.1" };
 
 		[Fact]
 		public void OptionsAppliedFromTheTitleAreKeptForTheNextStart()
@@ -30,7 +30,7 @@ namespace Game.Tests
 		public void LanguageChangesAtOnceAndSaveDeleteAsksFirst()
 		{
 			Play play = Play.Start();
-			play.Run("wait 1", "key Space", "wait 0.5", "call MainSceneScript.Option", "wait 0.5", "click MainOptions/Button2", "wait 0.1");
+			play.Run("wait 1", "key Space", "wait 0.5", "click Menu/Language", "wait 0.5");
 			string before = I2.Loc.LocalizationManager.CurrentLanguage;
 			play.Run("click GamePlayOptions/Option0/Next", "wait 0.1");
 			Assert.NotEqual(before, I2.Loc.LocalizationManager.CurrentLanguage);
@@ -100,7 +100,7 @@ namespace Game.Tests
 		// (the stage's first tutorials close with the first Escapes).
 		static void RunWithPickedParty(Play play)
 		{
-			play.Run("call ArkCode.GoArk", "wait 1", "rclick CharacterButton(Clone)[0]", "rclick CharacterButton(Clone)[1]", "call StartPartySelect.Apply false", "wait 0.5",
+			play.Run("call ArkCode.GoArk", "wait 1", "rclick CharacterButton(Clone)[0]", "rclick CharacterButton(Clone)[1]", "click StartPartySelect(Clone)/Apply", "wait 0.5",
 				"call FieldSystem.StageStart", "wait 0.5");
 			for (int i = 0; i < 5 && play.Run("show PauseWindow(Clone)/Restart") == ""; i++)
 				play.Run("key Escape", "wait 0.3");
@@ -156,6 +156,22 @@ namespace Game.Tests
 			Assert.Contains("FieldMap/LucyRoom/LucyRoomStartAni", play.Run("show LucyRoom"));
 		}
 
+		// The fourth game over with the first dream unseen: the loop screen gives way to the dream, whose end wakes Lucy in the Ark.
+		[Fact]
+		public void TheFourthGameOverDreamsAndWakesInTheArk()
+		{
+			Play play = FieldAfterTries(3);
+			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 0.5");
+			play.Run("key Escape", "wait 0.3", "key Escape", "wait 0.3", "key Escape", "wait 0.3");
+			play.Run("click PauseWindow(Clone)/CharSelect", "click PauseCautionWindow(Clone)/Apply", "wait 13");
+			Assert.Equal(4, TryNum(play));
+			Assert.Contains("Map_Dream1_Map(Clone)/StartPos", play.Run("show Map_Dream1"));
+			string woke = play.Run("wait 6", "show FieldMap");
+			Assert.DoesNotContain("Map_Dream1", woke);
+			Assert.Contains("FieldMap/LucyRoom/LucyRoomStartAni", woke);
+			Assert.True(SaveManager.NowData.ViewDream1);
+		}
+
 		static string Saved(Play play, string field)
 		{
 			string xml = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
@@ -163,14 +179,21 @@ namespace Game.Tests
 			return xml.Substring(at, xml.IndexOf("</" + field + ">") - at);
 		}
 
-		static readonly string[] ClockTowerToTop = { "call Misc.UIInst Menus/ClockTower", "call ClockTowerMap.ClockTowerStart", "wait 4.2", "hold E", "wait 2.2" };
+		// The clock tower placed as its own start (it starts turning itself); E held up to the top speed.
+		static readonly string[] ClockTowerToTop = { "call Misc.UIInst Menus/ClockTower", "wait 4.2", "hold E", "wait 2.2" };
 
+		// The first return to the Ark in the story part (the stage's return button): a memory, then a talk that shows the clock
+		// tower; Lucy stays (the first choice), holds E to turn its clock and presses Q at the top speed.
 		[Fact]
-		public void ClockTowerLeadsToTheFirstEndingAndTheEndlessScene()
+		public void ClockTowerFromTheFirstReturnToTheArkLeadsToTheFirstEndingAndTheEndlessScene()
 		{
 			Play play = FieldAfterTries(1);
-			play.Run(ClockTowerToTop);
-			play.Run("key Q", "release E", "wait 2.5");
+			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 1");
+			PlayData.StoryPart = true;
+			play.Run("call FieldSystem.ReturnArkButton", "wait 9", "key Space", "wait 2", "key Space", "wait 5");
+			Assert.Contains("ClockTower(Clone)", play.Run("show ClockTower"));
+			Assert.Contains("Text: 시계를 멈춘다", play.Run("show ChoiceList"));
+			play.Run("key E", "wait 0.5", "hold E", "wait 2.5", "key Q", "release E", "wait 2.5");
 			Assert.Equal("", play.Run("show ClockTower(Clone)"));
 			Assert.Contains("MainText: The clock stops.\\nTime runs on.", play.Run("wait 4", "show FirstEnding(Clone)/MainText"));
 			string loop = play.Run("wait 2", "show GameOverUI");
@@ -191,7 +214,7 @@ namespace Game.Tests
 		{
 			Play play = FieldAfterTries(1);
 			// E is not read while the tower's start plays, and Q not before the top speed.
-			play.Run("call Misc.UIInst Menus/ClockTower", "call ClockTowerMap.ClockTowerStart", "hold E", "wait 3", "release E", "wait 1.2", "hold E", "wait 1");
+			play.Run("call Misc.UIInst Menus/ClockTower", "hold E", "wait 3", "release E", "wait 1.2", "hold E", "wait 1");
 			play.Run("key Q", "release E", "wait 3");
 			Assert.Contains("FieldMap/ClockTower(Clone)", play.Run("show ClockTower(Clone)"));
 			Assert.Equal("", play.Run("show FirstEnding"));
