@@ -130,7 +130,7 @@ namespace PlayerHost.Prefabs
             button.CountingText = Scenes.Text(button.Counting, "Count");
             button.AutoDelete = Scenes.Child(Scenes.Child(card, "AutoDelete"), "Turns").AddComponent<Text>();
             // The end of the card's discard animation: the card leaves the hand.
-            button.MainAni = AnimationEnd.Add(card, "SkillButton_Waste", main, "Waste");
+            button.MainAni = ClipEvents.End(card, "SkillButton_Waste", main, "Waste");
             card.AddComponent<DarkTonic.MasterAudio.EventSounds>();
         }
 

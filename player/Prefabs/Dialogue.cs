@@ -359,41 +359,4 @@ namespace PlayerHost.Prefabs
             return tree;
         }
     }
-
-    /// <summary>
-    /// The events of an Animator clip (the animation-event stand-in): while the object's Animator plays State (any state
-    /// when State is empty) at a speed other than 0, the clip's time runs and each event fires once its time is reached.
-    /// </summary>
-    public sealed class ClipEvents : MonoBehaviour
-    {
-        public string State = "";
-        public List<float> Times = new List<float>();
-        public List<UnityEngine.Events.UnityEvent> Events = new List<UnityEngine.Events.UnityEvent>();
-        float played;
-        int fired;
-
-        /// <summary>Adds the clip's events to go: (time, target, method), in the order of their times.</summary>
-        public static ClipEvents Add(GameObject go, string state, params (float time, Component target, string method)[] events)
-        {
-            ClipEvents clip = go.AddComponent<ClipEvents>();
-            clip.State = state;
-            foreach (var e in events)
-            {
-                clip.Times.Add(e.time);
-                clip.Events.Add(new UnityEngine.Events.UnityEvent());
-                Scenes.On(clip.Events[clip.Events.Count - 1], e.target, e.method);
-            }
-            return clip;
-        }
-
-        void Update()
-        {
-            Animator animator = GetComponent<Animator>();
-            if (animator != null && (animator.speed == 0f || State != "" && !animator.GetCurrentAnimatorStateInfo(0).IsName(State)))
-                return;
-            played += Time.deltaTime;
-            while (fired < Times.Count && played >= Times[fired])
-                Events[fired++].Invoke();
-        }
-    }
 }

@@ -34,7 +34,7 @@ namespace PlayerHost.Prefabs
                 go.AddComponent<Animator>();
                 go.AddComponent<RectTransform>();
                 SelectButtons buttons = go.AddComponent<SelectButtons>();
-                AnimationEnd.Add(go, "SelectButtonOff", buttons, "SelfDestroy");
+                ClipEvents.End(go, "SelectButtonOff", buttons, "SelfDestroy");
                 GameObject button = Scenes.Child(null, "Button");
                 SelectButton_Btn btn = button.AddComponent<SelectButton_Btn>();
                 btn.mybtn = button.AddComponent<Button>();

@@ -76,14 +76,14 @@ namespace PlayerHost.Prefabs
                 main.Skillbutton.Name = Scenes.Child(button, "Name").AddComponent<TextMeshProUGUI>();
                 main.Skillbutton.AutoDelete = Scenes.Child(Scenes.Child(button, "AutoDeleteBadge"), "Num").AddComponent<UnityEngine.UI.Text>();
                 // A card taken off the sheet (made the basic skill, forgotten) leaves at the end of its animation.
-                main.Skillbutton.MainAni = AnimationEnd.Add(button, "SkillButton_Waste", main, "Waste");
+                main.Skillbutton.MainAni = ClipEvents.End(button, "SkillButton_Waste", main, "Waste");
             });
             // The context menu of a skill: one button a choice.
             EngineLoop.RegisterPrefab("Field/SelectButton", go =>
             {
                 SelectButtons menu = go.AddComponent<SelectButtons>();
                 menu.ClickNoCancel = true;
-                AnimationEnd.Add(go, "SelectButtonOff", menu, "SelfDestroy");
+                ClipEvents.End(go, "SelectButtonOff", menu, "SelfDestroy");
                 menu.ButtonPrefab = Resources.Load<GameObject>("Field/SelectButton_Btn");
             });
             EngineLoop.RegisterPrefab("Field/SelectButton_Btn", go =>
@@ -208,7 +208,7 @@ namespace PlayerHost.Prefabs
             go.SetActive(false);
             CharStatV3 sheet = go.AddComponent<CharStatV3>();
             // Closing (Esc, Tab, Close) plays CharStat_Off, whose end puts the sheet away.
-            sheet.Ani = AnimationEnd.Add(go, "CharStat_Off", sheet, "SelfDestroy");
+            sheet.Ani = ClipEvents.End(go, "CharStat_Off", sheet, "SelfDestroy");
             // Set only while a soul stone window is open; the scene leaves it empty.
             sheet.SoulStoneObjectWIndow = null;
             sheet.PartyStatsNum = Scenes.Text(go, "PartyStats");
