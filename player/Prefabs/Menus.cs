@@ -49,7 +49,10 @@ namespace PlayerHost.Prefabs
                     OptionButton option = button.AddComponent<OptionButton>();
                     option.ButtonAni = button.AddComponent<Animator>();
                     pause.Buttons.Add(option);
-                    Scenes.Text(button, "Text").text = names[i];
+                    // The label sits in Content; OptionButton copies it into Mask.
+                    option.Content = Scenes.Child(button, "Content").transform;
+                    option.Mask = Scenes.Child(button, "Mask").transform;
+                    Scenes.Text(option.Content.gameObject, "Text").text = names[i];
                     Scenes.OnClick(button, pause, clicks[i]);
                     button.AddComponent<OptionButtonAnimation>();
                 }
