@@ -1225,6 +1225,11 @@ public class BattleSystem : MonoBehaviour
         if (BossBattle)
         {
             SaveManager.NowData.statistics.BossKIllAdd(PlayData.BattleQueue);
+            // The stage's boss won clears the stage (the way on opens).
+            if (StageSystem.instance != null)
+            {
+                StageSystem.instance.ClearBoss = true;
+            }
             // The boss of the last stage ends the run as a clear: the clear counts and the characters' unlocks.
             List<GDEStageData> stages = new GDEStageListData(GDEItemKeys.StageList_NomalStage).Stages;
             if (stages != null && stages.Count != 0 && PlayData.TSavedata.StageNum >= stages.Count - 1)

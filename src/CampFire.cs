@@ -7,7 +7,7 @@ public class CampFire : MonoBehaviour
 {
     public void Camp()
     {
-        GetComponent<global::Camp>().CampEnable();
+
 
     }
 

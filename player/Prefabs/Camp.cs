@@ -69,12 +69,9 @@ namespace PlayerHost.Prefabs
 
         static void Campfire(GameObject go)
         {
-            EventObject ev = go.AddComponent<EventObject>();
-            ev.MainObject = go;
-            CampFire fire = go.AddComponent<CampFire>();
-            global::Camp camp = go.AddComponent<global::Camp>();
             // Using the campfire (E by it) starts the camp.
-            Scenes.On(ev.TargetEvent, fire, nameof(CampFire.Camp));
+            global::Camp camp = go.AddComponent<global::Camp>();
+            Interact(go, 0f, camp, nameof(global::Camp.CampEnable));
 
             camp.PartyPos = new List<Transform>();
             camp.LucyPos = new List<Transform>();
@@ -90,22 +87,40 @@ namespace PlayerHost.Prefabs
             camp.EnableObjects = new List<GameObject> { Inactive(go, "CampObjects") };
             camp.CampEffect = Scenes.Child(go, "CampEffect").AddComponent<StageMapChange>();
             camp.CampUIObject = Resources.Load<GameObject>(CampUI);
-            camp.HuzUnlock = Scenes.Child(go, "HuzUnlock");
 
             GameObject vending = Scenes.Child(go, "Vending");
             vending.AddComponent<Vending>();
             camp.Vending = vending;
 
-            // The save point: using it asks (Savedial) and saves and quits (SaveAndQuit).
+            // Along the camp's road, the way in: the save point; the way on: Huz's donation box, then the exit to the next stage.
             GameObject save = Scenes.Child(go, "SaveObject");
             SaveObject saveObject = save.AddComponent<SaveObject>();
-            saveObject.MyEventObj = save.AddComponent<EventObject>();
-            saveObject.MyEventObj.MainObject = save;
-            Scenes.On(saveObject.MyEventObj.TargetEvent, saveObject, nameof(SaveObject.Savedial));
+            saveObject.MyEventObj = Interact(save, -8f, saveObject, nameof(SaveObject.Savedial));
             saveObject.Stop = save.AddComponent<PlayerStop>();
             saveObject.Stop.enabled = false;
-            saveObject.Save = save.AddComponent<Dialogue>();
+            saveObject.Save = Dialogues.Talk(save, "Save", Dialogues.Ask("Save", "Save the run and quit to the title?",
+                Dialogues.Option("Save and quit", null, nameof(SaveObject.SaveAndQuit)), Dialogues.Option("Not now", null)));
             camp.SaveObject = save;
+
+            camp.HuzUnlock = Scenes.Child(go, "HuzUnlock");
+            HuzUnlockBox box = camp.HuzUnlock.AddComponent<HuzUnlockBox>();
+            Interact(camp.HuzUnlock, 6f, box, nameof(HuzUnlockBox.Active));
+            box.Box = camp.HuzUnlock.GetComponent<BoxCollider2D>();
+            box.HuzUnlockDial = Dialogues.Talk(camp.HuzUnlock, "HuzUnlock",
+                Dialogues.Ask("Box", "*Huz\nA donation box: \"7000 gold brings the Queen back.\"",
+                    Dialogues.Option("Put in 500 gold", "Thanks", nameof(HuzUnlockBox.Gold), nameof(HuzUnlockBox.NeedGold)), Dialogues.Option("Leave", null)),
+                Dialogues.Say("Thanks", "The coins clink into the box."));
+
+            Interact(Scenes.Child(go, "Exit"), 12f, camp, nameof(global::Camp.NextMap));
+        }
+
+        // A camp object x along the road from the fire, used with E: its event calls target's method.
+        static EventObject Interact(GameObject go, float x, Component target, string method)
+        {
+            go.transform.localPosition = new Vector3(x, 0f, 0f);
+            EventObject ev = Field.Usable(go, new Vector2(3f, 2f));
+            Scenes.On(ev.TargetEvent, target, method);
+            return ev;
         }
 
         static GameObject Inactive(GameObject parent, string name)

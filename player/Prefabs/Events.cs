@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.Host;
@@ -75,7 +76,13 @@ namespace PlayerHost.Prefabs
                 buy.BuyBtn = buy.BuyButton.AddComponent<Button>();
                 Scenes.OnClick(buy.BuyButton, buy, nameof(BuyWindow.BuyButtonClick));
             });
-            Window<HealingEvent>(HealingWindow, (go, w) => w.ButtonsUI = Buttons(go));
+            Window<HealingEvent>(HealingWindow, (go, w) =>
+            {
+                w.ButtonsUI = Buttons(go);
+                // The shrine's heal button and its label: HealingEvent greys it out while a paid heal costs more than the gold.
+                w.Healbutton = Scenes.OnClick(Scenes.Child(go, "Healbutton"), w, nameof(HealingEvent.Healing));
+                w.ButtonText = Scenes.Text(w.Healbutton.gameObject, "Text");
+            });
             Window<AnvilEvent>(AnvilWindow, (go, w) =>
             {
                 w.ButtonsUI = Buttons(go);
@@ -153,60 +160,111 @@ namespace PlayerHost.Prefabs
             return buttons;
         }
 
-        /// <summary>The event objects of the field, children of root (the stage would place them on their tiles).</summary>
+        /// <summary>The windows UIManager opens for the field's shop and choice buttons, and Huz's easter egg of the Field scene.</summary>
         public static void Place(GameObject root, Component ui)
         {
             UIManager uim = (UIManager)ui;
             uim.SelectButtons = Resources.Load<GameObject>(SelectButtons);
             uim.StoreUI = Resources.Load<GameObject>(Store);
-            Scenes.Child(root, "FieldStore").AddComponent<FieldStore>();
-            Scenes.Child(root, "HuzUnlockBox").AddComponent<HuzUnlockBox>();
-            // Each event object opens its window and is handed to it (the window returns the map and uses the chain through it).
-            GameObject Obj(string name, out EventObject ev) { GameObject go = Scenes.Child(root, name); ev = go.AddComponent<EventObject>(); return go; }
-            EventObject e;
-            Obj("Healing", out e).AddComponent<Healing>().MyEventObj = e;
-            e.GetComponent<Healing>().WindowOB = Resources.Load<GameObject>(HealingWindow);
-            Obj("Anvil", out e).AddComponent<AnvilObject>().MyEventObj = e;
-            e.GetComponent<AnvilObject>().WindowOB = Resources.Load<GameObject>(AnvilWindow);
-            Obj("Enchant", out e).AddComponent<EnchantObject>().MyEventObj = e;
-            e.GetComponent<EnchantObject>().WindowOB = Resources.Load<GameObject>(EnchantWindow);
-            Obj("Combine", out e).AddComponent<CombineObject>().MyEventObj = e;
-            e.GetComponent<CombineObject>().WindowOB = Resources.Load<GameObject>(CombineWindow);
-            Obj("Greed", out e).AddComponent<Greed>().MyEventObj = e;
-            e.GetComponent<Greed>().WindowOB = Resources.Load<GameObject>(GreedWindow);
-            Obj("RelicChest", out e).AddComponent<RelicChset>().MyEventObj = e;
-            e.GetComponent<RelicChset>().WindowOB = Resources.Load<GameObject>(RelicChestWindow);
-            Obj("TimeVault", out e).AddComponent<TimeVault>().MyEventObj = e;
-            e.GetComponent<TimeVault>().WindowOB = Resources.Load<GameObject>(TimeVaultWindow);
-            Obj("ArchAngel", out e).AddComponent<ArchAngel>().MyEventObj = e;
-            e.GetComponent<ArchAngel>().WindowOB = Resources.Load<GameObject>(ArchAngelWindow);
-            Obj("Event_Book", out e).AddComponent<Event_Book>().MyEventObj = e;
-            e.GetComponent<Event_Book>().WindowOB = Resources.Load<GameObject>(BookWindow);
-            // The dialogue events (their options call these objects' methods). The stage places them as the run starts: their
-            // Start reads the party, the try and the stage.
-            GameObject stage = Scenes.Child(root, "Stage");
-            stage.SetActive(false);
-            root.AddComponent<StageObjects>().Stage = stage;
-            Scenes.Child(stage, "HopeStatue").AddComponent<HopeStatue>();
-            Obj("Oblivi", out e).AddComponent<Oblivi>().MyEventObj = e;
-            e.transform.SetParent(stage.transform, false);
-            Obj("CampEvent", out e).AddComponent<CampEvent>().MyEventObj = e;
-            e.transform.SetParent(stage.transform, false);
-            GameObject dorchi = Scenes.Child(stage, "Dorchi");
-            dorchi.AddComponent<Dorchi_Quest>().SkAni = dorchi.AddComponent<Spine.Unity.SkeletonAnimation>();
             Scenes.Child(root, "HuzEasterEgg").AddComponent<HuzEasterEgg>();
         }
-    }
 
-    /// <summary>Shows the stage's event objects once a run has started.</summary>
-    public class StageObjects : MonoBehaviour
-    {
-        public GameObject Stage;
+        // --- the parts of the stage's event objects (player/Prefabs/Field.cs builds the objects) ---
 
-        void Update()
+        /// <summary>The object's window, which its WindowOpen opens.</summary>
+        public static Action<GameObject, Component> Window(string path)
         {
-            if (PlayData.GameStarted && !Stage.activeSelf)
-                Stage.SetActive(true);
+            return (go, target) => Scenes.Set(target, "WindowOB", Resources.Load<GameObject>(path));
+        }
+
+        /// <summary>The shop tile stocks its store when the stage places it.</summary>
+        public static void Shop(GameObject go, Component store)
+        {
+            Scenes.On(go.GetComponent<EventObject>().TargetInit, store, nameof(FieldStore.Init));
+        }
+
+        /// <summary>The combine altar rolls its reward and points when the stage places it.</summary>
+        public static void Combine(GameObject go, Component altar)
+        {
+            Window(CombineWindow)(go, altar);
+            Scenes.On(go.GetComponent<EventObject>().TargetInit, altar, nameof(CombineObject.Init));
+        }
+
+        // A dialogue event: E opens its tree, whose options call the event's methods on this object.
+        static void Talk(GameObject go, params Dialogues.Node[] nodes)
+        {
+            Scenes.On(go.GetComponent<EventObject>().TargetEvent, Dialogues.Talk(go, go.name, nodes), nameof(Dialogue.Activate));
+        }
+
+        public static void Oblivi(GameObject go, Component oblivi)
+        {
+            Talk(go, Dialogues.Ask("Oblivi", "A spring of oblivion. What shall it wash away?",
+                Dialogues.Option("Lucy's skills (200 gold)", null, nameof(global::Oblivi.Ovl1), nameof(global::Oblivi.NeedBread)),
+                Dialogues.Option("What the first member learnt", null, nameof(global::Oblivi.Ovl2)),
+                Dialogues.Option("What the second member learnt", null, nameof(global::Oblivi.Ovl3)),
+                Dialogues.Option("What the third member learnt", null, nameof(global::Oblivi.Ovl4), nameof(global::Oblivi.NeedP3)),
+                Dialogues.Option("What the fourth member learnt", null, nameof(global::Oblivi.Ovl5), nameof(global::Oblivi.NeedP4)),
+                Dialogues.Option("Nothing", null)));
+        }
+
+        public static void CampEvent(GameObject go, Component camp)
+        {
+            Talk(go, Dialogues.Ask("Camp", "An abandoned camp, its fire still warm.",
+                    Dialogues.Option("Tend to the first member", "Rested", nameof(global::CampEvent.Heal1)),
+                    Dialogues.Option("Tend to the second member", "Rested", nameof(global::CampEvent.Heal2)),
+                    Dialogues.Option("Cook 5 bread for everyone", "Rested", nameof(global::CampEvent.PartyHeal), nameof(global::CampEvent.NeedFood)),
+                    Dialogues.Option("Sit by the fire", "Rested", nameof(global::CampEvent.APBuff)),
+                    Dialogues.Option("Leave", null)),
+                Dialogues.Say("Rested", "The fire dies down.", null, nameof(EventObject.Useless)));
+        }
+
+        /// <summary>The statue's two talks: with the Ark's second vending upgrade it also takes skill books.</summary>
+        public static void HopeStatue(GameObject go, Component statue)
+        {
+            global::HopeStatue hope = (global::HopeStatue)statue;
+            for (int i = 0; i < 2; i++)
+            {
+                var options = new List<(string, string, string, string)>
+                {
+                    Dialogues.Option("Learn another skill (400 gold)", null, nameof(global::HopeStatue.SkillChange), nameof(global::HopeStatue.NeedPSkillChange)),
+                    Dialogues.Option("Charge the necklace", "Charged", nameof(global::HopeStatue.ChargeLucyNeck), nameof(global::HopeStatue.NeedOne)),
+                };
+                if (i == 1)
+                    options.Add(Dialogues.Option("Two skill books for a rare one", null, nameof(global::HopeStatue.GiveRareSkillBook), nameof(global::HopeStatue.NeedSkillBook)));
+                options.Add(Dialogues.Option("Leave", null));
+                Dialogue talk = Dialogues.Talk(go, "HopeStatue_" + i, Dialogues.Ask("Statue", "A statue of hope.", options.ToArray()),
+                    Dialogues.Say("Charged", "The necklace glows."));
+                if (i == 0)
+                    hope.Dial_0 = talk;
+                else
+                    hope.Dial_1 = talk;
+            }
+        }
+
+        /// <summary>Dorchi's three quests (a bread; three keys for a golden apple; the two capes for the twins), each a talk and its thanks.</summary>
+        public static void Dorchi(GameObject go, Component quest)
+        {
+            Dorchi_Quest dorchi = (Dorchi_Quest)quest;
+            dorchi.SkAni = go.AddComponent<Spine.Unity.SkeletonAnimation>();
+            string[][] quests =
+            {
+                new[] { "I'm so hungry... Could you spare a bread?", "Give a bread", nameof(Dorchi_Quest.BreadUse), nameof(Dorchi_Quest.Quest1Need), null, nameof(Dorchi_Quest.EndEnable1) },
+                new[] { "Bring me three keys and I'll give you something golden.", "Give three keys", nameof(Dorchi_Quest.KeyUse), nameof(Dorchi_Quest.Quest2Need), nameof(Dorchi_Quest.GetApple), nameof(Dorchi_Quest.EndEnable2) },
+                new[] { "The sun cape and the crescent cape... the twins would come for them.", "Give both capes", nameof(Dorchi_Quest.CapeUse), nameof(Dorchi_Quest.Quest3Need), nameof(Dorchi_Quest.UnlockTwins), nameof(Dorchi_Quest.EndEnable3) },
+            };
+            dorchi.Quest = new QuestDialogue[quests.Length];
+            for (int i = 0; i < quests.Length; i++)
+            {
+                string[] q = quests[i];
+                dorchi.Quest[i] = new QuestDialogue
+                {
+                    Main = Dialogues.Talk(go, "Dorchi_" + i,
+                        Dialogues.Ask("Ask", "*Dorchi\n" + q[0], Dialogues.Option(q[1], "Thanks", q[2], q[3]), Dialogues.Option("Not now", null)),
+                        Dialogues.Say("Thanks", "*Dorchi\nThank you! Here, take this.", "Done", q[4]),
+                        Dialogues.Say("Done", "*Dorchi\nSee you on the road.", null, q[5])),
+                    End = Dialogues.Talk(go, "Dorchi_" + i + "_End", "*Dorchi\nThanks again!"),
+                };
+            }
         }
     }
 }

@@ -17,23 +17,38 @@ namespace PlayerHost.Prefabs
         public const string HexTilePath = "Field/HexTile";
         public const string MiniHexPath = "Field/MiniHex";
 
-        // The field object of each FieldObject key: the event component and the method its TargetEvent calls.
-        static readonly Dictionary<string, (Type type, string method)> objects = new Dictionary<string, (Type, string)>
+        // The field object of each FieldObject key: the event component, the method its TargetEvent calls, and the
+        // parts of that component the key's object has (its window, its talks: player/Prefabs/Events.cs).
+        static readonly Dictionary<string, (Type type, string method, Action<GameObject, Component> parts)> objects = new Dictionary<string, (Type, string, Action<GameObject, Component>)>
         {
-            { "O_S_Corpse", (typeof(ShareEvents), nameof(ShareEvents.Skulls_Open)) },
-            { "O_S_Jar", (typeof(ShareEvents), nameof(ShareEvents.Jar_Open)) },
-            { "O_S_F_Jar", (typeof(ShareEvents), nameof(ShareEvents.Jar_Open)) },
-            { "O_S_F_Wagon", (typeof(ShareEvents), nameof(ShareEvents.Wagon_Open)) },
-            { "O_L_Chest", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward)) },
-            { "O_S_Chest", (typeof(ShareEvents), nameof(ShareEvents.Chest_Open)) },
-            { "O_S_Golds", (typeof(ShareEvents), nameof(ShareEvents.Golds_Open)) },
-            { "O_L_Cabin", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward)) },
-            { "O_L_Tent", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward)) },
-            { "O_L_Storehouse", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward)) },
-            { "WarpPortal", (typeof(WarpPortal), null) },
-            { "Objective", (typeof(ShareEvents), nameof(ShareEvents.Objective)) },
-            { "AncientChest", (typeof(StageChest), nameof(StageChest.Open)) },
-            { "F1_Mansion", (typeof(Stage1Events), nameof(Stage1Events.Boss)) },
+            { "O_S_Corpse", (typeof(ShareEvents), nameof(ShareEvents.Skulls_Open), null) },
+            { "O_S_Jar", (typeof(ShareEvents), nameof(ShareEvents.Jar_Open), null) },
+            { "O_S_F_Jar", (typeof(ShareEvents), nameof(ShareEvents.Jar_Open), null) },
+            { "O_S_F_Wagon", (typeof(ShareEvents), nameof(ShareEvents.Wagon_Open), null) },
+            { "O_L_Chest", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward), null) },
+            { "O_S_Chest", (typeof(ShareEvents), nameof(ShareEvents.Chest_Open), null) },
+            { "O_S_Golds", (typeof(ShareEvents), nameof(ShareEvents.Golds_Open), null) },
+            { "O_L_Cabin", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward), null) },
+            { "O_L_Tent", (typeof(ShareEvents), nameof(ShareEvents.Cabin_SReward), null) },
+            { "O_L_Storehouse", (typeof(ShareEvents), nameof(ShareEvents.Cabin_LReward), null) },
+            { "WarpPortal", (typeof(WarpPortal), null, null) },
+            { "Objective", (typeof(ShareEvents), nameof(ShareEvents.Objective), null) },
+            { "AncientChest", (typeof(StageChest), nameof(StageChest.Open), null) },
+            { "F1_Mansion", (typeof(Stage1Events), nameof(Stage1Events.Boss), null) },
+            { "O_L_F_FieldStore", (typeof(FieldStore), nameof(FieldStore.OpenStore), Events.Shop) },
+            { "O_L_Healing", (typeof(Healing), nameof(Healing.WindowOpen), Events.Window(Events.HealingWindow)) },
+            { "O_L_Anvil", (typeof(AnvilObject), nameof(AnvilObject.WindowOpen), Events.Window(Events.AnvilWindow)) },
+            { "O_L_Enchant", (typeof(EnchantObject), nameof(EnchantObject.WindowOpen), Events.Window(Events.EnchantWindow)) },
+            { "O_L_Combine", (typeof(CombineObject), nameof(CombineObject.WindowOpen), Events.Combine) },
+            { "O_L_Greed", (typeof(Greed), nameof(Greed.WindowOpen), Events.Window(Events.GreedWindow)) },
+            { "O_L_ArchAngel", (typeof(ArchAngel), nameof(ArchAngel.WindowOpen), Events.Window(Events.ArchAngelWindow)) },
+            { "O_L_Book", (typeof(Event_Book), nameof(Event_Book.WindowOpen), Events.Window(Events.BookWindow)) },
+            { "O_L_RelicChest", (typeof(RelicChset), nameof(RelicChset.WindowOpen), Events.Window(Events.RelicChestWindow)) },
+            { "O_L_TimeVault", (typeof(TimeVault), nameof(TimeVault.WindowOpen), Events.Window(Events.TimeVaultWindow)) },
+            { "O_L_Oblivi", (typeof(Oblivi), null, Events.Oblivi) },
+            { "O_L_CampEvent", (typeof(CampEvent), null, Events.CampEvent) },
+            { "O_L_HopeStatue", (typeof(HopeStatue), nameof(HopeStatue.Active), Events.HopeStatue) },
+            { "O_L_Dorchi", (typeof(Dorchi_Quest), nameof(Dorchi_Quest.Active), Events.Dorchi) },
         };
 
         // Field objects that stay locked until a key opens them (UnlockEvent).
@@ -54,8 +69,8 @@ namespace PlayerHost.Prefabs
                     EngineLoop.RegisterPrefab(path, Chain);
                 if (objects.TryGetValue(key, out var handler))
                 {
-                    bool isLocked = locked.Contains(key);
-                    EngineLoop.RegisterPrefab(path, go => FieldObject(go, handler.type, handler.method, isLocked));
+                    bool isLocked = locked.Contains(key), large = key.StartsWith("O_L_");
+                    EngineLoop.RegisterPrefab(path, go => FieldObject(go, handler.type, handler.method, isLocked, large, handler.parts));
                 }
             }
         }
@@ -68,6 +83,19 @@ namespace PlayerHost.Prefabs
             GameObject title = Scenes.Child(stage.gameObject, "StageTitle");
             stage.MainStageTitleText = title.AddComponent<TMPro.TextMeshProUGUI>();
             stage.MainStageTitleAni = title.AddComponent<Animator>();
+        }
+
+        /// <summary>The "Move next stage" button of the field's interface, shown once the stage is clear.</summary>
+        public static void NextStage(GameObject canvas, FieldSystem field, StageSystem stage)
+        {
+            GameObject back = Scenes.Child(canvas, "ReturnArk");
+            field.ReturnArkButtonObject = back;
+            field.BackButtonAni = back.AddComponent<Animator>();
+            back.AddComponent<BackButtonAnimation>();
+            GameObject button = Scenes.Child(back, "Button");
+            Scenes.OnClick(button, field, nameof(FieldSystem.ReturnArkButton));
+            stage.ArkReturnText = Scenes.Text(button, "Text");
+            button.SetActive(false);
         }
 
         static Sprite Blank()
@@ -132,26 +160,21 @@ namespace PlayerHost.Prefabs
             hex.Cursed.SetActive(false);
         }
 
-        // A field object: tagged EventObject with a trigger area the player stands in, its picture, and the event
-        // component whose method the EventObject's TargetEvent calls.
-        static void FieldObject(GameObject go, Type type, string method, bool isLocked)
+        // A field object: tagged EventObject with a trigger area the player stands in (a large object's tile is solid, so
+        // its area reaches over the tiles around it), its picture, and the event component whose method the
+        // EventObject's TargetEvent calls.
+        static void FieldObject(GameObject go, Type type, string method, bool isLocked, bool large, Action<GameObject, Component> parts)
         {
-            go.tag = "EventObject";
-            BoxCollider2D area = go.AddComponent<BoxCollider2D>();
-            area.size = new Vector2(3f, 2f);
-            area.isTrigger = true;
+            EventObject ev = Usable(go, large ? new Vector2(7f, 5f) : new Vector2(3f, 2f));
+            GameObject main = ev.MainObject;
             Animator ani = go.AddComponent<Animator>();
-            EventObject ev = go.AddComponent<EventObject>();
-            GameObject main = Scenes.Child(go, "Main");
-            main.AddComponent<SpriteRenderer>().sprite = Blank();
-            ev.MainObject = main;
             Component target = go.AddComponent(type);
+            if (type.GetField("MyEventObj") != null)
+                Scenes.Set(target, "MyEventObj", ev);
             // A portal has no event of its own: the map (M) warps from it.
             if (method != null)
-            {
-                Scenes.Set(target, "MyEventObj", ev);
                 Scenes.On(ev.TargetEvent, target, method);
-            }
+            parts?.Invoke(go, target);
             if (isLocked)
             {
                 // E on a locked object tries its lock first (PlayerController); once a key has opened it, E runs its event.
@@ -176,6 +199,19 @@ namespace PlayerHost.Prefabs
             }
         }
 
+        /// <summary>An object Lucy uses with E while she stands in its trigger area: tagged EventObject, with its picture.</summary>
+        internal static EventObject Usable(GameObject go, Vector2 size)
+        {
+            go.tag = "EventObject";
+            BoxCollider2D area = go.AddComponent<BoxCollider2D>();
+            area.size = size;
+            area.isTrigger = true;
+            EventObject ev = go.AddComponent<EventObject>();
+            ev.MainObject = Scenes.Child(go, "Main");
+            ev.MainObject.AddComponent<SpriteRenderer>().sprite = Blank();
+            return ev;
+        }
+
         // The guard a field object gets when it holds a monster (EventObject.MonsterInit): E asks whether to fight it
         // or pay it a soul stone to leave (offered only with a soul stone in hand).
         static void MonsterGuard(GameObject go)
@@ -197,5 +233,16 @@ namespace PlayerHost.Prefabs
             Scenes.Child(go, "Main").AddComponent<SpriteRenderer>().sprite = Blank();
         }
 
+    }
+
+    /// <summary>The animator of the next-stage button: its "On" state (StageSystem sets it while the stage is clear) shows the button.</summary>
+    public class BackButtonAnimation : MonoBehaviour
+    {
+        void LateUpdate()
+        {
+            bool on = GetComponent<Animator>().GetBool("On");
+            if (transform.GetChild(0).gameObject.activeSelf != on)
+                transform.GetChild(0).gameObject.SetActive(on);
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using GameDataEditor;
@@ -31,6 +32,30 @@ namespace Game.Tests
 			return play;
 		}
 
+		// A run's first stage as the start door starts it (the starting necklace, 2 bread and a key), with the party, its
+		// opening line read through; debug mode keeps the first-time tutorials from stopping Lucy. The scene's start resets
+		// the game data and the run within its first second, so setUp (the test's data) runs after it, before the stage.
+		public static Play Stage(Action setUp = null, params string[] party)
+		{
+			Play play = Start("Field", debug: true);
+			play.Run("wait 1");
+			foreach (string key in party.Length == 0 ? new[] { "Lian" } : party)
+				play.Run("call FieldSystem.PartyAdd " + key);
+			setUp?.Invoke();
+			play.Run("call FieldSystem.StageStart", "wait 2");
+			for (int i = 0; i < 10 && UIManager.GetIsdialogue; i++)
+				play.Run("key Space", "wait 1");
+			play.Run("wait 1.5");
+			return play;
+		}
+
+		// Walks up to the stage's object of the FieldObject key and presses E by it; gives back what shows then.
+		public string Use(string key)
+		{
+			Walk(StageSystem.instance.Map.EventTileList.First(t => t.TileEventObject != null && t.TileEventObject.ObjectData.Key == key).Pos);
+			return Run("key E", "wait 1.5", "show");
+		}
+
 		// Runs the commands, one a line, and gives back what the game and the player printed.
 		public string Run(params string[] lines)
 		{
@@ -43,6 +68,42 @@ namespace Game.Tests
 		}
 
 		public bool Quit => EngineLoop.QuitRequested;
+
+		// Walks Lucy by held keys from hex to hex along the map's shortest way round walls and monsters: onto the tile at
+		// pos, or up against it when no one can stand on it (a large event's tile).
+		public void Walk(UnityEngine.Vector2 pos)
+		{
+			HexMap map = StageSystem.instance.Map;
+			AStar way = new AStar();
+			way.Start(StageSystem.instance.PlayerPos, pos, map.MapObject);
+			way.InGameSight = true;
+			way.Update(map.MapObject);
+			Assert.NotNull(way.NowNode);
+			List<MapTile> tiles = new List<MapTile>();
+			for (Node n = way.NowNode; n.Parent != null; n = n.Parent)
+				tiles.Insert(0, map.MapObject[(int)n.Pos.x, (int)n.Pos.y]);
+			foreach (MapTile tile in tiles)
+				Steer(tile.HexTileComponent.transform.position);
+		}
+
+		// Holds the keys toward the point, a few frames at a time, until Lucy stands by it or something stops her.
+		public void Steer(UnityEngine.Vector3 to)
+		{
+			for (UnityEngine.Vector3 was = UnityEngine.Vector3.one * -1000f; was != FieldSystem.instance.Player.transform.position; )
+			{
+				was = FieldSystem.instance.Player.transform.position;
+				UnityEngine.Vector3 d = to - was;
+				string keys = (Math.Abs(d.x) > 0.4f ? (d.x > 0 ? "D" : "A") : "") + (Math.Abs(d.y) > 0.4f ? (d.y > 0 ? "W" : "S") : "");
+				if (keys.Length == 0)
+					break;
+				foreach (char k in keys)
+					Run("hold " + k);
+				Run("wait 0.04");
+				foreach (char k in keys)
+					Run("release " + k);
+			}
+			Run("wait 0.2");
+		}
 
 		// Each start is a new process for the game: its static fields go back to the values they had before it first ran.
 		static class Statics

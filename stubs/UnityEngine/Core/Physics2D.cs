@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine (engine runtime): 2D physics kept to what the field needs (bodies move by velocity, trigger overlaps).
+// Stand-in for Unity's UnityEngine (engine runtime): 2D physics kept to what the field needs (bodies move by velocity and stop at solid colliders, trigger overlaps).
 using System;
 using System.Collections.Generic;
 
@@ -23,11 +23,29 @@ namespace UnityEngine
 			velocity += force * Time.fixedDeltaTime;
 		}
 
-		internal void Step(float dt)
+		// Moves one axis at a time, so a body stopped by a solid collider on one axis slides along it on the other.
+		internal void Step(float dt, Dictionary<Collider2D, Rigidbody2D> solids)
 		{
 			if (drag > 0f) velocity *= 1f / (1f + dt * drag);
 			Vector2 v = velocity;
-			if (v.x != 0f || v.y != 0f) position = position + v * dt;
+			if (v.x != 0f && !Move(new Vector2(v.x * dt, 0f), solids)) velocity = new Vector2(0f, velocity.y);
+			if (v.y != 0f && !Move(new Vector2(0f, v.y * dt), solids)) velocity = new Vector2(velocity.x, 0f);
+		}
+
+		// A move that would bring one of the body's solid colliders into a solid collider it was not already in is not made.
+		private bool Move(Vector2 d, Dictionary<Collider2D, Rigidbody2D> solids)
+		{
+			HashSet<Collider2D> before = Physics2D.Touching(this, solids);
+			position = position + d;
+			foreach (Collider2D c in Physics2D.Touching(this, solids))
+			{
+				if (!before.Contains(c))
+				{
+					position = position - d;
+					return false;
+				}
+			}
+			return true;
 		}
 	}
 
@@ -126,6 +144,24 @@ namespace UnityEngine
 			return xl.x <= yh.x && xh.x >= yl.x && xl.y <= yh.y && xh.y >= yl.y;
 		}
 
+		// The solid colliders of other bodies or of none that the body's own solid colliders overlap (touching edges do not).
+		internal static HashSet<Collider2D> Touching(Rigidbody2D rb, Dictionary<Collider2D, Rigidbody2D> solids)
+		{
+			HashSet<Collider2D> found = new HashSet<Collider2D>();
+			foreach (KeyValuePair<Collider2D, Rigidbody2D> a in solids)
+			{
+				if (!ReferenceEquals(a.Value, rb)) continue;
+				Bounds x = a.Key.bounds;
+				foreach (KeyValuePair<Collider2D, Rigidbody2D> b in solids)
+				{
+					if (ReferenceEquals(b.Value, rb)) continue;
+					Bounds y = b.Key.bounds;
+					if (x.min.x < y.max.x && x.max.x > y.min.x && x.min.y < y.max.y && x.max.y > y.min.y) found.Add(b.Key);
+				}
+			}
+			return found;
+		}
+
 		// One fixed step: bodies move by their velocity, then trigger pairs (one side with a body) get Enter/Stay/Exit.
 		internal static void Step(float dt)
 		{
@@ -141,12 +177,17 @@ namespace UnityEngine
 					else if (c is Collider2D col && col.enabled) cols.Add(col);
 				}
 			}
-			foreach (Rigidbody2D rb in bodies) rb.Step(dt);
 			if (bodies.Count == 0 && s_Touching.Count == 0) return;
+			Dictionary<Collider2D, Rigidbody2D> body = new Dictionary<Collider2D, Rigidbody2D>();
+			Dictionary<Collider2D, Rigidbody2D> solids = new Dictionary<Collider2D, Rigidbody2D>();
+			foreach (Collider2D c in cols)
+			{
+				body[c] = c.attachedRigidbody;
+				if (!c.isTrigger) solids[c] = body[c];
+			}
+			foreach (Rigidbody2D rb in bodies) rb.Step(dt, solids);
 
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-			Dictionary<Collider2D, Rigidbody2D> body = new Dictionary<Collider2D, Rigidbody2D>();
-			foreach (Collider2D c in cols) body[c] = c.attachedRigidbody;
 			// Only pairs with a body can touch, so each collider on a body is tested against the others (a map holds
 			// thousands of still colliders).
 			for (int i = 0; i < cols.Count; i++)
