@@ -7,27 +7,27 @@ namespace Game.Tests
 	// The camp stage between stage pairs: the campfire, its window (rest, camp items, identify, recruit), the camp talk and the way on.
 	public class CampTests
 	{
-		// A party of two back from stage 1 at the camp stage.
-		static Play AtTheCamp(string saveDir = null)
+		// A party of two back from stage 1 at the camp stage (the stage clear's part), gone up to the campfire and E pressed by it.
+		static Play AtTheFire()
 		{
-			Play play = Play.Start("Field", saveDir);
-			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "wait 1", "call FieldSystem.ReturnArk", "wait 2");
+			Play play = Play.Stage(null, "Lian", "Priest");
+			play.Run("call FieldSystem.ReturnArk", "wait 2");
+			play.Steer(UnityEngine.Object.FindObjectOfType<Camp>().transform.position);
 			return play;
 		}
 
 		[Fact]
-		public void CampfireHealsTalksTakesCampItemsIdentifiesAndLeads()
+		public void CampfireHealsTalksTakesCampItemsAndIdentifies()
 		{
-			Play play = AtTheCamp();
+			Play play = AtTheFire();
 			Character lian = PlayData.TSavedata.Party[0];
 			lian.Hp = 1;
-			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Consume_Bread, 2));
 			Item_Equip ring = ItemBase.GetItem("AgentSunglass") as Item_Equip;
 			ring._Isidentify = false;
 			PartyInventory.InvenM.AddNewItem(ring);
 
 			// The fire: the party sits down, is healed (35% of max HP on Normal) and two of them talk.
-			string shown = play.Run("call CampFire.Camp", "wait 6.5", "show CampUI", "show TextPos");
+			string shown = play.Run("key E", "wait 6.5", "show CampUI", "show TextPos");
 			Assert.Contains("Buttons/End: Rest", shown);
 			Assert.Contains("TextPos/BattleTalkText(Clone)/Text: A long day.", shown);
 			Assert.Equal(1 + 14, lian.Hp);
@@ -46,18 +46,16 @@ namespace Game.Tests
 			Assert.True(camp.Identify);
 			Assert.DoesNotContain("UI_IdentifyCamp", shown);
 
-			// Rest ends the camp; the way on is the next stage of the list.
+			// Rest ends the camp.
 			play.Run("click Buttons/End", "wait 2");
 			Assert.True(camp.CampEnd);
-			play.Run("call Camp.NextMap", "wait 3");
-			Assert.Equal("Stage1_2", StageSystem.instance.Map.StageData.Key);
 		}
 
 		[Fact]
 		public void RecruitAtTheCampJoinsWhenTheCampEnds()
 		{
-			Play play = AtTheCamp();
-			play.Run("call CampFire.Camp", "wait 6.5", "click Buttons/AddParty", "wait 0.5");
+			Play play = AtTheFire();
+			play.Run("key E", "wait 6.5", "click Buttons/AddParty", "wait 0.5");
 			CharacterButton pick = UnityEngine.Object.FindObjectsOfType<CharacterButton>().First(b => b.Face != null);
 			string key = pick.Face.name.Split('_')[0];
 			Assert.DoesNotContain(key, new[] { "Lian", "Priest", "TW" });

@@ -9,13 +9,10 @@ namespace Game.Tests
 	// The stage map of a run: building it, walking it, its objects and loot, and going on to the next stage.
 	public class FieldTests
 	{
-		// A run's first stage, its intro played out. The scene's start resets the run's data within its first second, so
-		// the party joins after it; debug mode keeps the first-time tutorials from stopping the player.
-		static Play Stage()
+		// A first stage with no monsters on its tiles, so Lucy walks to any object.
+		static Play Clear()
 		{
-			Play play = Play.Start("Field", debug: true);
-			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 5");
-			return play;
+			return Play.Stage(() => new GDEStageData(GDEItemKeys.Stage_Stage1_1).EnemyNum = 0);
 		}
 
 		// Starts the stage again until its drawn objects include what the test needs (the small events are drawn at random).
@@ -55,44 +52,28 @@ namespace Game.Tests
 			return StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is T);
 		}
 
-		// Walks with held keys, a tenth of a second at a time, until the player stands on the tile (a monster's tile
-		// leaves the map's events as its battle starts).
-		static void Walk(Play play, MapTile target)
-		{
-			for (int i = 0; i < 200 && StageSystem.instance.PlayerPos != target.Pos && StageSystem.instance.Map.EventTileList.Contains(target); i++)
-			{
-				Vector3 d = target.HexTileComponent.transform.position - StageSystem.instance.Player.transform.position;
-				string key = Math.Abs(d.x) > 1f ? (d.x > 0 ? "D" : "A") : (d.y > 0 ? "W" : "S");
-				play.Run("hold " + key, "wait 0.1", "release " + key);
-			}
-			play.Run("wait 0.2");
-		}
-
-		// Puts the player on the tile, as a teleport does; walls do not hold her here, so a walk there could cross a
-		// monster's tile on the way.
-		static void Stand(Play play, MapTile target)
-		{
-			StageSystem.instance.Player.transform.position = target.HexTileComponent.transform.position;
-			play.Run("wait 0.5");
-			Assert.Equal(target.Pos, StageSystem.instance.PlayerPos);
-		}
-
 		static int Revealed(Play play)
 		{
 			return play.Run("show MiniMap/").Split('\n').Count(l => l.StartsWith("MiniMap/MiniHex"));
 		}
 
+		// Walking lifts the fog; a wall stops Lucy (held north, she walks till the wall north of her); M shows the map; a
+		// monster's tile starts a battle with one of the stage's enemies.
 		[Fact]
-		public void WalkingTheMapLiftsTheFogAndAMonsterTileStartsABattle()
+		public void WalkingTheMapLiftsTheFogWallsStopLucyAndAMonsterTileStartsABattle()
 		{
-			Play play = Stage();
+			Play play = Play.Stage();
+			HexMap map = StageSystem.instance.Map;
 			Vector2 start = StageSystem.instance.PlayerPos;
-			Assert.IsType<TileTypes.Start>(StageSystem.instance.Map.MapObject[(int)start.x, (int)start.y].Info.Type);
+			Assert.IsType<TileTypes.Start>(map.MapObject[(int)start.x, (int)start.y].Info.Type);
 			int before = Revealed(play);
 			Assert.True(before > 0);
 
-			play.Run("hold D", "wait 1", "release D", "wait 0.2");
-			Assert.NotEqual(start, StageSystem.instance.PlayerPos);
+			play.Run("hold W", "wait 3", "release W", "wait 0.2");
+			MapTile on = map.MapObject[(int)StageSystem.instance.PlayerPos.x, (int)StageSystem.instance.PlayerPos.y];
+			Assert.NotEqual(start, on.Pos);
+			Assert.False(on.Info.Type.Wall);
+			Assert.True(on.NeighborTile(Direction.North).Info.Type.Wall);
 			Assert.True(Revealed(play) > before);
 
 			play.Run("key M", "wait 0.2");
@@ -100,34 +81,33 @@ namespace Game.Tests
 			play.Run("key M", "wait 0.2");
 			Assert.False(FieldSystem.instance.MiniMap.MapMode);
 
-			MapTile monster = Find<TileTypes.Monster>();
-			Walk(play, monster);
-			Assert.DoesNotContain(monster, StageSystem.instance.Map.EventTileList);
+			MapTile monster = map.EventTileList.Where(t => t.Info.Type is TileTypes.Monster).OrderBy(t => MapTile.Distance(on.Pos, t.Pos)).First();
+			play.Walk(monster.Pos);
+			Assert.DoesNotContain(monster, map.EventTileList);
 			Assert.Contains(PlayData.BattleQueue, StageSystem.instance.StageData.FieldEnemy.Select(q => q.Key));
 			Assert.IsType<TileTypes.Road>(monster.Info.Type);
 		}
-	
+
+		// The seeded stage's open small event is a gold pile: E by it gives its 28 gold in a reward window, taken with E.
 		[Fact]
-		public void OpeningAWagonGivesItsLootAndTheLockedChestTakesTheKey()
+		public void OpeningAFieldObjectGivesItsLootAndTheLockedChestTakesTheKey()
 		{
-			Play play = Stage();
-			Until(play, Open);
-			Ready(play);
-			MapTile wagon = StageSystem.instance.Map.EventTileList.First(Open);
-			Stand(play, wagon);
-			play.Run("key E", "wait 1");
-			Assert.True(wagon.TileEventObject.BUseless);
-			Assert.True(wagon.Info.Type.Eventend);
-			string reward = play.Run("show RewardUI");
-			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/", reward);
-			int gold = PlayData.Gold, items = PlayData.TSavedata.Inventory.Count(i => i != null);
+			Play play = Clear();
+			MapTile golds = StageSystem.instance.Map.EventTileList.First(Open);
+			Assert.Equal("O_S_Golds", golds.TileEventObject.ObjectData.Key);
+			PlayData.Gold = 0;
+			play.Walk(golds.Pos);
+			string reward = play.Run("key E", "wait 1", "show RewardUI");
+			Assert.True(golds.TileEventObject.BUseless);
+			Assert.True(golds.Info.Type.Eventend);
+			Assert.Contains("RewardUI(Clone)/Align/InventorySlot(Clone)/Gold/StackText: 28", reward);
 			play.Run("key E", "wait 0.5");
 			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
-			Assert.True(PlayData.Gold > gold || PlayData.TSavedata.Inventory.Count(i => i != null) > items);
+			Assert.Equal(28, PlayData.Gold);
 
 			// The ancient chest takes the run's one key; with none left, a second try is refused.
 			MapTile chest = Find<TileTypes.ItemEvent>();
-			Stand(play, chest);
+			play.Walk(chest.Pos);
 			play.Run("key E", "wait 1");
 			Assert.True(chest.TileEventObject.BUseless);
 			Assert.Equal(0, PartyInventory.InvenM.FindItem(GDEItemKeys.Item_Misc_Item_Key));
@@ -137,43 +117,49 @@ namespace Game.Tests
 		[Fact]
 		public void ALockedChestWithoutAKeyStaysShut()
 		{
-			Play play = Stage();
+			Play play = Clear();
 			PartyInventory.InvenM.DelItem(GDEItemKeys.Item_Misc_Item_Key, 1);
 			MapTile chest = Find<TileTypes.ItemEvent>();
-			Stand(play, chest);
+			play.Walk(chest.Pos);
 			play.Run("key E", "wait 1");
 			Assert.False(chest.TileEventObject.BUseless);
 			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
 		}
 
+		// The stage's boss won clears the stage: the next-stage button shows and takes the party to the camp, whose exit
+		// leads on to the next stage.
 		[Fact]
-		public void TheBossClearsTheStageAndTheCampLeadsToTheNextStage()
+		public void TheBossWonClearsTheStageAndTheWayOnLeadsThroughTheCampToTheNextStage()
 		{
-			Play play = Stage();
-			MapTile boss = Find<TileTypes.Boss>();
-			Stand(play, boss);
-			play.Run("key E", "wait 1");
-			Assert.Contains(PlayData.BattleQueue, StageSystem.instance.StageData.Bosses.Select(q => q.Key));
-			Assert.False(StageSystem.instance.ClearMap);
-
-			// The boss won (the battle's part), the way back opens and leads to the camp, then on to the next stage.
-			play.Run("call Stage1Events.Clearboss", "wait 0.2");
+			Play play = Play.Stage(() =>
+			{
+				GDEStageData stage = new GDEStageData(GDEItemKeys.Stage_Stage1_1);
+				stage.EnemyNum = 0;
+				stage.Bosses = new System.Collections.Generic.List<GDEEnemyQueueData> { new GDEEnemyQueueData("TestQueue_WeakBoss") };
+				stage.Set_Bosses();
+			});
+			play.Walk(Find<TileTypes.Boss>().Pos);
+			Assert.DoesNotContain("ReturnArk/Button", play.Run("key E", "wait 5", "show ReturnArk"));
+			Assert.Equal("TestQueue_WeakBoss", PlayData.BattleQueue);
+			play.Run("key 1", "wait 0.5", "key E", "wait 6", "click GetAll", "wait 1");
 			Assert.True(StageSystem.instance.ClearMap);
-			play.Run("call FieldSystem.ReturnArkButton", "wait 3");
+			Assert.Contains("ReturnArk/Button/Text: UI/Field/MoveNextStage", play.Run("show ReturnArk"));
+
+			play.Run("click ReturnArk/Button", "wait 3");
 			Assert.Equal(1, PlayData.TSavedata.StageNum);
 			Assert.Equal(GDEItemKeys.Stage_Stage_Camp, StageSystem.instance.StageData.Key);
-			Assert.Contains("Campfire_Object", play.Run("show FieldMap"));
-			play.Run("call Camp.NextMap", "wait 5");
+			play.Steer(UnityEngine.Object.FindObjectOfType<Camp>().transform.Find("Exit").position);
+			play.Run("key E", "wait 5");
 			Assert.Equal(GDEItemKeys.Stage_Stage1_2, StageSystem.instance.StageData.Key);
 			Assert.IsType<TileTypes.Start>(StageSystem.instance.Map.MapObject[(int)StageSystem.instance.PlayerPos.x, (int)StageSystem.instance.PlayerPos.y].Info.Type);
 		}
-	
+
 		// The generator's promises: a border two tiles deep around the map, no event left at (0,0), and every event reachable from the
 		// start (the store and hidden wall of later stages included).
 		[Fact]
 		public void GeneratedMapsAreWalledAndEveryEventIsReachable()
 		{
-			Play play = Stage();
+			Play play = Play.Stage();
 			foreach (string key in new[] { GDEItemKeys.Stage_Stage1_1, GDEItemKeys.Stage_Stage1_2 })
 			{
 				if (key == GDEItemKeys.Stage_Stage1_2)
@@ -206,7 +192,7 @@ namespace Game.Tests
 		[Fact]
 		public void FogLiftsOnlyWithinSight()
 		{
-			Play play = Stage();
+			Play play = Play.Stage();
 			HexMap map = StageSystem.instance.Map;
 			Vector2 start = StageSystem.instance.PlayerPos;
 			foreach (MapTile tile in map.MapObject)
@@ -222,7 +208,7 @@ namespace Game.Tests
 		[Fact]
 		public void RewardRollsStayInTheirRange()
 		{
-			Play play = Stage();
+			Play play = Play.Stage();
 			for (int i = 0; i < 10; i++)
 			{
 				InventoryManager.Reward(GDEItemKeys.Reward_R_Golds);
@@ -238,11 +224,11 @@ namespace Game.Tests
 		[Fact]
 		public void AGuardIsPaidOffWithASoulStoneOrFought()
 		{
-			Play play = Stage();
+			Play play = Clear();
 			Until(play, Guarded);
 			Ready(play);
 			MapTile guarded = StageSystem.instance.Map.EventTileList.First(Guarded);
-			Stand(play, guarded);
+			play.Walk(guarded.Pos);
 			PlayData.Soul = 1;
 			play.Run("key E", "wait 1");
 			Assert.Contains("Give it a soul stone", play.Run("show ChoiceList"));
@@ -258,7 +244,7 @@ namespace Game.Tests
 			Until(play, Guarded);
 			Ready(play);
 			guarded = StageSystem.instance.Map.EventTileList.First(Guarded);
-			Stand(play, guarded);
+			play.Walk(guarded.Pos);
 			play.Run("key E", "wait 2", "key S", "key W", "wait 0.2", "key E", "wait 3");
 			Assert.Contains(PlayData.BattleQueue, StageSystem.instance.StageData.EventEnemy.Select(q => q.Key));
 			Assert.False(guarded.TileEventObject.Monster);
@@ -269,12 +255,12 @@ namespace Game.Tests
 		[Fact]
 		public void ALockedObjectTakesAKeyThenOpens()
 		{
-			Play play = Stage();
+			Play play = Clear();
 			Until(play, Locked);
 			Ready(play);
 			PartyInventory.InvenM.DelItem(GDEItemKeys.Item_Misc_Item_Key, 1);
 			MapTile chest = StageSystem.instance.Map.EventTileList.First(Locked);
-			Stand(play, chest);
+			play.Walk(chest.Pos);
 			play.Run("key E", "wait 1");
 			Assert.True(chest.TileEventObject.Lock);
 			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
@@ -294,16 +280,15 @@ namespace Game.Tests
 		[Fact]
 		public void ThePortalWarpsToARevealedPlace()
 		{
-			Play play = Stage();
-			Ready(play);
+			Play play = Clear();
 			HexMap map = StageSystem.instance.Map;
 			// An event seen from the road beside it (the tile she stands on is lit, but marked seen only from another).
 			MapTile seen = Find<TileTypes.Event>();
 			Vector2 beside = Enum.GetValues(typeof(Direction)).Cast<Direction>().Select(d => MapTile.Neighbor(seen.Pos, d))
 				.First(p => map.MapObject[(int)p.x, (int)p.y].Info.Type is TileTypes.Road || map.MapObject[(int)p.x, (int)p.y].Info.Type is TileTypes.DebugRoad);
-			Stand(play, map.MapObject[(int)beside.x, (int)beside.y]);
+			play.Walk(beside);
 			MapTile portal = Find<TileTypes.TeleportTile>();
-			Stand(play, portal);
+			play.Walk(portal.Pos);
 			play.Run("key M", "wait 1");
 			Assert.True(FieldSystem.instance.MiniMap.MapMode);
 			MiniHex[,] hexes = FieldSystem.instance.MiniMap.MapImages;

@@ -8,55 +8,29 @@ namespace Game.Tests
 	// The run save (Save0.sav, kept by the camp's save point) and the meta save (Save1.sav) across starts.
 	public class SaveTests
 	{
+		// At a camp past the tutorial (the save point shows from the third try on), E at the save point asks, and saving quits
+		// to the title; the next start's title offers Continue, and the game start brings the run back in the field.
 		[Fact]
-		public void SaveAndQuitAtTheCampThenContinueResumesTheRun()
+		public void TheCampSavePointSavesAndQuitsAndContinueBringsTheRunBack()
 		{
-			Play play = Play.Start("Field");
-			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "wait 1");
-			// A player past the tutorial: the save point shows from the third try on.
-			SaveManager.NowData.TryNum = 3;
-			SaveManager.NowData.TutorialEnd = true;
+			Play play = Play.Stage(() =>
+			{
+				SaveManager.NowData.TryNum = 3;
+				SaveManager.NowData.TutorialEnd = true;
+			}, "Lian", "Priest");
 			play.Run("call FieldSystem.ReturnArk", "wait 2");
 			Character lian = PlayData.TSavedata.Party[0];
 			lian.LV = 3;
-			Item_Equip sword = ItemBase.GetItem("AgentSunglass") as Item_Equip;
-			lian.Equip[0] = sword;
-			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Consume_Bread, 2));
+			lian.Equip[0] = ItemBase.GetItem("AgentSunglass") as Item_Equip;
 			PlayData.TSavedata._Gold = 321;
 			PlayData.TSavedata.Passive_Itembase[0] = ItemBase.GetItem("AncientShield");
 
-			play.Run("call SaveObject.SaveAndQuit", "wait 2");
+			play.Steer(UnityEngine.Object.FindObjectOfType<SaveObject>().transform.position);
+			Assert.Contains("Save the run and quit to the title?", play.Run("key E", "wait 1.5", "show MainText"));
+			play.Run("key Space", "wait 3");
 			Assert.Equal("Main", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 			Assert.True(File.Exists(Path.Combine(play.SaveDir, "Save0.sav")));
 			Assert.DoesNotContain("<TempSaveData", File.ReadAllText(Path.Combine(play.SaveDir, "Save0.sav")));
-
-			// A new start: the title offers to continue; the licence check quits the game before long.
-			Play title = Play.Start("Main", play.SaveDir);
-			Assert.Contains("StartGameText: UI/Main/Continue", title.Run("wait 1", "show StartGameText"));
-
-			Play again = Play.Start("Field", play.SaveDir);
-			again.Run("wait 1");
-			Assert.Equal(new[] { "Lian", "Priest" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
-			Character back = PlayData.TSavedata.Party[0];
-			Assert.Equal(3, back.LV);
-			Assert.Equal("AgentSunglass", back.Equip[0]?.itemkey);
-			Assert.Equal(2, PlayData.TSavedata.Inventory.Where(i => i != null && i.itemkey == GDEItemKeys.Item_Consume_Bread).Sum(i => i.StackCount));
-			Assert.Equal(321, PlayData.TSavedata._Gold);
-			Assert.Equal("AncientShield", PlayData.TSavedata.Passive_Itembase[0]?.itemkey);
-			Assert.Equal(1, PlayData.TSavedata.StageNum);
-			Assert.Equal("Stage1_2", StageSystem.instance.Map.StageData.Key);
-		}
-
-		[Fact]
-		public void ContinueFromTheTitleResumesTheRunInTheField()
-		{
-			Play play = Play.Start("Field");
-			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "wait 1");
-			SaveManager.NowData.TryNum = 3;
-			SaveManager.NowData.TutorialEnd = true;
-			play.Run("call FieldSystem.ReturnArk", "wait 2");
-			PlayData.TSavedata._Gold = 77;
-			play.Run("call SaveObject.SaveAndQuit", "wait 2");
 
 			// The title of a new start: Continue, then the game start goes through Load to the Field, before the licence check quits.
 			Play title = Play.Start("Main", play.SaveDir);
@@ -65,7 +39,13 @@ namespace Game.Tests
 			Assert.False(title.Quit);
 			Assert.Equal("Field", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 			Assert.Equal(new[] { "Lian", "Priest" }, PlayData.TSavedata.Party.Select(c => c.KeyData));
-			Assert.Equal(77, PlayData.TSavedata._Gold);
+			Character back = PlayData.TSavedata.Party[0];
+			Assert.Equal(3, back.LV);
+			Assert.Equal("AgentSunglass", back.Equip[0]?.itemkey);
+			Assert.Equal(2, PlayData.TSavedata.Inventory.Where(i => i != null && i.itemkey == GDEItemKeys.Item_Consume_Bread).Sum(i => i.StackCount));
+			Assert.Equal(321, PlayData.TSavedata._Gold);
+			Assert.Equal("AncientShield", PlayData.TSavedata.Passive_Itembase[0]?.itemkey);
+			Assert.Equal(1, PlayData.TSavedata.StageNum);
 			Assert.Equal("Stage1_2", StageSystem.instance.Map.StageData.Key);
 			Assert.Contains("FieldMap/StageField(Clone)", title.Run("show FieldMap/"));
 		}
