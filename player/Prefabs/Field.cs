@@ -9,8 +9,8 @@ namespace PlayerHost.Prefabs
 {
     /// <summary>
     /// The field prefabs: each stage's iso tile set (GDEStageData.Tile_Iso), the hex tile the stage map is built of,
-    /// and the field objects of gdata.json's FieldObject entries (Object..Object4) with their EventObject and the event
-    /// component its TargetEvent calls; only the parts the field code reads.
+    /// the field objects of gdata.json's FieldObject entries (Object..Object4) with their EventObject and the event
+    /// component its TargetEvent calls, and the field interface's next-stage button; only the parts the field code reads.
     /// </summary>
     public static class Field
     {

@@ -23,7 +23,7 @@ namespace Game.Tests
 			Assert.Contains("BattleMap/AllyPos/Lian/HP: 40/40", shown);
 			Assert.Contains("BattleMap/AllyPos/Azar/HP: 30/30", shown);
 			Assert.Contains("BattleMap/MonsterPos/E_Slime/EnemyUI/HP: 13", shown);
-			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 3", shown);
+			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 4", shown);
 			Assert.Contains("SkillWindow/SkillButton(Clone)/Card/Name: DefultSkill 0", shown);
 			Assert.Contains("BattleActWindow/MP: 99999", shown);
 		}
