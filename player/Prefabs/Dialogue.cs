@@ -87,9 +87,13 @@ namespace PlayerHost.Prefabs
             {
                 TutorialEventsCode code = go.AddComponent<TutorialEventsCode>();
                 go.AddComponent<PlayerStop>().enabled = false;
+                // Where the stage's fixed map (HexGenerator.TutorialMap) starts: its road east from hex (15, 18).
+                Vector3 start = new Vector3(76f, 53.5f, 0f);
                 code.StartPos = Scenes.Child(go, "StartPos").transform;
+                code.StartPos.localPosition = start;
                 code.NecklessPos = Scenes.Child(go, "NecklessPos").transform;
                 code.NecklessAfterPos = Scenes.Child(go, "NecklessAfterPos").transform;
+                code.NecklessAfterPos.localPosition = start + new Vector3(8f, 0f, 0f);
                 code.StoryHelp = Resources.Load<GameObject>(StoryHelpPath);
                 Dialogue memory0 = Scenes.Child(go, "Memory0Dial0").AddComponent<Dialogue>();
                 memory0.tree = Tree("Tutorial_Memory0_0", Say("Line0", "*Lucy\nThis place... I have been here before."));
@@ -110,10 +114,10 @@ namespace PlayerHost.Prefabs
                     Ref("Back", "Leave"));
                 // What Lucy uses on the stage: the clock (its talk), the necklace (its memory ends in the light's page),
                 // the signpost (the map's page).
-                Ark.Interact(code.TimeShadeAni.gameObject, new Vector3(4f, 0f, 0f), clock, nameof(Dialogue.Activate));
-                Ark.Interact(code.NecklessPos.gameObject, new Vector3(8f, 0f, 0f), code, nameof(TutorialEventsCode.NeckClose));
+                Ark.Interact(code.TimeShadeAni.gameObject, start + new Vector3(4f, 0f, 0f), clock, nameof(Dialogue.Activate));
+                Ark.Interact(code.NecklessPos.gameObject, start + new Vector3(8f, 0f, 0f), code, nameof(TutorialEventsCode.NeckClose));
                 Scenes.On(code.NecklessPos.GetComponent<EventObject>().TargetEvent, code, nameof(TutorialEventsCode.NeckAfter));
-                Ark.Interact(go, "Signpost", new Vector3(0f, 4f, 0f), code, nameof(TutorialEventsCode.TutoMapM));
+                Ark.Interact(go, "Signpost", start + new Vector3(0f, 2.5f, 0f), code, nameof(TutorialEventsCode.TutoMapM));
             });
             // The help window shown when the tutorial stage's opening ends.
             EngineLoop.RegisterPrefab(StoryHelpPath, go =>

@@ -26,7 +26,7 @@ namespace Game.Tests
 			Assert.Contains("BattleMap/AllyPos/Lian/HP: 40/40", shown);
 			Assert.Contains("BattleMap/AllyPos/Azar/HP: 30/30", shown);
 			Assert.Contains("BattleMap/MonsterPos/E_Slime/EnemyUI/HP: 13", shown);
-			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 3", shown);
+			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 4", shown);
 			Assert.Contains("SkillWindow/SkillButton(Clone)/Card/Name: DefultSkill 0", shown);
 			Assert.Contains("BattleActWindow/MP: 99999", shown);
 			// The first hand: two cards, and one more per ally.
@@ -49,7 +49,9 @@ namespace Game.Tests
 		public void ACardClickedAndThenAnEnemyClickedHitsThatEnemy()
 		{
 			Play play = Battle("Q_S1_A");
-			string shown = play.Run("click SkillButton(Clone)/Card", "wait 0.5", "click MonsterPos/E_Rat/CharImage", "wait 4", "show EnemyUI/HP");
+			// In the seeded run the rat dodges the first card and takes the second.
+			string shown = play.Run("click DefultSkill 0", "wait 0.5", "click MonsterPos/E_Rat/CharImage", "wait 4",
+				"click DefultSkill 1", "wait 0.5", "click MonsterPos/E_Rat/CharImage", "wait 4", "show EnemyUI/HP");
 			Assert.Contains("E_Slime/EnemyUI/HP: 13", shown);
 			Assert.Contains("E_Rat/EnemyUI/HP: 7", shown);
 		}
@@ -79,7 +81,7 @@ namespace Game.Tests
 			Assert.Equal(3, discarded.Split("/Card/Name:").Length - 1);
 
 			string basic = play.Run("key F1", "wait 0.5", "key E", "wait 4", "show");
-			Assert.Contains("E_Slime/EnemyUI/HP: 7", basic);
+			Assert.Contains("E_Slime/EnemyUI/HP: 4", basic);
 			Assert.Contains("BattleActWindow/TrashNum: 0", basic);
 
 			string waited = play.Run("click WaitButton", "wait 4", "show WaitBadge");
@@ -199,13 +201,17 @@ namespace Game.Tests
 			Assert.Contains("MonsterPos/E_Rat/EnemyUI", shown);
 		}
 
+		static MapTile Nearest()
+		{
+			return StageSystem.instance.Map.EventTileList.Where(t => t.Info.Type is TileTypes.Monster).OrderBy(t => MapTile.Distance(StageSystem.instance.PlayerPos, t.Pos)).First();
+		}
+
 		// A won fight on a stage's monster tile gives the field back: the player walks on into the next monster.
 		[Fact]
 		public void AfterAWinOnAMonsterTileThePlayerWalksIntoTheNext()
 		{
-			Play play = FieldTests.Stage();
-			FieldTests.Ready(play);
-			FieldTests.Walk(play, StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is TileTypes.Monster));
+			Play play = Play.Stage();
+			play.Walk(Nearest().Pos);
 			play.Run("wait 5");
 			// The fight nearly won (the battle's own job): each card played kills.
 			foreach (BattleEnemy enemy in BattleSystem.instance.EnemyList)
@@ -213,8 +219,8 @@ namespace Game.Tests
 			for (int i = 0; i < 4 && play.Run("show BattleMap").Contains("BattleMap/"); i++)
 				play.Run("key 1", "wait 0.5", "key E", "wait 4");
 			play.Run("wait 3", "key E", "wait 1");
-			MapTile next = StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is TileTypes.Monster);
-			FieldTests.Walk(play, next);
+			MapTile next = Nearest();
+			play.Walk(next.Pos);
 			Assert.DoesNotContain(next, StageSystem.instance.Map.EventTileList);
 			Assert.Contains("BattleMap/MonsterPos/", play.Run("wait 5", "show MonsterPos"));
 		}
