@@ -154,6 +154,7 @@ namespace UnityEngine
 			if (t.m_Parent != null) t.m_Parent.m_Children.Remove(t);
 			else if (go.m_Scene != null) go.m_Scene.Roots.Remove(go);
 			t.m_Parent = p;
+			t.Changed();
 			if (p != null)
 			{
 				p.m_Children.Add(t);

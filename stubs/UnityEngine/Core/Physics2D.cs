@@ -24,27 +24,26 @@ namespace UnityEngine
 		}
 
 		// Moves one axis at a time, so a body stopped by a solid collider on one axis slides along it on the other.
-		internal void Step(float dt, Dictionary<Collider2D, Rigidbody2D> solids)
+		internal void Step(float dt, List<Collider2D> own, List<Bounds> others)
 		{
 			if (drag > 0f) velocity *= 1f / (1f + dt * drag);
 			Vector2 v = velocity;
-			if (v.x != 0f && !Move(new Vector2(v.x * dt, 0f), solids)) velocity = new Vector2(0f, velocity.y);
-			if (v.y != 0f && !Move(new Vector2(0f, v.y * dt), solids)) velocity = new Vector2(velocity.x, 0f);
+			if (v.x != 0f && !Move(new Vector2(v.x * dt, 0f), own, others)) velocity = new Vector2(0f, velocity.y);
+			if (v.y != 0f && !Move(new Vector2(0f, v.y * dt), own, others)) velocity = new Vector2(velocity.x, 0f);
 		}
 
 		// A move that would bring one of the body's solid colliders into a solid collider it was not already in is not made.
-		private bool Move(Vector2 d, Dictionary<Collider2D, Rigidbody2D> solids)
+		private bool Move(Vector2 d, List<Collider2D> own, List<Bounds> others)
 		{
-			HashSet<Collider2D> before = Physics2D.Touching(this, solids);
-			position = position + d;
-			foreach (Collider2D c in Physics2D.Touching(this, solids))
+			foreach (Collider2D c in own)
 			{
-				if (!before.Contains(c))
+				Bounds now = c.bounds, moved = new Bounds(now.center + new Vector3(d.x, d.y, 0f), now.size);
+				foreach (Bounds o in others)
 				{
-					position = position - d;
-					return false;
+					if (Physics2D.Inside(moved, o) && !Physics2D.Inside(now, o)) return false;
 				}
 			}
+			position = position + d;
 			return true;
 		}
 	}
@@ -74,16 +73,29 @@ namespace UnityEngine
 
 		internal virtual Vector2 LocalCenter => offset;
 
+		// The box as last worked out, kept while neither the shape nor a transform on the way up changes.
+		[NonSerialized]
+		private int m_BoundsAt = -1;
+		[NonSerialized]
+		private Vector2 m_BoundsSize, m_BoundsCenter;
+		[NonSerialized]
+		private Bounds m_Bounds;
+
 		// Axis-aligned box in world space: position + offset, size * scale (rotation is ignored).
 		public Bounds bounds
 		{
 			get
 			{
-				Vector3 s = transform.lossyScale;
 				Vector2 size = LocalSize;
 				Vector2 c = LocalCenter;
+				if (m_BoundsAt >= 0 && size == m_BoundsSize && c == m_BoundsCenter && !transform.ChangedSince(m_BoundsAt)) return m_Bounds;
+				Vector3 s = transform.lossyScale;
 				Vector3 center = transform.position + new Vector3(c.x * s.x, c.y * s.y, 0f);
-				return new Bounds(center, new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0f));
+				m_Bounds = new Bounds(center, new Vector3(Math.Abs(size.x * s.x), Math.Abs(size.y * s.y), 0f));
+				m_BoundsAt = Transform.s_Changes;
+				m_BoundsSize = size;
+				m_BoundsCenter = c;
+				return m_Bounds;
 			}
 		}
 
@@ -137,72 +149,85 @@ namespace UnityEngine
 
 		internal static void ResetState() => s_Touching.Clear();
 
-		private static bool Overlaps(Collider2D a, Collider2D b)
+		// Whether two boxes overlap (touching edges do not).
+		internal static bool Inside(Bounds x, Bounds y)
 		{
-			Bounds x = a.bounds, y = b.bounds;
-			Vector3 xl = x.min, xh = x.max, yl = y.min, yh = y.max;
-			return xl.x <= yh.x && xh.x >= yl.x && xl.y <= yh.y && xh.y >= yl.y;
-		}
-
-		// The solid colliders of other bodies or of none that the body's own solid colliders overlap (touching edges do not).
-		internal static HashSet<Collider2D> Touching(Rigidbody2D rb, Dictionary<Collider2D, Rigidbody2D> solids)
-		{
-			HashSet<Collider2D> found = new HashSet<Collider2D>();
-			foreach (KeyValuePair<Collider2D, Rigidbody2D> a in solids)
-			{
-				if (!ReferenceEquals(a.Value, rb)) continue;
-				Bounds x = a.Key.bounds;
-				foreach (KeyValuePair<Collider2D, Rigidbody2D> b in solids)
-				{
-					if (ReferenceEquals(b.Value, rb)) continue;
-					Bounds y = b.Key.bounds;
-					if (x.min.x < y.max.x && x.max.x > y.min.x && x.min.y < y.max.y && x.max.y > y.min.y) found.Add(b.Key);
-				}
-			}
-			return found;
+			return x.min.x < y.max.x && x.max.x > y.min.x && x.min.y < y.max.y && x.max.y > y.min.y;
 		}
 
 		// One fixed step: bodies move by their velocity, then trigger pairs (one side with a body) get Enter/Stay/Exit.
 		internal static void Step(float dt)
 		{
+			// The active objects in hierarchy order, each collider with its body (its own or its nearest parent's).
 			List<Rigidbody2D> bodies = new List<Rigidbody2D>();
 			List<Collider2D> cols = new List<Collider2D>();
-			foreach (GameObject go in EngineCore.LiveObjects())
+			List<Rigidbody2D> attached = new List<Rigidbody2D>();
+			Stack<(Transform, Rigidbody2D)> open = new Stack<(Transform, Rigidbody2D)>();
+			foreach (SceneManagement.SceneData sd in EngineCore.AllScenes())
 			{
-				if (!go.activeInHierarchy) continue;
+				for (int i = sd.Roots.Count - 1; i >= 0; i--) open.Push((sd.Roots[i].m_Transform, null));
+			}
+			while (open.Count > 0)
+			{
+				(Transform t, Rigidbody2D above) = open.Pop();
+				GameObject go = t.m_GameObject;
+				if (go.m_Destroyed || !go.m_ActiveSelf) continue;
+				Rigidbody2D here = above;
 				foreach (Component c in go.m_Components)
 				{
-					if (c.m_Destroyed) continue;
-					if (c is Rigidbody2D rb) bodies.Add(rb);
-					else if (c is Collider2D col && col.enabled) cols.Add(col);
+					if (c is Rigidbody2D rb && !rb.m_Destroyed)
+					{
+						bodies.Add(rb);
+						here = here == above ? rb : here;
+					}
 				}
+				foreach (Component c in go.m_Components)
+				{
+					if (!c.m_Destroyed && c is Collider2D col && col.enabled)
+					{
+						cols.Add(col);
+						attached.Add(here);
+					}
+				}
+				for (int i = t.m_Children.Count - 1; i >= 0; i--) open.Push((t.m_Children[i], here));
 			}
 			if (bodies.Count == 0 && s_Touching.Count == 0) return;
-			Dictionary<Collider2D, Rigidbody2D> body = new Dictionary<Collider2D, Rigidbody2D>();
-			Dictionary<Collider2D, Rigidbody2D> solids = new Dictionary<Collider2D, Rigidbody2D>();
-			foreach (Collider2D c in cols)
+			// Each collider's box, once a step (a map holds thousands of still colliders).
+			Rigidbody2D[] body = attached.ToArray();
+			Bounds[] box = new Bounds[cols.Count];
+			for (int i = 0; i < cols.Count; i++) box[i] = cols[i].bounds;
+			// Each body stops at the solid colliders of other bodies and of none.
+			foreach (Rigidbody2D rb in bodies)
 			{
-				body[c] = c.attachedRigidbody;
-				if (!c.isTrigger) solids[c] = body[c];
+				List<Collider2D> own = new List<Collider2D>();
+				List<Bounds> others = new List<Bounds>();
+				for (int i = 0; i < cols.Count; i++)
+				{
+					if (cols[i].isTrigger) continue;
+					if (ReferenceEquals(body[i], rb)) own.Add(cols[i]);
+					else others.Add(box[i]);
+				}
+				rb.Step(dt, own, others);
 			}
-			foreach (Rigidbody2D rb in bodies) rb.Step(dt, solids);
+			for (int i = 0; i < cols.Count; i++)
+			{
+				if (body[i] != null) box[i] = cols[i].bounds;
+			}
 
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-			// Only pairs with a body can touch, so each collider on a body is tested against the others (a map holds
-			// thousands of still colliders).
+			// Only pairs with a body can touch, so each collider on a body is tested against the others.
 			for (int i = 0; i < cols.Count; i++)
 			{
 				Collider2D a = cols[i];
-				if (body[a] == null) continue;
+				if (body[i] == null) continue;
 				for (int j = 0; j < cols.Count; j++)
 				{
 					Collider2D b = cols[j];
-					if (j == i || (j < i && body[b] != null)) continue;
+					if (j == i || (j < i && body[j] != null)) continue;
 					if (!a.isTrigger && !b.isTrigger) continue;
-					Rigidbody2D ra = body[a], rb = body[b];
-					if (ra == null && rb == null) continue;
-					if (ra != null && ReferenceEquals(ra, rb)) continue;
-					if (!Overlaps(a, b)) continue;
+					if (ReferenceEquals(body[i], body[j])) continue;
+					Bounds x = box[i], y = box[j];
+					if (x.min.x > y.max.x || x.max.x < y.min.x || x.min.y > y.max.y || x.max.y < y.min.y) continue;
 					now.Add(a.InstanceId < b.InstanceId ? (a, b) : (b, a));
 				}
 			}

@@ -45,6 +45,7 @@ namespace UnityEngine
 				rotation = wr;
 				Vector3 ps = m_Parent != null ? m_Parent.lossyScale : Vector3.one;
 				m_LocalScale = new Vector3(Div(ws.x, ps.x), Div(ws.y, ps.y), Div(ws.z, ps.z));
+				Changed();
 			}
 			EngineCore.RefreshActivation(m_GameObject);
 		}
@@ -111,19 +112,19 @@ namespace UnityEngine
 		public Vector3 localPosition
 		{
 			get => m_LocalPosition;
-			set { m_LocalPosition = value; }
+			set { m_LocalPosition = value; Changed(); }
 		}
 
 		public Quaternion localRotation
 		{
 			get => m_LocalRotation;
-			set { m_LocalRotation = value.Normalized(); }
+			set { m_LocalRotation = value.Normalized(); Changed(); }
 		}
 
 		public Vector3 localScale
 		{
 			get => m_LocalScale;
-			set { m_LocalScale = value; }
+			set { m_LocalScale = value; Changed(); }
 		}
 
 		// ---- world values ----
@@ -153,6 +154,23 @@ namespace UnityEngine
 		public Vector3 right => rotation * Vector3.right;
 
 		public Vector3 up => rotation * Vector3.up;
+
+		// When this transform or one above it last changed (a count of changes), so what was worked out from them since
+		// can be kept.
+		internal static int s_Changes;
+		[NonSerialized]
+		internal int m_ChangedAt;
+
+		internal void Changed() => m_ChangedAt = ++s_Changes;
+
+		internal bool ChangedSince(int at)
+		{
+			for (Transform t = this; t != null; t = t.m_Parent)
+			{
+				if (t.m_ChangedAt > at) return true;
+			}
+			return false;
+		}
 
 		internal Vector3 TransformPoint(Vector3 p)
 		{
@@ -187,6 +205,7 @@ namespace UnityEngine
 			m_LocalPosition = other.m_LocalPosition;
 			m_LocalRotation = other.m_LocalRotation;
 			m_LocalScale = other.m_LocalScale;
+			Changed();
 		}
 	}
 
