@@ -41,6 +41,9 @@ namespace PlayerHost.Prefabs
                 PauseWindow pause = go.AddComponent<PauseWindow>();
                 pause.Cautionwindow = Resources.Load<GameObject>(Caution);
                 pause.Buttons = new List<OptionButton>();
+                // The buttons' controller: "inter" (interactable) starts on.
+                UnityEditor.Animations.AnimatorController interactable = new UnityEditor.Animations.AnimatorController();
+                interactable.AddParameter(new AnimatorControllerParameter { name = "inter", type = AnimatorControllerParameterType.Bool, defaultBool = true });
                 string[] names = { "Continue", "Restart", "CharSelect", "Option", "Quit" };
                 string[] clicks = { "Continue", "Restart", "CharSelect", "OpenGameOption", "QuitGame" };
                 for (int i = 0; i < names.Length; i++)
@@ -48,6 +51,7 @@ namespace PlayerHost.Prefabs
                     GameObject button = Scenes.Child(go, names[i]);
                     OptionButton option = button.AddComponent<OptionButton>();
                     option.ButtonAni = button.AddComponent<Animator>();
+                    option.ButtonAni.runtimeAnimatorController = interactable;
                     pause.Buttons.Add(option);
                     // The label sits in Content; OptionButton copies it into Mask.
                     option.Content = Scenes.Child(button, "Content").transform;
@@ -286,20 +290,12 @@ namespace PlayerHost.Prefabs
         }
     }
 
-    /// <summary>
-    /// The animator of an OptionButton: its "inter" state makes the button clickable or not. The controller starts it
-    /// interactable (OptionButton keeps the state unserialized, so the copy starts from the controller's default).
-    /// </summary>
+    /// <summary>The animator of an OptionButton: its "inter" state makes the button clickable or not.</summary>
     public class OptionButtonAnimation : MonoBehaviour
     {
-        void Awake()
-        {
-            GetComponent<OptionButton>().Interactable = true;
-        }
-
         void LateUpdate()
         {
-            GetComponent<UnityEngine.UI.Button>().interactable = GetComponent<OptionButton>().Interactable;
+            GetComponent<UnityEngine.UI.Button>().interactable = GetComponent<Animator>().GetBool("inter");
         }
     }
 }

@@ -42,6 +42,27 @@ namespace UnityEngine
         protected RuntimeAnimatorController()
         {
         }
+
+        // The value a bool parameter starts at, before the Animator sets it.
+        internal virtual bool DefaultBool(string name)
+        {
+            return false;
+        }
+    }
+
+    public enum AnimatorControllerParameterType
+    {
+        Float = 1,
+        Int = 3,
+        Bool = 4,
+        Trigger = 9
+    }
+
+    public class AnimatorControllerParameter
+    {
+        public string name = "";
+        public AnimatorControllerParameterType type;
+        public bool defaultBool;
     }
 
     public struct AnimatorStateInfo
@@ -116,7 +137,9 @@ namespace UnityEngine
         public bool GetBool(string name)
         {
             bool value;
-            return bools.TryGetValue(name, out value) && value;
+            if (bools.TryGetValue(name, out value))
+                return value;
+            return runtimeAnimatorController != null && runtimeAnimatorController.DefaultBool(name);
         }
 
         public void SetInteger(string name, int value)
@@ -332,6 +355,26 @@ namespace UnityEngine
                 }
             }
             return null;
+        }
+    }
+}
+
+namespace UnityEditor.Animations
+{
+    // Stand-in for Unity's editor API that an animator controller asset is built with: the host (player/) builds them.
+    public class AnimatorController : UnityEngine.RuntimeAnimatorController
+    {
+        private readonly System.Collections.Generic.List<UnityEngine.AnimatorControllerParameter> parameters = new System.Collections.Generic.List<UnityEngine.AnimatorControllerParameter>();
+
+        public void AddParameter(UnityEngine.AnimatorControllerParameter parameter)
+        {
+            parameters.Add(parameter);
+        }
+
+        internal override bool DefaultBool(string name)
+        {
+            UnityEngine.AnimatorControllerParameter p = parameters.Find(x => x.name == name && x.type == UnityEngine.AnimatorControllerParameterType.Bool);
+            return p != null && p.defaultBool;
         }
     }
 }
