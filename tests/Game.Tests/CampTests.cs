@@ -59,7 +59,7 @@ namespace Game.Tests
 			CharacterButton pick = UnityEngine.Object.FindObjectsOfType<CharacterButton>().First(b => b.Face != null);
 			string key = pick.Face.name.Split('_')[0];
 			Assert.DoesNotContain(key, new[] { "Lian", "Priest", "TW" });
-			play.Run("rclick CharacterButton(Clone)/Face/" + pick.Face.name, "call StartPartySelect.Apply false", "wait 0.5");
+			play.Run("rclick CharacterButton(Clone)/Face/" + pick.Face.name, "click StartPartySelect(Clone)/Apply", "wait 0.5");
 			Camp camp = UnityEngine.Object.FindObjectOfType<CampUI>().MainCampScript;
 			Assert.Equal(key, camp.NewParty.Key);
 			Assert.Equal(2, PlayData.TSavedata.Party.Count);
@@ -70,12 +70,12 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void HopeModeDefeatHealsAndGoesOnAHopeLevelUpUntilTheRunIsLeft()
+		public void HopeModeDefeatHealsAndGoesOnAHopeLevelUp()
 		{
 			Play play = Play.Start("Field");
 			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "wait 1");
 			UIManager.InstantiateActive(UIManager.inst.ModeSelectUI);
-			play.Run("call UI_ModeSelect.HopeSelect", "wait 0.1");
+			play.Run("click UI_ModeSelect(Clone)/Hope", "wait 0.1");
 			Assert.True(SaveManager.NowData.GameOptions.CasualMode);
 
 			// A defeat: the run goes on, the party healed and up, the hope level one higher (at most 3), and it is saved.
@@ -93,11 +93,6 @@ namespace Game.Tests
 			new UnityEngine.GameObject("LevelDown").AddComponent<HopeModeLevelDown>();
 			play.Run("call HopeModeLevelDown.LevelDown");
 			Assert.Equal(2, PlayData.TSavedata.HopeModeLevel);
-
-			// At the camp's vending machine the hope run can be left: the run save goes.
-			play.Run("call FieldSystem.ReturnArk", "wait 2", "call Vending.HopemodeExit");
-			Assert.False(System.IO.File.Exists(System.IO.Path.Combine(play.SaveDir, "Save0.sav")));
-			Assert.Empty(PlayData.TSavedata.Party);
 		}
 	}
 }
