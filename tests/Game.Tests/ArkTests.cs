@@ -72,7 +72,9 @@ namespace Game.Tests
 			string shown = later.Run("show");
 			Assert.Contains("FieldMap/LucyRoom/NomalDoor", shown);
 			Assert.DoesNotContain("MainText: ???", shown);
-			Assert.Contains("MainText: Azar: ...", later.Run("call ArkCode.TalkAzar", "wait 1", "show MainText"));
+			// Down the hall past Miya to Azar, E.
+			Assert.Contains("MainText: Azar: ...", later.Run("hold D", "wait 0.7", "release D", "wait 0.5", "hold A", "wait 0.2", "release A", "hold S", "wait 0.8",
+				"release S", "wait 0.3", "key E", "wait 1", "show MainText"));
 		}
 	
 
@@ -81,7 +83,7 @@ namespace Game.Tests
 		{
 			Play play = Later(timeMoney: 7);
 			Assert.Contains("MainUICanvas/TimeMoney/Text: 7", play.Run("wait 0.1", "show TimeMoney"));
-			string lab = play.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5", "show UpgradeList");
+			string lab = play.Run(ToLab.Concat(new[] { "click UI/Store/Lab", "wait 0.5", "show UpgradeList" }).ToArray());
 			Assert.Contains("ArkUpgradeButton(Clone)/Name: Neckless1", lab);
 			Assert.Contains("ArkUpgradeButton(Clone)/Price: 5", lab);
 			string bought = play.Run("click Neckless1", "wait 0.5", "show UnlockWindow");
@@ -91,7 +93,7 @@ namespace Game.Tests
 			// The save keeps it: the next visit offers the next necklace instead.
 			Play again = Later(timeMoney: 2, saveDir: play.SaveDir);
 			Assert.Contains("Neckless1", SaveManager.NowData.unlockList.UnlockItems);
-			string next = again.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5", "show UpgradeList");
+			string next = again.Run(ToLab.Concat(new[] { "click UI/Store/Lab", "wait 0.5", "show UpgradeList" }).ToArray());
 			Assert.DoesNotContain("Name: Neckless1", next);
 			Assert.Contains("Name: Neckless2", next);
 		}
@@ -126,8 +128,8 @@ namespace Game.Tests
 		public void LabRefusesWithoutTimeMoney()
 		{
 			Play play = Later(timeMoney: 4);
-			string bought = play.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Lab", "wait 0.5",
-				"click Neckless1", "wait 0.5", "show");
+			string bought = play.Run(ToLab.Concat(new[] { "click UI/Store/Lab", "wait 0.5", "click Neckless1", "wait 0.5", "show" }).ToArray());
+			Assert.Contains("ArkUpgradeButton(Clone)/Name: Neckless1", bought);
 			Assert.DoesNotContain("UnlockWindow", bought);
 			Assert.Equal(4, SaveManager.NowData.TimeMoney);
 			Assert.DoesNotContain("Neckless1", SaveManager.NowData.unlockList.UnlockItems);
@@ -139,6 +141,9 @@ namespace Game.Tests
 		static readonly string[] ToStartDoor = (ToHall + "|hold D|wait 1|release D|wait 0.3|key E|wait 1.5").Split('|');
 		// From the start door on to the stage door, E.
 		static readonly string[] ToStageDoor = { "hold D", "wait 0.3", "release D", "wait 0.3", "key E", "wait 6" };
+
+		// From Lucy's room to the hall and along it to the lab, E.
+		static readonly string[] ToLab = { "hold D", "wait 0.7", "release D", "wait 0.5", "hold A", "wait 0.55", "release A", "wait 0.3", "key E", "wait 1" };
 
 		// From Lucy's room to the hall and along it to the vending machine, E.
 		const string ToVending = "hold D|wait 0.7|release D|wait 0.5|hold A|wait 1.05|release A|wait 0.3|key E|wait 1";
