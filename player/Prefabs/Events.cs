@@ -119,7 +119,7 @@ namespace PlayerHost.Prefabs
                 identify.ButtonsUI = buttons.AddComponent<SelectButtons>();
                 identify.ButtonsUI.NonUICheck = true;
                 identify.ButtonsUI.ButtonPrefab = Resources.Load<GameObject>(SelectButtons).GetComponent<SelectButtons>().ButtonPrefab;
-                go.AddComponent<UI>().ESCEvent.AddListener(identify.ESC);
+                Scenes.On(go.AddComponent<UI>().ESCEvent, identify, nameof(StoreIdentifyUI.ESC));
             });
         }
 

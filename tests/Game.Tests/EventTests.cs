@@ -467,6 +467,11 @@ namespace Game.Tests
 			play.Run("wait 0.1", "click UI/Store/Identify", "wait 0.2");
 			Assert.Equal(0, PlayData.Gold);
 			Assert.Contains(GDEItemKeys.Item_Misc_Item_Key, PlayData.TSavedata.IdentifyItems);
+			// Leaving the window gives back what is left in its slot.
+			PartyInventory.InvenM.AddNewItem(ItemBase.GetItem(GDEItemKeys.Item_Equip_RabbitMask));
+			string left = play.Run("drag RabbitMask[1] => IdentifyUI(Clone)/Align/InventorySlot(Clone)", "key Escape", "wait 0.2", "show");
+			Assert.DoesNotContain("IdentifyUI", left);
+			Assert.Equal(2, PartyInventory.InvenM.InventoryItems.Count(i => i != null && i.itemkey == GDEItemKeys.Item_Equip_RabbitMask));
 		}
 	}
 }

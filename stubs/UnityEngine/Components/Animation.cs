@@ -52,10 +52,7 @@ namespace UnityEngine
 
     public enum AnimatorControllerParameterType
     {
-        Float = 1,
-        Int = 3,
-        Bool = 4,
-        Trigger = 9
+        Bool = 4
     }
 
     public class AnimatorControllerParameter
