@@ -1,3 +1,4 @@
+// Stand-in for the events of Unity animation clips (a clip's keyed calls to its object's methods): the clips are missing art, so the host gives each clip's events and times.
 using System.Collections.Generic;
 using UnityEngine;
 

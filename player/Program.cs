@@ -69,34 +69,12 @@ namespace PlayerHost
         {
             Directory.CreateDirectory(saveDir);
             EngineLoop.PersistentDataPath = Path.GetFullPath(saveDir);
-            string resources = FindResources();
-            if (resources != null)
-                EngineLoop.ResourcesPath = resources;
             Scenes.Register(debug);
             PrefabBuilders.Register();
             SceneManager.LoadScene(scene);
             EngineLoop.Frame();
             if (!Scenes.Names.Contains(scene))
                 Console.WriteLine("error: no scene " + scene);
-        }
-
-        /// <summary>The repository's Resources folder: up from the program, up from here, or where it was built.</summary>
-        static string FindResources()
-        {
-            var starts = new List<string> { AppContext.BaseDirectory, Directory.GetCurrentDirectory() };
-            string built = typeof(Program).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>()
-                .FirstOrDefault(a => a.Key == "RepoRoot")?.Value;
-            if (built != null)
-                starts.Add(built);
-            foreach (string start in starts)
-            {
-                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
-                {
-                    if (Directory.Exists(Path.Combine(d.FullName, "Resources")) && File.Exists(Path.Combine(d.FullName, "Game.sln")))
-                        return Path.Combine(d.FullName, "Resources");
-                }
-            }
-            return null;
         }
 
         /// <summary>Runs one command line; false when the player should end (quit, or the game quit).</summary>
@@ -208,10 +186,7 @@ namespace PlayerHost
             object[] values = new object[ps.Length];
             for (int i = 0; i < ps.Length; i++)
                 values[i] = i < args.Length ? Convert(args[i], ps[i].ParameterType) : ps[i].DefaultValue;
-            object result = method.Invoke(instance, values);
-            // A coroutine method runs on its component, as StartCoroutine would run it.
-            if (result is IEnumerator routine && instance is MonoBehaviour mb)
-                mb.StartCoroutine(routine);
+            method.Invoke(instance, values);
         }
 
         static object Convert(string arg, Type t)

@@ -243,7 +243,7 @@ public class ItemBase
 			{
 				text = text + "\n<sprite=3> " + UseString;
 			}
-			text = text + "\nShift - <sprite=3> " + ScriptLocalization.System_Item.Waste;
+			text = text + "\nCtrl - <sprite=3> " + ScriptLocalization.System_Item.Waste;
 		}
 		return text;
 	}

@@ -221,12 +221,10 @@ namespace PlayerHost.Prefabs
             sheet.SelectButton = Resources.Load<GameObject>("Field/SelectButton");
             sheet.SoulNum = new[] { Scenes.Text(go, "APCost"), Scenes.Text(go, "DrawCost") };
             GameObject ap = Scenes.Child(go, "APUpgrade"), draw = Scenes.Child(go, "DrawUpgrade");
-            sheet.UpgradeButtons = new[] { ap.AddComponent<Button>(), draw.AddComponent<Button>() };
-            sheet.UpgradeButtons[0].onClick.AddListener(sheet.MPUpgrade);
-            sheet.UpgradeButtons[1].onClick.AddListener(sheet.DrawUpgrade);
+            sheet.UpgradeButtons = new[] { Scenes.OnClick(ap, sheet, "MPUpgrade"), Scenes.OnClick(draw, sheet, "DrawUpgrade") };
             sheet.ArkArtAlign = Scenes.Child(go, "Relics").transform;
             sheet.LucySkillAlign = Scenes.Child(go, "LucySkills").transform;
-            Scenes.Click(Scenes.Child(go, "Close"), sheet.ESCButton);
+            Scenes.OnClick(Scenes.Child(go, "Close"), sheet, "ESCButton");
 
             // The soul upgrade window (SPD, AP, draw, slot), opened from the sheet.
             GameObject upgrade = Scenes.Child(go, "PartyUpgradeWindow");
@@ -234,11 +232,9 @@ namespace PlayerHost.Prefabs
             PartyUpgradeWindow window = upgrade.AddComponent<PartyUpgradeWindow>();
             window.Align = Scenes.Child(upgrade, "Align");
             window.UpgradeItem = Resources.Load<GameObject>("Field/PartyUpgradeItem");
-            Scenes.Click(Scenes.Child(go, "SoulUpgrade"), () =>
-            {
-                upgrade.SetActive(true);
-                window.Init();
-            });
+            GameObject soulUpgrade = Scenes.Child(go, "SoulUpgrade");
+            Scenes.OnClick(soulUpgrade, upgrade, "SetActive", true);
+            Scenes.OnClick(soulUpgrade, window, "Init");
             return go;
         }
     }

@@ -85,7 +85,9 @@ namespace PlayerHost.Prefabs
                 loop.ClearCanvas = go.AddComponent<CanvasGroup>();
                 loop.LoopMapObject = Resources.Load<GameObject>(LoopMap);
                 loop.Endlessob = Resources.Load<GameObject>(Endless);
-                go.AddComponent<LoopScreenEvents>().Loop = loop;
+                // The loop screen's clips (the game-over clip it opens with, LoopNomal, ClearLoopNone) type the farewell 2 s in.
+                ClipEvents.Add(go, "", (2f, loop, nameof(LoopScript.Timerstart)));
+                go.AddComponent<LoopScreenEnd>().Loop = loop;
             });
 
             EngineLoop.RegisterPrefab(LoopMap, go =>
@@ -264,23 +266,16 @@ namespace PlayerHost.Prefabs
     }
 
     /// <summary>
-    /// The animation events of the loop screen's clips: the farewell text starts once the screen has shown for two
-    /// seconds, and when the loop map sets "End" the player wakes (BedStart) and the screen closes.
+    /// The loop screen's end (its animator's transition on the loop map's "End", which the animator stand-in does not
+    /// play): the player wakes (BedStart) and the screen closes.
     /// </summary>
-    public class LoopScreenEvents : MonoBehaviour
+    public class LoopScreenEnd : MonoBehaviour
     {
         public LoopScript Loop;
-        float shown;
-        bool typed, woke;
+        bool woke;
 
         void Update()
         {
-            shown += Time.deltaTime;
-            if (!typed && shown >= 2f)
-            {
-                typed = true;
-                Loop.Timerstart();
-            }
             if (!woke && Loop.TimeAni.GetBool("End"))
             {
                 woke = true;

@@ -1,4 +1,4 @@
-// Stand-in for DOTween (DG.Tweening): tweens advance with the engine's frame loop (game clock), then complete and fire OnComplete.
+// Stand-in for DOTween (DG.Tweening): tweens advance with the engine's frame loop (game clock), then complete.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -6,19 +6,16 @@ using UnityEngine.Audio;
 
 namespace DG.Tweening
 {
-    public delegate void TweenCallback();
-
     /// <summary>A running tween. It starts playing on the first frame after it is made.</summary>
     public abstract class Tween
     {
         internal object target;
         internal float duration;
-        internal TweenCallback onComplete;
         internal bool isComplete;
         internal bool started;
         internal float elapsed;
 
-        /// <summary>False once the tween is killed (a completed tween is killed right after its OnComplete).</summary>
+        /// <summary>False once the tween is killed (a completed tween is killed right after it completes).</summary>
         public bool active { get; internal set; }
 
         /// <summary>True once the tween has started playing.</summary>
@@ -40,7 +37,7 @@ namespace DG.Tweening
             return isComplete ? 1 : 0;
         }
 
-        /// <summary>Stops the tween; with complete true it first jumps to its end value and fires OnComplete.</summary>
+        /// <summary>Stops the tween; with complete true it first jumps to its end value.</summary>
         public void Kill(bool complete = false)
         {
             if (!active)
@@ -87,8 +84,6 @@ namespace DG.Tweening
             elapsed = duration;
             Apply(1f);
             isComplete = true;
-            if (onComplete != null)
-                onComplete();
         }
 
         /// <summary>DOTween's default ease, OutQuad.</summary>
@@ -214,15 +209,6 @@ namespace DG.Tweening
                 }
                 t.Step(dt);
             }
-        }
-    }
-
-    public static class TweenSettingsExtensions
-    {
-        public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
-        {
-            t.onComplete = action;
-            return t;
         }
     }
 

@@ -98,12 +98,6 @@ namespace GameDataEditor
 			return TryRead(dict, key, out value, v => GDEValueConverter.ToList(v, GDEValueConverter.ToUnityObject<Sprite>));
 		}
 
-		/// <summary>A reference to another item (its key string) built as a new data object.</summary>
-		public static bool TryGetCustom<T>(this Dictionary<string, object> dict, string key, out T value) where T : IGDEData
-		{
-			return TryRead(dict, key, out value, GDEValueConverter.ToCustom<T>);
-		}
-
 		/// <summary>A list of item keys built as new data objects.</summary>
 		public static bool TryGetCustomList<T>(this Dictionary<string, object> dict, string key, out List<T> value) where T : IGDEData
 		{

@@ -13,8 +13,6 @@ namespace DarkTonic.MasterAudio
         private static readonly Dictionary<string, SoundGroupVariation> playing = new Dictionary<string, SoundGroupVariation>();
         private static readonly Dictionary<string, float> busVolumes = new Dictionary<string, float>();
         private static readonly HashSet<string> mutedBuses = new HashSet<string>();
-        // Which bus a sound group is routed to; the group setup lives in the missing prefab, so the host may fill it.
-        private static readonly Dictionary<string, string> groupBuses = new Dictionary<string, string>();
         private static readonly List<BusFade> fades = new List<BusFade>();
 
         static MasterAudio()
@@ -23,7 +21,7 @@ namespace DarkTonic.MasterAudio
             UnityEngine.Host.EngineLoop.AfterReset += ResetState;
         }
 
-        /// <summary>The engine was reset: nothing plays, buses are back to full volume and unmuted (group routing is kept).</summary>
+        /// <summary>The engine was reset: nothing plays, buses are back to full volume and unmuted.</summary>
         private static void ResetState()
         {
             instance = null;
@@ -80,9 +78,7 @@ namespace DarkTonic.MasterAudio
             SoundGroupVariation v;
             if (!playing.TryGetValue(sType, out v))
             {
-                string bus;
-                groupBuses.TryGetValue(sType, out bus);
-                v = new SoundGroupVariation(sType, bus ?? "");
+                v = new SoundGroupVariation(sType, "");
                 playing[sType] = v;
             }
             v.AdjustVolume(volumePercentage);

@@ -100,22 +100,17 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void AtTheTurnEndTheEnemyCastHitsAndANewRoundStarts()
-		{
-			Play play = Battle("TestQueue_Boss");
-			Assert.Contains("E_TestBoss/EnemyUI/Cast0/Turn: 0", play.Run("show Turn"));
-			string shown = play.Run("key Q", "wait 8", "show");
-			// Allies are not dead at 0 HP or below, only near death.
-			Assert.Contains("BattleMap/AllyPos/Lian/HP: -136/40", shown);
-			Assert.Contains("E_TestBoss/EnemyUI/Cast0/Turn: 0", shown);
-			Assert.DoesNotContain("GameOverUI", shown);
-		}
-
-		[Fact]
 		public void AllAlliesDeadEndsTheRunOnTheGameOverScreen()
 		{
 			Play play = Battle("TestQueue_Boss");
-			string shown = play.Run("key Q", "wait 8", "key Q", "wait 8", "show");
+			Assert.Contains("E_TestBoss/EnemyUI/Cast0/Turn: 0", play.Run("show Turn"));
+			// At the turn end the enemy's cast hits and a new round starts: allies are not dead at 0 HP or below, only near death.
+			string shown = play.Run("key Q", "wait 8", "show");
+			Assert.Contains("BattleMap/AllyPos/Lian/HP: -136/40", shown);
+			Assert.Contains("E_TestBoss/EnemyUI/Cast0/Turn: 0", shown);
+			Assert.DoesNotContain("GameOverUI", shown);
+
+			shown = play.Run("key Q", "wait 8", "show");
 			Assert.Contains("GameOverUI(Clone)/LoopNum", shown);
 			Assert.DoesNotContain("BattleMap", shown);
 		}
@@ -146,6 +141,15 @@ namespace Game.Tests
 			play.Run("call FieldSystem.BattleStart TestQueue_WeakBoss TestMap", "wait 5", "key 1", "wait 0.5", "key E", "wait 6");
 			Assert.Contains(SaveManager.NowData.statistics.BossKills, b => b.BossKey == "TestQueue_WeakBoss" && b.KillNum == 2);
 			Assert.True(PlayData.TSavedata.GameClear);
+			// The clear counts for each member of the party, by difficulty; expert in hope mode apart from the plain expert clear.
+			Statistics_Character lian = SaveManager.NowData.statistics.GetCharData("Lian");
+			Assert.Equal((1, 0, 0), (lian.NomalClear, lian.ExpertClear, lian.HopeExpertClear));
+			Assert.Equal(0, SaveManager.NowData.statistics.GetCharData("Azar").NomalClear);
+
+			SaveManager.NowData.GameOptions.Difficulty = 2;
+			SaveManager.NowData.GameOptions.CasualMode = true;
+			play.Run("click GetAll", "wait 1", "call FieldSystem.BattleStart TestQueue_WeakBoss TestMap", "wait 5", "key 1", "wait 0.5", "key E", "wait 6");
+			Assert.Equal((1, 0, 1), (lian.NomalClear, lian.ExpertClear, lian.HopeExpertClear));
 		}
 
 		// Issue 5: the enemy's skill carries S_Heal100Per, whose hit heals the target by 100% of its max HP.

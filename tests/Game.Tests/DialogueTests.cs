@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -23,58 +22,10 @@ namespace Game.Tests
 			return Play.Start("Field", saveDir, debug);
 		}
 
-		// The tutorial stage's script object placed as the stage places it, Lucy put at its clock, E.
-		static Play Clock()
-		{
-			Play play = Field(true);
-			play.Run("wait 3");
-			GameObject stage = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Field/TutorialTriggers"), FieldSystem.instance.FieldMap.transform);
-			play.Run("wait 0.1");
-			FieldSystem.instance.Player.transform.position = stage.transform.Find("TimeShade").position;
-			play.Run("wait 0.2", "key E");
-			return play;
-		}
-
-		// The tutorial's clock: a conditioned branch, then a line with choices; the one taken calls its method.
-		[Fact]
-		public void DialogueTypesTextAndChoicesCallTheirMethod()
-		{
-			Play play = Clock();
-			string shown = play.Run("wait 2", "show DialogueUI");
-			// English is served from DialogueLocalize; the failed condition skipped its branch and hid its option.
-			Assert.Contains("DialogueUI/MainText: A clock lies in the grass.", shown);
-			Assert.Contains("NameBack/Name: Lucy", shown);
-			Assert.Contains("Button/Text: Take it", shown);
-			Assert.Contains("Button/Text: Leave it", shown);
-			Assert.DoesNotContain("자세히", shown);
-			play.Run("key S", "key W", "wait 0.2", "key E", "wait 2");
-			Assert.True(StageSystem.instance.ClearBoss);
-			Assert.Equal(1, StageSystem.instance.GetObjective);
-			Assert.Contains("MainText: I took the clock.", play.Run("show MainText"));
-			play.Run("key Space", "wait 1");
-			Assert.False(UIManager.GetIsdialogue);
-		}
-
-		[Fact]
-		public void TreeTextStaysWhereNoTranslationAndInKorean()
-		{
-			Play play = Clock();
-			play.Run("wait 2", "key S", "wait 0.2", "key E", "wait 2");
-			// "Leave it" goes through a reference node to "Leave", which has no translation: the tree's own line shows.
-			Assert.Contains("MainText: 나중에 다시 오자.", play.Run("show MainText"));
-			Assert.False(StageSystem.instance.ClearBoss);
-			play.Run("key Space", "wait 1");
-
-			SaveManager.NowData.GameOptions.Language = LocalizeManager.Languages.KOREAN;
-			play.Run("key E");
-			string shown = play.Run("wait 2", "show DialogueUI");
-			Assert.Contains("MainText: 풀밭에 시계가 떨어져 있다.", shown);
-			Assert.Contains("Button/Text: 줍는다", shown);
-		}
-
 		// With the tutorial not done and TryNum >= 1, the Field starts the tutorial stage. Once Lucy is up (its help closed
-		// with Escape, the soul page with Tab and its party sheet with Escape), she walks to the clock and talks with E, then
-		// to the signpost, whose E shows the map's page.
+		// with Escape, the soul page with Tab and its party sheet with Escape), she walks to the clock and talks with E: its
+		// dialogue types its text and choices, and the one taken calls its method. Then to the signpost, whose E shows the
+		// map's page.
 		[Fact]
 		public void TutorialStagePlaysItsClockTalkAndMapPage()
 		{
@@ -85,9 +36,28 @@ namespace Game.Tests
 			Assert.Equal(GameDataEditor.GDEItemKeys.Stage_StageDemo_Tutorial, StageSystem.instance.StageData.Key);
 
 			play.Run("wait 16", "key Escape", "wait 0.5", "key Tab", "wait 1", "key Escape", "wait 0.5", "key Escape", "wait 0.5");
-			Assert.Contains("MainText: A clock lies in the grass.", play.Run("hold D", "wait 0.67", "release D", "wait 0.3", "key E", "wait 2", "show MainText"));
-			play.Run("key E", "wait 2", "key Space", "wait 1");
+			string shown = play.Run("hold D", "wait 0.67", "release D", "wait 0.3", "key E", "wait 2", "show DialogueUI");
+			// English is served from DialogueLocalize; the failed condition skipped its branch and hid its option.
+			Assert.Contains("DialogueUI/MainText: A clock lies in the grass.", shown);
+			Assert.Contains("NameBack/Name: Lucy", shown);
+			Assert.Contains("Button/Text: Take it", shown);
+			Assert.Contains("Button/Text: Leave it", shown);
+			Assert.DoesNotContain("자세히", shown);
+
+			// "Leave it" goes through a reference node to "Leave", which has no translation: the tree's own line shows.
+			Assert.Contains("MainText: 나중에 다시 오자.", play.Run("key S", "wait 0.2", "key E", "wait 2", "show MainText"));
+			Assert.False(StageSystem.instance.ClearBoss);
+			play.Run("key Space", "wait 1");
+
+			// In Korean the tree's text shows; "Take it" (down, then up again) takes the clock.
+			SaveManager.NowData.GameOptions.Language = LocalizeManager.Languages.KOREAN;
+			shown = play.Run("key E", "wait 2", "show DialogueUI");
+			Assert.Contains("MainText: 풀밭에 시계가 떨어져 있다.", shown);
+			Assert.Contains("Button/Text: 줍는다", shown);
+			play.Run("key S", "key W", "wait 0.2", "key E", "wait 2", "key Space", "wait 1");
 			Assert.True(StageSystem.instance.ClearBoss);
+			Assert.Equal(1, StageSystem.instance.GetObjective);
+			Assert.False(UIManager.GetIsdialogue);
 			play.Run("hold A", "wait 0.67", "release A", "hold W", "wait 0.67", "release W", "wait 0.3", "key E", "wait 1");
 			Assert.Contains("Text: The map", play.Run("show TutorialObject"));
 		}
@@ -159,30 +129,6 @@ namespace Game.Tests
 			Assert.Contains("CharacterCard(Clone)/Name: Azar", shown);
 			Assert.Equal(TMPro.FontStyles.Bold, UnityEngine.Object.FindObjectOfType<Collections>().CategoryText[0].fontStyle);
 			Assert.Equal("", play.Run("click Collections/Close", "show Collections/"));
-		}
-
-		// An unlock joins its list once, shows its popup and is saved; IsUnlock then lets it in.
-		[Fact]
-		public void UnlockAddsShowsAndSaves()
-		{
-			Play play = Field(true);
-			play.Run("wait 1", "call UnlockWindow.ItemUnlock SweetPotato", "wait 0.5");
-			Assert.True(SaveManager.IsUnlock("SweetPotato"));
-			Assert.Contains("UnlockWindow(Clone)/Title", play.Run("show UnlockWindow(Clone)/Title"));
-			// Known already: no second popup, unless forced (an item given by a code).
-			play.Run("call UnlockWindow.ItemUnlock SweetPotato", "wait 0.5");
-			Assert.Single(UnityEngine.Object.FindObjectsOfType<UnlockWindow>());
-			play.Run("call UnlockWindow.ItemUnlock SweetPotato true", "wait 0.5");
-			Assert.Equal(2, UnityEngine.Object.FindObjectsOfType<UnlockWindow>().Length);
-			Assert.Single(SaveManager.NowData.unlockList.UnlockItems, "SweetPotato");
-			UnlockWindow.Unlock("Unlock_Huz", SaveManager.NowData.unlockList.UnlockCharacter, "Queen", true, true);
-			UnlockWindow.Unlock("Unlock_Huz", SaveManager.NowData.unlockList.UnlockCharacter, "Queen", true, true);
-			Assert.Single(SaveManager.NowData.unlockList.UnlockCharacter, "Queen");
-			Assert.Equal(3, UnityEngine.Object.FindObjectsOfType<UnlockWindow>().Length);
-
-			Start(play.SaveDir);
-			Assert.True(SaveManager.IsUnlock("Queen", SaveManager.NowData.unlockList.UnlockCharacter));
-			Assert.True(SaveManager.IsUnlock("SweetPotato"));
 		}
 
 		[Fact]

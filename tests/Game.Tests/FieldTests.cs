@@ -105,7 +105,7 @@ namespace Game.Tests
 			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
 			Assert.Equal(28, PlayData.Gold);
 
-			// The ancient chest takes the run's one key; with none left, a second try is refused.
+			// The ancient chest takes the run's one key.
 			MapTile chest = Find<TileTypes.ItemEvent>();
 			play.Walk(chest.Pos);
 			play.Run("key E", "wait 1");
@@ -153,40 +153,6 @@ namespace Game.Tests
 			play.Run("key E", "wait 5");
 			Assert.Equal(GDEItemKeys.Stage_Stage1_2, StageSystem.instance.StageData.Key);
 			Assert.IsType<TileTypes.Start>(StageSystem.instance.Map.MapObject[(int)StageSystem.instance.PlayerPos.x, (int)StageSystem.instance.PlayerPos.y].Info.Type);
-		}
-
-		// The generator's promises: a border two tiles deep around the map, no event left at (0,0), and every event reachable from the
-		// start (the store and hidden wall of later stages included).
-		[Fact]
-		public void GeneratedMapsAreWalledAndEveryEventIsReachable()
-		{
-			Play play = Play.Stage();
-			foreach (string key in new[] { GDEItemKeys.Stage_Stage1_1, GDEItemKeys.Stage_Stage1_2 })
-			{
-				if (key == GDEItemKeys.Stage_Stage1_2)
-				{
-					PlayData.TSavedata.StageNum = 1;
-					play.Run("call FieldSystem.StageStart " + key, "wait 0.1");
-				}
-				HexMap map = StageSystem.instance.Map;
-				Assert.Equal(key, map.StageData.Key);
-				for (int x = 0; x < map.Size.x; x++)
-				{
-					for (int y = 0; y < map.Size.y; y++)
-					{
-						if (x <= 1 || x >= map.Size.x - 2 || y <= 1 || y >= map.Size.y - 2)
-							Assert.IsType<TileTypes.Border>(map.MapObject[x, y].Info.Type);
-					}
-				}
-				Assert.Equal(map.StageData.EnemyNum, map.EventTileList.Count(t => t.Info.Type is TileTypes.Monster));
-				foreach (MapTile tile in map.EventTileList)
-				{
-					Assert.NotEqual(Vector2.zero, tile.Pos);
-					if (tile != map.StartTile && !(tile.Info.Type is TileTypes.HiddenWall))
-						Assert.True(HexGenerator.Path(map.StartTile.Pos, tile.Pos, map), tile.Info.Type + " at " + tile.Pos);
-				}
-			}
-			Assert.Contains(StageSystem.instance.Map.EventTileList, t => t.Info.Type is TileTypes.Store);
 		}
 
 		// Sight reaches three steps: at the start only tiles that close are out of the fog, and walking lifts more.
@@ -299,14 +265,16 @@ namespace Game.Tests
 			MiniHex target = hexes[(int)seen.Pos.x, (int)seen.Pos.y];
 			Assert.True(target.TeleportImage.activeSelf);
 
-			target.OnPointerClick(new UnityEngine.EventSystems.PointerEventData(null));
-			play.Run("wait 1");
+			int n = UnityEngine.Host.EngineLoop.LiveObjects().Where(o => o.activeInHierarchy && o.name == "MiniHex(Clone)").ToList().IndexOf(target.gameObject);
+			play.Run("click MiniHex(Clone)[" + n + "]", "wait 1");
 			Assert.Equal(seen.Pos, StageSystem.instance.PlayerPos);
 			Assert.False(FieldSystem.instance.MiniMap.MapMode);
 		}
 
 		// Every stage of a run builds its map: each entry of the stage list at its place in the run, then the camps between
 		// them. Stage4's fixed map has five large events, each a different object drawn from the stage's large-event pool.
+		// No event is left at (0,0), and every event is reachable from the start (the store and hidden wall of later stages
+		// included); the generator's maps have a border two tiles deep.
 		[Fact]
 		public void EveryStageOfARunAndEveryCampBuildsItsMap()
 		{
@@ -314,6 +282,7 @@ namespace Game.Tests
 			play.Run("wait 1", "call FieldSystem.PartyAdd Lian");
 			var stages = new GDEStageListData(GDEItemKeys.StageList_NomalStage).Stages;
 			string[] camps = { GDEItemKeys.Stage_Stage_Camp, GDEItemKeys.Stage_Stage2_Camp, GDEItemKeys.Stage_Stage3_Camp, GDEItemKeys.Stage_Stage4_Camp };
+			bool store = false;
 			for (int i = 0; i < stages.Count + camps.Length; i++)
 			{
 				string key = i < stages.Count ? stages[i].Key : camps[i - stages.Count];
@@ -324,7 +293,28 @@ namespace Game.Tests
 				Assert.Equal(key, map.StageData.Key);
 				Assert.NotEmpty(map.EventTileList);
 				Assert.All(map.EventTileList.Where(t => t.Info.Type is TileTypes.BlockEvent), t => Assert.NotNull(t.TileEventObject));
+				// The generated stages (not the camps nor Stage4's fixed map) are bordered and hold the stage's number of monsters.
+				if (i < stages.Count && key != GDEItemKeys.Stage_Stage4)
+				{
+					for (int x = 0; x < map.Size.x; x++)
+					{
+						for (int y = 0; y < map.Size.y; y++)
+						{
+							if (x <= 1 || x >= map.Size.x - 2 || y <= 1 || y >= map.Size.y - 2)
+								Assert.IsType<TileTypes.Border>(map.MapObject[x, y].Info.Type);
+						}
+					}
+					Assert.Equal(map.StageData.EnemyNum, map.EventTileList.Count(t => t.Info.Type is TileTypes.Monster));
+				}
+				foreach (MapTile tile in map.EventTileList)
+				{
+					Assert.NotEqual(Vector2.zero, tile.Pos);
+					if (tile != map.StartTile && !(tile.Info.Type is TileTypes.HiddenWall))
+						Assert.True(HexGenerator.Path(map.StartTile.Pos, tile.Pos, map), key + ": " + tile.Info.Type + " at " + tile.Pos);
+				}
+				store |= map.EventTileList.Any(t => t.Info.Type is TileTypes.Store);
 			}
+			Assert.True(store);
 		}
 	}
 }

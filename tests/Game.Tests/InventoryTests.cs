@@ -163,10 +163,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void ShiftClickThrowsOneAwayButNotTheNecklace()
+		public void CtrlRightClickThrowsOneAwayButNotTheNecklace()
 		{
 			Play play = Play.Party();
-			string shown = play.Run("hold LeftShift", "wait 0.1", "rclick " + Slot + "Bread", "rclick " + Slot + "LucysNecklace", "release LeftShift",
+			string shown = play.Run("hold LeftControl", "wait 0.1", "rclick " + Slot + "Bread", "rclick " + Slot + "LucysNecklace", "release LeftControl",
 				"wait 0.1", "show " + Slot);
 			Assert.Contains(Slot + "Bread/StackText: 1", shown);
 			Assert.Contains(Slot + "LucysNecklace", shown);

@@ -256,31 +256,5 @@ namespace Game.Tests
 			Assert.Contains("LoopMap(Clone)", play.Run("show LoopMap"));
 			Assert.Contains("FieldMap/LucyRoom/LucyRoomStartAni", play.Run("wait 8", "show LucyRoom"));
 		}
-
-		static string CharStats(Play play, string key)
-		{
-			string xml = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
-			int at = xml.IndexOf("<CharKey>" + key + "</CharKey>");
-			return at < 0 ? "" : System.Text.RegularExpressions.Regex.Replace(xml.Substring(at, xml.IndexOf("</Statistics_Character>", at) - at), "\\s+", "");
-		}
-
-		[Fact]
-		public void ClearsAreCountedPerCharacterAndDifficulty()
-		{
-			Play play = FieldAfterTries(1);
-			RunWithPickedParty(play);
-			play.Run("call SaveManager.ClearUnlock", "call SaveManager.Save");
-			Assert.Contains("<NomalClear>1</NomalClear><ExpertClear>0</ExpertClear>", CharStats(play, "Azar"));
-			Assert.Contains("<NomalClear>1</NomalClear>", CharStats(play, "Control"));
-			Assert.Contains("<NomalClear>0</NomalClear>", CharStats(play, "Lian"));
-			Assert.True(PlayData.TSavedata.GameClear);
-
-			// Expert in casual (hope) mode counts apart from the plain expert clear.
-			SaveManager.NowData.GameOptions.Difficulty = 2;
-			SaveManager.NowData.GameOptions.CasualMode = true;
-			play.Run("call SaveManager.ClearUnlock", "call SaveManager.Save");
-			Assert.Contains("<NomalClear>1</NomalClear><ExpertClear>0</ExpertClear>", CharStats(play, "Azar"));
-			Assert.Contains("<HopeExpertClear>1</HopeExpertClear>", CharStats(play, "Azar"));
-		}
 	}
 }

@@ -13,10 +13,6 @@ namespace UnityEngine
         public float floatParameter { get; set; }
 
         public int intParameter { get; set; }
-
-        public string functionName { get; set; } = "";
-
-        public float time { get; set; }
     }
 
     public sealed class AnimationClip : Object

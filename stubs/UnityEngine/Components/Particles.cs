@@ -192,8 +192,6 @@ namespace UnityEngine
     public struct ParticleCollisionEvent
     {
         public Component colliderComponent { get; internal set; }
-
-        public Vector3 intersection { get; internal set; }
     }
 
     public sealed class ParticleSystemRenderer : Renderer

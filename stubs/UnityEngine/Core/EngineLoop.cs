@@ -14,15 +14,7 @@ namespace UnityEngine.Host
 
 		private static string s_ResourcesPath;
 
-		public static string ResourcesPath
-		{
-			get => s_ResourcesPath ??= FindResources();
-			set
-			{
-				s_ResourcesPath = value;
-				Resources.ClearCache();
-			}
-		}
+		public static string ResourcesPath => s_ResourcesPath ??= FindResources();
 
 		public static string PersistentDataPath { get; set; }
 
