@@ -11,6 +11,8 @@ namespace PlayerHost.Prefabs
     public sealed class ClipEvents : MonoBehaviour
     {
         public string State = "";
+        // The animator bool (if any) the transition into the clip's state also needs, e.g. a close clip played with "Back" on.
+        public string Bool = "";
         public List<float> Times = new List<float>();
         public List<UnityEngine.Events.UnityEvent> Events = new List<UnityEngine.Events.UnityEvent>();
         float played;
@@ -42,7 +44,7 @@ namespace PlayerHost.Prefabs
             Animator animator = GetComponent<Animator>();
             if (animator != null && animator.speed == 0f)
                 return;
-            if (State != "" && !animator.GetCurrentAnimatorStateInfo(0).IsName(State))
+            if (State != "" && !animator.GetCurrentAnimatorStateInfo(0).IsName(State) || Bool != "" && !animator.GetBool(Bool))
             {
                 played = 0f;
                 fired = 0;

@@ -30,24 +30,14 @@ namespace PlayerHost.Prefabs
         public static void Register()
         {
             EngineLoop.RegisterPrefab(MapPath, Map);
-            EngineLoop.RegisterPrefab(LabStart, go =>
-            {
-                StoreUIMain store = go.AddComponent<StoreUIMain>();
-                store.MainMenuButtons = Scenes.Child(go, "MainMenuButtons").transform;
-                store.MainAni = go.AddComponent<Animator>();
-                store.LabUI = Resources.Load<GameObject>(Lab);
-                store.BackNPCImage = Scenes.Child(go, "BackNPC").AddComponent<Image>();
-            });
+            EngineLoop.RegisterPrefab(LabStart, go => Hub(go).LabUI = Resources.Load<GameObject>(Lab));
             // The lab's shop during a run: the field shop's buy window on the lab's stock (PlayData.StoreItems).
             EngineLoop.RegisterPrefab(LabStore, go =>
             {
-                StoreUIMain store = go.AddComponent<StoreUIMain>();
+                StoreUIMain store = Hub(go);
                 store.FieldStore = true;
-                store.MainMenuButtons = Scenes.Child(go, "MainMenuButtons").transform;
-                store.MainAni = go.AddComponent<Animator>();
                 store.BuyUI = Resources.Load<GameObject>(Events.BuyUI);
                 store.IdentifyUI = Resources.Load<GameObject>(Events.IdentifyUI);
-                store.BackNPCImage = Scenes.Child(go, "BackNPC").AddComponent<Image>();
             });
             // The note shown at the Ark's door while a Hope mode run is kept: the door resumes it.
             EngineLoop.RegisterPrefab(HopemodeInfo, go => go.AddComponent<UI>());
@@ -115,6 +105,20 @@ namespace PlayerHost.Prefabs
             });
         }
 
+        /// <summary>
+        /// A shop hub (StoreUIMain) with its menu's place, animator and NPC image. Its close clip played with "Back" on (its
+        /// Leave) ends the window; the Main_Close of a window it opens does not.
+        /// </summary>
+        internal static StoreUIMain Hub(GameObject go)
+        {
+            StoreUIMain store = go.AddComponent<StoreUIMain>();
+            store.MainMenuButtons = Scenes.Child(go, "MainMenuButtons").transform;
+            store.MainAni = go.AddComponent<Animator>();
+            store.BackNPCImage = Scenes.Child(go, "BackNPC").AddComponent<Image>();
+            ClipEvents.Add(go, "Main_Close", (0.5f, store, nameof(StoreUIMain.SelfDestroy))).Bool = "Back";
+            return store;
+        }
+
         /// <summary>The Ark's windows that UIManager opens, as the Field scene holds them.</summary>
         public static void Field(UIManager ui)
         {
@@ -170,7 +174,9 @@ namespace PlayerHost.Prefabs
             select.CasualObject = Scenes.Child(select.SelectDifficulty, "CasualInfo");
             select.ExpertObject = Scenes.Child(select.SelectDifficulty, "ExpertInfo");
             select.IllustViewAni = Scenes.Child(go, "IllustViewAni").AddComponent<Animator>();
+            // The mode shown (Hope or Normal); a click goes back to the mode select.
             select.ModeSelectObject = Scenes.Child(go, "ModeSelect");
+            Scenes.OnClick(select.ModeSelectObject, select, nameof(StartPartySelect.ModeChange));
             select.HopeModeView = Scenes.Child(select.ModeSelectObject, "HopeMode");
             select.NomalModeView = Scenes.Child(select.ModeSelectObject, "NomalMode");
             // The first party of all is told by Lucy as it is applied.

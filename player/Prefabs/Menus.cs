@@ -8,7 +8,8 @@ namespace PlayerHost.Prefabs
 {
     /// <summary>
     /// The menu prefabs: the caution popup, the pause window, the game-over (loop) screen with its loop map and the
-    /// endless scene; only the parts the code reads, with the clicks of their buttons.
+    /// endless scene, the tooltip, the one-time message and Hope mode's level-down window; only the parts the code reads,
+    /// with the clicks of their buttons.
     /// </summary>
     public static class Menus
     {
@@ -25,6 +26,9 @@ namespace PlayerHost.Prefabs
         public const string DebugLoadBox = "Menus/DebugLoadBox";
         public const string AllItemView = "Menus/AllItemViewUI";
         public const string AllBuffView = "Menus/AllBuffView";
+        public const string ToolTip = "Prefebs/ToolTipWindow";
+        public const string UnknownText = "Menus/UnknownText";
+        public const string HopeModeLevelDown = "Menus/HopeModeLevelDown";
 
         public static void Register()
         {
@@ -41,24 +45,13 @@ namespace PlayerHost.Prefabs
                 PauseWindow pause = go.AddComponent<PauseWindow>();
                 pause.Cautionwindow = Resources.Load<GameObject>(Caution);
                 pause.Buttons = new List<OptionButton>();
-                // The buttons' controller: "inter" (interactable) starts on.
-                UnityEditor.Animations.AnimatorController interactable = new UnityEditor.Animations.AnimatorController();
-                interactable.AddParameter(new AnimatorControllerParameter { name = "inter", type = AnimatorControllerParameterType.Bool, defaultBool = true });
                 string[] names = { "Continue", "Restart", "CharSelect", "Option", "Quit" };
                 string[] clicks = { "Continue", "Restart", "CharSelect", "OpenGameOption", "QuitGame" };
                 for (int i = 0; i < names.Length; i++)
                 {
                     GameObject button = Scenes.Child(go, names[i]);
-                    OptionButton option = button.AddComponent<OptionButton>();
-                    option.ButtonAni = button.AddComponent<Animator>();
-                    option.ButtonAni.runtimeAnimatorController = interactable;
-                    pause.Buttons.Add(option);
-                    // The label sits in Content; OptionButton copies it into Mask.
-                    option.Content = Scenes.Child(button, "Content").transform;
-                    option.Mask = Scenes.Child(button, "Mask").transform;
-                    Scenes.Text(option.Content.gameObject, "Text").text = names[i];
+                    pause.Buttons.Add(Option(button, names[i]));
                     Scenes.OnClick(button, pause, clicks[i]);
-                    button.AddComponent<OptionButtonAnimation>();
                 }
             });
 
@@ -131,6 +124,28 @@ namespace PlayerHost.Prefabs
             {
                 Place(go, "MainUICanvas");
                 go.AddComponent<global::EarlyEnd>();
+            });
+
+            // Hope mode's level-down window (UIManager.HopemodeLevelDownUI): its button lowers HopeModeLevel.
+            EngineLoop.RegisterPrefab(HopeModeLevelDown, go =>
+            {
+                go.AddComponent<UI>();
+                Scenes.OnClick(Scenes.Child(go, "LevelDown"), go.AddComponent<global::HopeModeLevelDown>(), nameof(global::HopeModeLevelDown.LevelDown));
+            });
+
+            // A tooltip: the text its callers write, and the fitter that sizes the window to it.
+            EngineLoop.RegisterPrefab(ToolTip, go =>
+            {
+                go.AddComponent<ToolTipWindow>().Description = Scenes.Text(go, "Description");
+                go.AddComponent<UnityEngine.UI.ContentSizeFitter>();
+            });
+
+            // The one-time message of the first Esc with one living member: typed into its text, then the pause opens.
+            EngineLoop.RegisterPrefab(UnknownText, go =>
+            {
+                global::UnknownText unknown = go.AddComponent<global::UnknownText>();
+                unknown.Content = Scenes.Child(go, "Content").transform;
+                unknown.NowUseText = Scenes.Text(unknown.Content.gameObject, "Text");
             });
 
             EngineLoop.RegisterPrefab(FirstEnding, go =>
@@ -240,6 +255,24 @@ namespace PlayerHost.Prefabs
             return animation.UI;
         }
 
+        /// <summary>
+        /// An OptionButton (the pause's and the option menu's) on go: its animator, whose "inter" (interactable) starts on,
+        /// and its label in Content, which OptionButton copies into Mask.
+        /// </summary>
+        internal static OptionButton Option(GameObject go, string label)
+        {
+            OptionButton option = go.AddComponent<OptionButton>();
+            option.ButtonAni = go.AddComponent<Animator>();
+            UnityEditor.Animations.AnimatorController interactable = new UnityEditor.Animations.AnimatorController();
+            interactable.AddParameter(new AnimatorControllerParameter { name = "inter", type = AnimatorControllerParameterType.Bool, defaultBool = true });
+            option.ButtonAni.runtimeAnimatorController = interactable;
+            option.Content = Scenes.Child(go, "Content").transform;
+            option.Mask = Scenes.Child(go, "Mask").transform;
+            Scenes.Text(option.Content.gameObject, "Text").text = label;
+            go.AddComponent<OptionButtonAnimation>();
+            return option;
+        }
+
         internal static void Place(GameObject go, string parent)
         {
             PositionSave place = go.AddComponent<PositionSave>();
@@ -295,7 +328,9 @@ namespace PlayerHost.Prefabs
     {
         void LateUpdate()
         {
-            GetComponent<UnityEngine.UI.Button>().interactable = GetComponent<Animator>().GetBool("inter");
+            UnityEngine.UI.Button button = GetComponent<UnityEngine.UI.Button>();
+            if (button != null)
+                button.interactable = GetComponent<Animator>().GetBool("inter");
         }
     }
 }

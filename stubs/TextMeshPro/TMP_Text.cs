@@ -180,6 +180,8 @@ namespace TMPro
         protected string m_Text = "";
 
         private bool m_AllowInput;
+        // Unity's default onFocusSelectAll: a field that gets the focus has its text selected, so what is typed replaces it.
+        private bool m_AllSelected;
 
         public string text
         {
@@ -190,6 +192,7 @@ namespace TMPro
         public virtual void OnSelect(BaseEventData eventData)
         {
             m_AllowInput = IsActive() && IsInteractable();
+            m_AllSelected = m_AllowInput;
         }
 
         public virtual void OnDeselect(BaseEventData eventData)
@@ -203,12 +206,26 @@ namespace TMPro
             {
                 return;
             }
+            // A backspace removes the selection or the last character.
             foreach (char c in Input.inputString)
             {
-                if (!char.IsControl(c))
+                if (c != '\b' && char.IsControl(c))
+                {
+                    continue;
+                }
+                if (m_AllSelected)
+                {
+                    m_Text = "";
+                }
+                else if (c == '\b' && m_Text.Length > 0)
+                {
+                    m_Text = m_Text.Remove(m_Text.Length - 1);
+                }
+                if (c != '\b')
                 {
                     m_Text += c;
                 }
+                m_AllSelected = false;
             }
         }
     }

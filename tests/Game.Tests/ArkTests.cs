@@ -51,7 +51,7 @@ namespace Game.Tests
 		}
 
 		// A later start (some runs played, the tutorial done), on a save whose fields are set first.
-		static Play Later(int timeMoney = 0, string saveDir = null)
+		internal static Play Later(int timeMoney = 0, string saveDir = null)
 		{
 			Play first = Field(saveDir);
 			first.Run("wait 0.1");
@@ -101,7 +101,8 @@ namespace Game.Tests
 		[Fact]
 		public void LabShopDuringARunSellsItsStockThroughTheBuyWindow()
 		{
-			Play play = Field();
+			// Debug mode keeps the first-time tutorials from stopping Lucy.
+			Play play = Play.Start("Field", debug: true);
 			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "call FieldSystem.StageStart", "wait 3");
 			// The first try's story part ends back in the Ark, the run still going.
 			PlayData.StoryPart = true;
@@ -116,12 +117,15 @@ namespace Game.Tests
 			Assert.All(PlayData.StoreItems.Skip(5), i => Assert.IsType<Item_Skill>(i));
 
 			PlayData.Gold = 100;
-			string shelf = play.Run("call ArkCode.Store", "wait 0.5", "click UI/Store/Buy", "wait 0.5", "show ItemList");
+			// Lucy walks to the lab, E.
+			play.Steer(Object.FindObjectOfType<ArkCode>().MainArk.transform.Find("Lab").position);
+			string shelf = play.Run("key E", "wait 1", "click UI/Store/Buy", "wait 0.5", "show ItemList");
 			Assert.Equal(8, shelf.Split('\n').Count(l => l.Contains("StoreItemObject(Clone)/Look/Name:")));
 			play.Run("click Item Key", "click BuyButton", "wait 0.5", "key Escape", "wait 0.5");
 			Assert.Equal(90, PlayData.Gold);
 			Assert.Contains(PartyInventory.InvenM.InventoryItems, i => i != null && i.itemkey == GDEItemKeys.Item_Misc_Item_Key);
 			Assert.DoesNotContain(PlayData.StoreItems, i => i.itemkey == GDEItemKeys.Item_Misc_Item_Key);
+			Assert.DoesNotContain("LabStoreUI", play.Run("click UI/Field/Object/Leave", "wait 1", "show ActiveSlot"));
 		}
 
 		[Fact]
@@ -133,14 +137,19 @@ namespace Game.Tests
 			Assert.DoesNotContain("UnlockWindow", bought);
 			Assert.Equal(4, SaveManager.NowData.TimeMoney);
 			Assert.DoesNotContain("Neckless1", SaveManager.NowData.unlockList.UnlockItems);
+
+			// Esc closes the lab back to its menu; Leave closes the menu, and Esc opens the pause.
+			string left = play.Run("key Escape", "wait 0.5", "click UI/Field/Object/Leave", "wait 1", "key Escape", "wait 0.5", "show ActiveSlot");
+			Assert.DoesNotContain("LabStartUI", left);
+			Assert.Contains("PauseWindow(Clone)/Continue", left);
 		}
 	
 
 		// From Lucy's room to the hall, then along it to the start door, E.
 		const string ToHall = "hold D|wait 0.7|release D|wait 0.5";
-		static readonly string[] ToStartDoor = (ToHall + "|hold D|wait 1|release D|wait 0.3|key E|wait 1.5").Split('|');
+		internal static readonly string[] ToStartDoor = (ToHall + "|hold D|wait 1|release D|wait 0.3|key E|wait 1.5").Split('|');
 		// From the start door on to the stage door, E.
-		static readonly string[] ToStageDoor = { "hold D", "wait 0.3", "release D", "wait 0.3", "key E", "wait 6" };
+		internal static readonly string[] ToStageDoor = { "hold D", "wait 0.3", "release D", "wait 0.3", "key E", "wait 6" };
 
 		// From Lucy's room to the hall and along it to the lab, E.
 		static readonly string[] ToLab = { "hold D", "wait 0.7", "release D", "wait 0.5", "hold A", "wait 0.55", "release A", "wait 0.3", "key E", "wait 1" };
@@ -171,16 +180,22 @@ namespace Game.Tests
 			// tells so, a right one unlocks its item and saves.
 			play.Run("hold A", "wait 0.25", "release A", "wait 0.5", "key E", "wait 1", "key S", "wait 0.2", "key Space", "wait 1");
 			string wrong = play.Run("click UI_Code(Clone)/TextInput", "text bluegogu", "click UI_Code(Clone)/Confirm", "wait 0.5", "show MainUICanvas");
-			Assert.Contains("MainUICanvas/ToolTipWindow(Clone)", wrong);
+			Assert.Contains("MainUICanvas/ToolTipWindow(Clone)/Description: UI/SmallUI/CodeNull", wrong);
 			Assert.DoesNotContain("UnlockWindow", wrong);
-			// Typed text goes to the selected field only: Confirm took the selection.
-			play.Run("text x", "click UI_Code(Clone)/TextInput", "text ma");
+			// A new click on the field selects its text, so the code typed replaces it; Backspace takes back a slip.
+			play.Run("click UI_Code(Clone)/TextInput", "text bluegogumax", "key Backspace");
 			string right = play.Run("click UI_Code(Clone)/Confirm", "wait 0.5", "show ActiveSlot");
 			Assert.Contains("UnlockWindow(Clone)/Desc: SweetPotato", right);
 			Assert.DoesNotContain("UI_Code(Clone)", right);
 			string saved = File.ReadAllText(Path.Combine(play.SaveDir, "Save1.sav"));
 			Assert.Contains("<SaveedKey>SweetPotato</SaveedKey>", saved);
 			Assert.Contains("<string>bluegoguma</string>", saved);
+
+			// The code once more: it is used already, and the tooltip says so.
+			string used = play.Run("click UnlockWindow(Clone)/Button", "wait 0.5", "key E", "wait 1", "key S", "wait 0.2", "key Space", "wait 1",
+				"click UI_Code(Clone)/TextInput", "text bluegoguma", "click UI_Code(Clone)/Confirm", "wait 0.5", "show MainUICanvas");
+			Assert.Contains("MainUICanvas/ToolTipWindow(Clone)/Description: UI/SmallUI/CodeIsUnlocked", used);
+			Assert.DoesNotContain("UnlockWindow", used);
 		}
 
 		[Fact]
@@ -297,8 +312,14 @@ namespace Game.Tests
 			Assert.False(File.Exists(Path.Combine(later.SaveDir, "Save0.sav")));
 			Assert.Contains("Lucy: 희망 모드는 끝났다.", later.Run("key E", "wait 1", "show MainText"));
 			string party = later.Run("key Space", "wait 1", "hold W", "wait 0.3", "release W", "hold D", "wait 0.6", "release D", "wait 0.3", "key E", "wait 1.5", "show MainUICanvas");
-			Assert.Contains("StartPartySelect(Clone)", party);
+			Assert.Contains("StartPartySelect(Clone)/ModeSelect/HopeMode", party);
 			Assert.DoesNotContain("HopemodeinfoUI", party);
+
+			// The mode it shows, clicked, goes back to the mode select: Normal is picked for the runs from now on.
+			string mode = later.Run("click StartPartySelect(Clone)/ModeSelect", "wait 0.5", "click UI_ModeSelect(Clone)/Nomal", "wait 1", "show ModeSelect");
+			Assert.Contains("StartPartySelect(Clone)/ModeSelect/NomalMode", mode);
+			Assert.DoesNotContain("HopeMode", mode);
+			Assert.False(SaveManager.NowData.GameOptions.CasualMode);
 		}
 
 		[Fact]

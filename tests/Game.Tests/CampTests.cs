@@ -69,30 +69,31 @@ namespace Game.Tests
 			Assert.Equal(new[] { "Lian", "Priest", key }, PlayData.TSavedata.Party.Select(c => c.KeyData));
 		}
 
+		// Hope picked at the start door, a party of two taken to the first stage, and a battle there lost.
 		[Fact]
 		public void HopeModeDefeatHealsAndGoesOnAHopeLevelUp()
 		{
-			Play play = Play.Start("Field");
-			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "wait 1");
-			UIManager.InstantiateActive(UIManager.inst.ModeSelectUI);
-			play.Run("click UI_ModeSelect(Clone)/Hope", "wait 0.1");
+			Play play = ArkTests.Later();
+			play.Run(ArkTests.ToStartDoor.Concat(new[] { "click UI_ModeSelect(Clone)/Hope", "wait 1", "click Lian_FaceOriginChar(Clone)", "click InputButton",
+				"click Control_FaceOriginChar(Clone)", "click InputButton", "click StartPartySelect(Clone)/Apply", "wait 0.5",
+				"click TutorialObject(Clone)/Window/Next", "wait 0.5" }).Concat(ArkTests.ToStageDoor).ToArray());
 			Assert.True(SaveManager.NowData.GameOptions.CasualMode);
-
-			// A defeat: the run goes on, the party healed and up, the hope level one higher (at most 3), and it is saved.
-			Character lian = PlayData.TSavedata.Party[0];
-			lian.Incapacitated = true;
-			lian.Hp = 0;
+			play.Run("call FieldSystem.BattleStart TestQueue_Boss TestMap", "wait 5");
 			for (int i = 0; i < 4; i++)
-				UIManager.InstantiateActive(UIManager.inst.GameOverUI).GetComponent<LoopScript>().Init();
-			Assert.Equal(3, PlayData.TSavedata.HopeModeLevel);
+				play.Run("key Q", "wait 8");
+			Assert.Contains("GameOverUI(Clone)/LoopNum", play.Run("show GameOverUI"));
+
+			// The run is kept, its party healed and up, the hope level one higher: the start door resumes it.
+			Assert.Contains("HopemodeinfoUI(Clone)", play.Run(new[] { "wait 10" }.Concat(ArkTests.ToStartDoor).Append("show ActiveSlot").ToArray()));
+			play.Run(ArkTests.ToStageDoor);
+			Assert.Equal(1, PlayData.TSavedata.HopeModeLevel);
+			Character lian = PlayData.TSavedata.Party[0];
 			Assert.False(lian.Incapacitated);
 			Assert.Equal(lian.get_stat.maxhp, lian.Hp);
-			Assert.True(System.IO.File.Exists(System.IO.Path.Combine(play.SaveDir, "Save0.sav")));
 
-			// A cleared hope stage lowers the level again.
-			new UnityEngine.GameObject("LevelDown").AddComponent<HopeModeLevelDown>();
-			play.Run("call HopeModeLevelDown.LevelDown");
-			Assert.Equal(2, PlayData.TSavedata.HopeModeLevel);
+			// A cleared hope stage lowers the level again: its window (nothing opens it) and the window's button.
+			play.Run("call UIManager.HopemodeLevelDownUI", "click HopeModeLevelDown(Clone)/LevelDown");
+			Assert.Equal(0, PlayData.TSavedata.HopeModeLevel);
 		}
 	}
 }

@@ -56,6 +56,17 @@ namespace Game.Tests
 			play.Run("click MainOptions/Button0", "wait 0.1");
 			Assert.Contains("Option0/Value: 90", play.Run("show SoundOptions/Option0/Value"));
 		}
+
+		// Apply is off while nothing is changed: a volume the toggle's steps of 10 show rounded down (75 as 70) is kept.
+		[Fact]
+		public void ApplyWithNothingChangedDoesNothing()
+		{
+			Play play = Play.Start();
+			SaveManager.NowData.GameOptions.SoundMainVolume = 75;
+			play.Run(OpenSound);
+			play.Run("click SoundOptions/Apply", "wait 0.1");
+			Assert.Equal(75, SaveManager.NowData.GameOptions.SoundMainVolume);
+		}
 	
 		// A field start after some tries, with the tutorial done and the loop film seen.
 		static Play FieldAfterTries(int tries)
@@ -94,6 +105,24 @@ namespace Game.Tests
 			play.Run("key Escape", "wait 0.2");
 			play.Run("click PauseWindow(Clone)/Quit", "wait 0.1");
 			Assert.True(play.Quit);
+		}
+
+		// A run with one living member: its first Escape types a one-time message, then opens the pause; later ones open the
+		// pause at once.
+		[Fact]
+		public void TheFirstEscapeWithOneLivingMemberShowsAMessageBeforeThePause()
+		{
+			Play play = Play.Stage();
+			// The stage's tutorial picture closes with the first Escape.
+			string message = play.Run("key Escape", "wait 0.5", "key Escape", "wait 2.5", "show ActiveSlot");
+			Assert.Contains("UnknownText(Clone)/Content/Text: System/Unknown/Reti", message);
+			Assert.DoesNotContain("PauseWindow", message);
+			string pause = play.Run("wait 1.5", "show ActiveSlot");
+			Assert.DoesNotContain("UnknownText", pause);
+			Assert.Contains("PauseWindow(Clone)/Continue", pause);
+			pause = play.Run("click PauseWindow(Clone)/Continue", "wait 0.1", "key Escape", "wait 0.2", "show ActiveSlot");
+			Assert.DoesNotContain("UnknownText", pause);
+			Assert.Contains("PauseWindow(Clone)/Continue", pause);
 		}
 
 		// Picks the first two companions in the Ark's party select, starts the stage and opens the pause menu

@@ -146,6 +146,9 @@ namespace UnityEngine
 			s_PendingPress.Clear();
 			s_InputString = s_PendingText;
 			s_PendingText = "";
+			// As in Unity, a Backspace press is the character '\b' of the frame's inputString.
+			if (s_Down.Contains(KeyCode.Backspace))
+				s_InputString += "\b";
 		}
 
 		public static bool GetKey(KeyCode key) => s_Held.Contains(key);
