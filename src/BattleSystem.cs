@@ -1294,10 +1294,11 @@ public class BattleSystem : MonoBehaviour
         if (BossBattle)
         {
             SaveManager.NowData.statistics.BossKIllAdd(PlayData.BattleQueue);
-            // The stage's boss won clears the stage (the way on opens).
+            // The stage's boss won clears the stage (the way on opens) and uses up its object on the boss tile.
             if (StageSystem.instance != null)
             {
                 StageSystem.instance.ClearBoss = true;
+                StageSystem.instance.BossTile?.TileEventObject?.Useless();
             }
             // The boss of the last stage ends the run as a clear: the clear counts and the characters' unlocks.
             List<GDEStageData> stages = new GDEStageListData(GDEItemKeys.StageList_NomalStage).Stages;

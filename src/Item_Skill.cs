@@ -25,6 +25,14 @@ public class Item_Skill : Item_SkillBase
 
 	public override string GetName => SkillData.Name;
 
+	/// <summary>
+	/// A book of the same skill (the base rebuilds an item from its key alone, which holds no skill).
+	/// </summary>
+	public override ItemBase Clone()
+	{
+		return GetItem(SkillData);
+	}
+
 	public override string GetDescription => SkillData.Description;
 
 	public override string ToolTip()

@@ -7,7 +7,8 @@ using UnityEngine.UI;
 namespace PlayerHost.Prefabs
 {
     /// <summary>
-    /// The camp stage's campfire (Camp, CampFire, the save point, the vending machine) and the windows it opens
+    /// The camp stage's campfire (Camp, CampFire, the save point, the vending machine, the exit or at the final camp the
+    /// run's end) and the windows it opens
     /// (CampUI, the camp item and identify views), with the parts of each that the code reads.
     /// </summary>
     public static class Camp
@@ -20,9 +21,9 @@ namespace PlayerHost.Prefabs
 
         public static void Register()
         {
-            // The four camp stages each have their campfire object (FieldObject_Campfire Object..Object4).
+            // The four camp stages each have their campfire object (FieldObject_Campfire Object..Object4); the last is the final camp's.
             foreach (string path in new[] { "FieldObject/Campfire_Object", "FieldObject/Campfire_Object2", "FieldObject/Campfire_Object3", "FieldObject/Campfire_Object4" })
-                EngineLoop.RegisterPrefab(path, Campfire);
+                EngineLoop.RegisterPrefab(path, go => Campfire(go, path.EndsWith("4")));
 
             // A figure by the fire: the character and its light.
             EngineLoop.RegisterPrefab(CampSD, go =>
@@ -44,6 +45,8 @@ namespace PlayerHost.Prefabs
             {
                 go.AddComponent<RectTransform>();
                 global::CampUI ui = go.AddComponent<global::CampUI>();
+                // Lucy stands still while it is open.
+                go.AddComponent<PlayerStop>();
                 ui.VerticalLayout = Scenes.Child(go, "Buttons").AddComponent<VerticalLayoutGroup>();
                 ui.Button_AddParty = Button(ui.VerticalLayout.gameObject, "AddParty", "Recruit", ui, "PartyAdd");
                 Button(ui.VerticalLayout.gameObject, "Camp", "Use an item", ui, "CampButton");
@@ -67,7 +70,7 @@ namespace PlayerHost.Prefabs
             });
         }
 
-        static void Campfire(GameObject go)
+        static void Campfire(GameObject go, bool final)
         {
             // Using the campfire (E by it) starts the camp.
             global::Camp camp = go.AddComponent<global::Camp>();
@@ -92,7 +95,8 @@ namespace PlayerHost.Prefabs
             vending.AddComponent<Vending>();
             camp.Vending = vending;
 
-            // Along the camp's road, the way in: the save point; the way on: Huz's donation box, then the exit to the next stage.
+            // Along the camp's road, the way in: the save point; the way on: Huz's donation box, then the exit to the next stage,
+            // or at the final camp (after the last stage's boss) the run's end as a clear.
             GameObject save = Scenes.Child(go, "SaveObject");
             SaveObject saveObject = save.AddComponent<SaveObject>();
             saveObject.MyEventObj = Interact(save, -8f, saveObject, nameof(SaveObject.Savedial));
@@ -111,7 +115,13 @@ namespace PlayerHost.Prefabs
                     Dialogues.Option("Put in 500 gold", "Thanks", nameof(HuzUnlockBox.Gold), nameof(HuzUnlockBox.NeedGold)), Dialogues.Option("Leave", null)),
                 Dialogues.Say("Thanks", "The coins clink into the box."));
 
-            Interact(Scenes.Child(go, "Exit"), 12f, camp, nameof(global::Camp.NextMap));
+            if (final)
+            {
+                GameObject end = Scenes.Child(go, "EarlyEnd");
+                Interact(end, 12f, end.AddComponent<global::EarlyEnd>(), nameof(global::EarlyEnd.Clear));
+            }
+            else
+                Interact(Scenes.Child(go, "Exit"), 12f, camp, nameof(global::Camp.NextMap));
         }
 
         // A camp object x along the road from the fire, used with E: its event calls target's method.

@@ -55,6 +55,8 @@ namespace PlayerHost.Prefabs
             EngineLoop.RegisterPrefab(Store, go =>
             {
                 StoreUIMain store = go.AddComponent<StoreUIMain>();
+                // Lucy stands still while it is open.
+                go.AddComponent<PlayerStop>();
                 store.FieldStore = true;
                 store.MainMenuButtons = Scenes.Child(go, "MainMenuButtons").transform;
                 store.MainAni = go.AddComponent<Animator>();
@@ -103,11 +105,18 @@ namespace PlayerHost.Prefabs
                 Scenes.OnClick(Scenes.Child(type, "CombineTab"), select, nameof(SelectAnvilType.ChangeToCombine));
                 Scenes.OnClick(Scenes.Child(type, "ConvertTab"), select, nameof(SelectAnvilType.ChangeToConvert));
             });
-            Window<EnchantEvent>(EnchantWindow, (go, w) => { w.ButtonsUI = Buttons(go); w.Align = Scenes.Child(go, "Align"); Parts(go, w); });
-            Window<CombineEvent>(CombineWindow, (go, w) => { w.ButtonsUI = Buttons(go); w.Align = Scenes.Child(go, "Align"); Parts(go, w); });
-            Window<GreedEventWindow>(GreedWindow, (go, w) => { w.ButtonsUI = Buttons(go); w.Align = Scenes.Child(go, "Align"); Parts(go, w); });
-            Window<RelicChestEvent>(RelicChestWindow, (go, w) => { w.ButtonsUI = Buttons(go); w.Align = Scenes.Child(go, "Align"); Parts(go, w); });
-            Window<TimeVaultEvent>(TimeVaultWindow, (go, w) => { w.ButtonsUI = Buttons(go); w.Align = Scenes.Child(go, "Align"); Parts(go, w); });
+            // The windows whose items lie in their Align: the relic chest's shows them only once the chest is opened (Use).
+            Action<GameObject, Component> aligned = (go, w) =>
+            {
+                Scenes.Set(w, "ButtonsUI", Buttons(go));
+                Scenes.Set(w, "Align", Scenes.Child(go, "Align"));
+                Parts(go, w);
+            };
+            Window<EnchantEvent>(EnchantWindow, aligned);
+            Window<CombineEvent>(CombineWindow, aligned);
+            Window<GreedEventWindow>(GreedWindow, aligned);
+            Window<RelicChestEvent>(RelicChestWindow, (go, w) => { aligned(go, w); w.Align.SetActive(false); });
+            Window<TimeVaultEvent>(TimeVaultWindow, aligned);
             Window<ArchAngelEvent>(ArchAngelWindow, (go, w) => { w.ButtonsUI = Buttons(go); Parts(go, w); });
             Window<Event_BookEvent>(BookWindow, (go, w) => w.ButtonsUI = Buttons(go));
             EngineLoop.RegisterPrefab(IdentifyUI, go =>
@@ -139,12 +148,13 @@ namespace PlayerHost.Prefabs
             }
         }
 
-        // An event window: a UI (so UIManager stacks it) holding the event's own component.
+        // An event window: a UI (so UIManager stacks it) holding the event's own component; Lucy stands still while it is open.
         static void Window<T>(string path, Action<GameObject, T> build) where T : Component
         {
             EngineLoop.RegisterPrefab(path, go =>
             {
                 go.AddComponent<UI>();
+                go.AddComponent<PlayerStop>();
                 build(go, go.AddComponent<T>());
             });
         }

@@ -16,6 +16,8 @@ namespace PlayerHost.Prefabs
     {
         public const string HexTilePath = "Field/HexTile";
         public const string MiniHexPath = "Field/MiniHex";
+        public const string TeleportEffect = "Field/TeleportEffect";
+        public const string StageStartTeleportEffect = "Field/StageStartTeleportEffect";
 
         // The field object of each FieldObject key: the event component, the method its TargetEvent calls, and the
         // parts of that component the key's object has (its window, its talks: player/Prefabs/Events.cs).
@@ -58,6 +60,9 @@ namespace PlayerHost.Prefabs
         {
             EngineLoop.RegisterPrefab(HexTilePath, HexTile);
             EngineLoop.RegisterPrefab(MiniHexPath, MiniHex);
+            // The teleport light (a warp, the return to the Ark) and the stage start's: a root with its light.
+            foreach (string path in new[] { TeleportEffect, StageStartTeleportEffect })
+                EngineLoop.RegisterPrefab(path, go => Scenes.Child(go, "Light").AddComponent<DLight>());
             foreach ((string _, string path) in PrefabBuilders.DataPaths("Stage", "Tile_Iso"))
                 EngineLoop.RegisterPrefab(path, TileSet);
             string[] objectFields = { "Object", "Object2", "Object3", "Object4" };
@@ -79,17 +84,20 @@ namespace PlayerHost.Prefabs
         public static void Stage(StageSystem stage)
         {
             stage.HexTilePrefab = Resources.Load<GameObject>(HexTilePath);
+            stage.TeleportEffect = Resources.Load<GameObject>(TeleportEffect);
+            stage.StageStartTeleportEffect = Resources.Load<GameObject>(StageStartTeleportEffect);
             // The stage's name, shown as a stage starts.
             GameObject title = Scenes.Child(stage.gameObject, "StageTitle");
             stage.MainStageTitleText = title.AddComponent<TMPro.TextMeshProUGUI>();
             stage.MainStageTitleAni = title.AddComponent<Animator>();
         }
 
-        /// <summary>The "Move next stage" button of the field's interface, shown once the stage is clear.</summary>
+        /// <summary>The "Move next stage" button of the field's interface, shown once the stage is clear (and off in battles).</summary>
         public static void NextStage(GameObject canvas, FieldSystem field, StageSystem stage)
         {
             GameObject back = Scenes.Child(canvas, "ReturnArk");
             field.ReturnArkButtonObject = back;
+            field.OffOnBattle = new List<GameObject> { back };
             field.BackButtonAni = back.AddComponent<Animator>();
             back.AddComponent<BackButtonAnimation>();
             GameObject button = Scenes.Child(back, "Button");

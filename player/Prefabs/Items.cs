@@ -33,6 +33,8 @@ namespace PlayerHost.Prefabs
             EngineLoop.RegisterPrefab("Field/RewardUI", go =>
             {
                 RewardInven reward = go.AddComponent<RewardInven>();
+                // Lucy stands still while it is open.
+                go.AddComponent<PlayerStop>();
                 InventoryManager inven = go.AddComponent<InventoryManager>();
                 reward.MyInven = inven;
                 inven.Align = Scenes.Child(go, "Align");

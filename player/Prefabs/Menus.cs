@@ -17,7 +17,6 @@ namespace PlayerHost.Prefabs
         public const string GameOver = "Menus/GameOverUI";
         public const string LoopMap = "Menus/LoopMap";
         public const string Endless = "Menus/EndlessScene";
-        public const string EarlyEnd = "Menus/EarlyEnd";
         public const string FirstEnding = "Menus/FirstEnding";
         public const string ClockTower = "Menus/ClockTower";
         public const string Dream = "FieldMaps/Map_Dream1_Map";
@@ -127,12 +126,6 @@ namespace PlayerHost.Prefabs
             });
 
             // The endings: placed with Misc.UIInst (PositionSave names the parent).
-            EngineLoop.RegisterPrefab(EarlyEnd, go =>
-            {
-                Place(go, "MainUICanvas");
-                go.AddComponent<global::EarlyEnd>();
-            });
-
             EngineLoop.RegisterPrefab(FirstEnding, go =>
             {
                 Place(go, "MainUICanvas");
