@@ -201,6 +201,25 @@ namespace Game.Tests
 			Assert.Contains("MonsterPos/E_Rat/EnemyUI", shown);
 		}
 
+		// A later stage's boss, walked to and entered with E, is one its stage's pool gives an AI: the second stage's
+		// BombClown calls a balloon in its first turn. The stage's field knights cast Rest.
+		[Fact]
+		public void ALaterStagesBossActsByItsAiAndItsKnightsCastRest()
+		{
+			Play play = Play.Stage(() => PlayData.TSavedata.StageNum = 2);
+			play.Walk(Nearest().Pos);
+			Assert.Contains("Text2: Common Rest", play.Run("wait 5", "key Q", "wait 1.5", "show Text2"));
+
+			play = Play.Stage(() =>
+			{
+				PlayData.TSavedata.StageNum = 2;
+				new GDEStageData(GDEItemKeys.Stage_Stage2_1).EnemyNum = 0;
+			});
+			play.Use(GDEItemKeys.FieldObject_F1_Mansion);
+			Assert.Equal(GDEItemKeys.EnemyQueue_Queue_S2_BombClown, PlayData.BattleQueue);
+			Assert.Contains("MonsterPos/S2_Pierrot_Ballon/EnemyUI", play.Run("wait 4", "key Q", "wait 8", "show MonsterPos"));
+		}
+
 		static MapTile Nearest()
 		{
 			return StageSystem.instance.Map.EventTileList.Where(t => t.Info.Type is TileTypes.Monster).OrderBy(t => MapTile.Distance(StageSystem.instance.PlayerPos, t.Pos)).First();

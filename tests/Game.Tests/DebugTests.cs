@@ -29,6 +29,23 @@ namespace Game.Tests
 			Assert.Single(Directory.GetFiles(Path.Combine(play.SaveDir, "Debug"), "*.sav"));
 		}
 
+		// reward2 gives three equips, the second cursed; restart builds the run's second stage anew (Lucy stays stopped there:
+		// the stage's start turns the fade's PlayerStop on, and only the fade-in of a stage started by the field turns it off).
+		[Fact]
+		public void CheatConsoleGivesThreeEquipsAndRestartsOnTheSecondStage()
+		{
+			Play play = RunStarted(true);
+			play.Run("text reward2", "wait 0.5");
+			ItemBase[] rewarded = UnityEngine.Object.FindObjectsOfType<InventoryManager>().Where(m => m.name.StartsWith("RewardUI"))
+				.SelectMany(m => m.InventoryItems).Where(i => i != null).ToArray();
+			Assert.Equal(3, rewarded.Length);
+			Assert.All(rewarded, i => Assert.IsType<Item_Equip>(i));
+			Assert.Equal("Curse loss of will", ((Item_Equip)rewarded[1]).Curse.Name);
+			play.Run("key E", "wait 0.5", "key Return", "text restart", "wait 5");
+			Assert.Equal(GameDataEditor.GDEItemKeys.Stage_Stage1_2, StageSystem.instance.Map.StageData.Key);
+			Assert.Contains("StageTitle: UI/Field/StageName/1 2", play.Run("show StageTitle"));
+		}
+
 		[Fact]
 		public void CheatConsoleDoesNothingWithoutDebugMode()
 		{

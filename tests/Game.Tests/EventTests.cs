@@ -102,8 +102,13 @@ namespace Game.Tests
 			Assert.NotEqual(GDEItemKeys.Item_Equip_RabbitMask, converted.itemkey);
 			Assert.Equal(1, converted.ItemClassNum);
 
+			// E takes it from the reward window (which stops Lucy, so the anvil is not opened again).
+			string taken = play.Run("wait 0.5", "key E", "wait 0.5", "show Slot/");
+			Assert.DoesNotContain("RewardUI", taken);
+			Assert.Single(taken.Split('\n'), l => l.EndsWith("/Anvil(Clone)"));
+			Assert.Contains(converted, PlayData.TSavedata.Inventory);
+
 			// Two uncommon (1) combine into one of class ceil((1 + 1 + 1) / 2) = 2.
-			play.Run("click GetAll", "wait 0.5");
 			Give(GDEItemKeys.Item_Equip_RabbitMask);
 			Give(GDEItemKeys.Item_Equip_RabbitMask);
 			play.Run("click CombineTab", "drag " + PartySlot + "RabbitMask => Anvil(Clone)/Align/InventorySlot(Clone)",
@@ -175,8 +180,12 @@ namespace Game.Tests
 		{
 			Play play = Run(0, "O_L_RelicChest");
 			play.Use("O_L_RelicChest");
-			play.Run("click UI/Field/Object/RelicChest/Use", "wait 0.2");
 			RelicChset chest = UnityEngine.Object.FindObjectOfType<RelicChset>();
+			// Before Use the relics lie hidden: none is taken.
+			play.Run("rclick RelicChest(Clone)/Align/InventorySlot(Clone)/" + chest.Relics[0].itemkey, "wait 0.2");
+			Assert.Empty(Rewarded());
+			Assert.False(chest.Used);
+			play.Run("click UI/Field/Object/RelicChest/Use", "wait 0.2");
 			Assert.True(chest.Opend);
 			Assert.Equal(2, chest.Relics.Count);
 			Assert.All(chest.Relics, r => Assert.IsType<Item_Passive>(r));
@@ -405,9 +414,9 @@ namespace Game.Tests
 			Assert.Equal(30, queen.HP);
 		}
 
-		// Every stage after the first has a shop tile: E by it opens the shop, whose key costs 10.
+		// Every stage after the first has a shop tile: E by it opens the shop, whose key costs 10 and public skill book 100.
 		[Fact]
-		public void TheShopTileSellsTheKeyForItsPrice()
+		public void TheShopTileSellsTheKeyAndASkillBookForTheirPrice()
 		{
 			Play play = Run(1000, null, 1);
 			MapTile shop = StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is TileTypes.Store);
@@ -417,6 +426,9 @@ namespace Game.Tests
 			Assert.Contains("CashdeskPrice: 10", shown);
 			Assert.Equal(990, PlayData.Gold);
 			Assert.Contains(PartyInventory.InvenM.InventoryItems, i => i != null && i.itemkey == GDEItemKeys.Item_Misc_Item_Key);
+			play.Run("click Public 4", "click BuyButton", "wait 0.5");
+			Assert.Equal(890, PlayData.Gold);
+			Assert.Contains(PartyInventory.InvenM.InventoryItems, i => i is Item_Skill book && book.GetName == "Public 4");
 		}
 
 		// A shop as the stage's large event, with the gold given.

@@ -126,6 +126,23 @@ namespace Game.Tests
 			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
 		}
 
+		// The Witch won, her mansion is used up: E by it starts no second battle. The next-stage button, up once the stage is
+		// clear, is off in the battles after.
+		[Fact]
+		public void TheWonBossStaysBeatenAndTheNextStageButtonIsOffInBattles()
+		{
+			Play play = Play.Stage(() => new GDEStageData(GDEItemKeys.Stage_Stage1_1).EnemyNum = 1);
+			play.Use(GDEItemKeys.FieldObject_F1_Mansion);
+			Assert.Equal(GDEItemKeys.EnemyQueue_Queue_Witch, PlayData.BattleQueue);
+			play.Win();
+			Assert.Contains("ReturnArk/Button", play.Run("click GetAll", "wait 1", "show ReturnArk"));
+			Assert.Equal("", play.Run("key E", "wait 5", "show BattleMap"));
+
+			play.Walk(Find<TileTypes.Monster>().Pos);
+			Assert.Contains("BattleMap/MonsterPos/", play.Run("wait 5", "show MonsterPos"));
+			Assert.Equal("", play.Run("show ReturnArk"));
+		}
+
 		// The stage's boss won clears the stage: the next-stage button shows and takes the party to the camp, whose exit
 		// leads on to the next stage.
 		[Fact]
@@ -241,7 +258,8 @@ namespace Game.Tests
 			play.Run("key Space", "wait 1", "key E", "wait 1");
 			Assert.True(guarded.TileEventObject.BUseless);
 
-			play.Run("call FieldSystem.StageStart", "wait 0.1");
+			// Its loot taken (the reward window stops Lucy while it is open), the next stage.
+			play.Run("key E", "wait 0.5", "call FieldSystem.StageStart", "wait 0.1");
 			Until(play, Guarded);
 			Ready(play);
 			guarded = StageSystem.instance.Map.EventTileList.First(Guarded);

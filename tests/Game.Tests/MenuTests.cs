@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace Game.Tests
@@ -182,15 +183,23 @@ namespace Game.Tests
 		// The clock tower placed as its own start (it starts turning itself); E held up to the top speed.
 		static readonly string[] ClockTowerToTop = { "call Misc.UIInst Menus/ClockTower", "wait 4.2", "hold E", "wait 2.2" };
 
-		// The first return to the Ark in the story part (the stage's return button): a memory, then a talk that shows the clock
-		// tower; Lucy stays (the first choice), holds E to turn its clock and presses Q at the top speed.
+		// The first return to the Ark (the tutorial stage's return button, up once Lucy has taken its clock): the teleport
+		// light, a memory, then a talk that shows the clock tower; Lucy stays (the first choice), holds E to turn its clock and
+		// presses Q at the top speed.
 		[Fact]
 		public void ClockTowerFromTheFirstReturnToTheArkLeadsToTheFirstEndingAndTheEndlessScene()
 		{
-			Play play = FieldAfterTries(1);
-			play.Run("call FieldSystem.PartyAdd Lian", "call FieldSystem.StageStart", "wait 1");
-			PlayData.StoryPart = true;
-			play.Run("call FieldSystem.ReturnArkButton", "wait 9", "key Space", "wait 2", "key Space", "wait 5");
+			// A save after the first try, with the loop film seen.
+			Play first = Play.Start("Field");
+			SaveManager.NowData.TryNum = 1;
+			SaveManager.NowData.ViewLoop = true;
+			SaveManager.savemanager.Save();
+			Play play = Play.Start("Field", first.SaveDir);
+			// Up after the tutorial's help (Escape), soul page (Tab) and party sheet (Escape); east to the clock, taken with E.
+			play.Run("wait 17", "key Escape", "wait 0.5", "key Tab", "wait 1", "key Escape", "wait 0.5", "key Escape", "wait 0.5",
+				"hold D", "wait 0.67", "release D", "wait 0.3", "key E", "wait 2", "key E", "wait 2", "key Space", "wait 1");
+			Assert.DoesNotContain("Exception", play.Run("click ReturnArk/Button", "wait 9"));
+			play.Run("key Space", "wait 2", "key Space", "wait 5");
 			Assert.Contains("ClockTower(Clone)", play.Run("show ClockTower"));
 			Assert.Contains("Text: 시계를 멈춘다", play.Run("show ChoiceList"));
 			play.Run("key E", "wait 0.5", "hold E", "wait 2.5", "key Q", "release E", "wait 2.5");
@@ -201,7 +210,10 @@ namespace Game.Tests
 			Assert.Equal("1", Saved(play, "MainStoryProgress"));
 			Assert.Equal(2, TryNum(play));
 
-			Assert.Contains("EndlessScene(Clone)", play.Run("wait 18", "show EndlessScene"));
+			// The loop screen gives way to the endless scene, which takes a key to quit only after its 13.5 s.
+			for (int i = 0; i < 40 && play.Run("show EndlessScene") == ""; i++)
+				play.Run("wait 0.5");
+			Assert.Contains("EndlessScene(Clone)", play.Run("show EndlessScene"));
 			Assert.Equal("2", Saved(play, "MainStoryProgress"));
 			play.Run("wait 5", "key Space");
 			Assert.False(play.Quit);
@@ -237,14 +249,27 @@ namespace Game.Tests
 			Assert.Equal("2", Saved(play, "MainStoryProgress"));
 		}
 
+		// The run kept at the last stage (Stage4): through its monster to its boss, won; the next-stage button leads to the
+		// final camp, whose end (E) clears the run: the clear screen, the run's save gone, a key loops back to the Ark.
 		[Fact]
-		public void EarlyClearDeletesTheRunAndLoopsBackOnAKey()
+		public void TheFinalCampEndsTheRunAsAClearAndLoopsBackOnAKey()
 		{
-			Play play = FieldAfterTries(1);
-			RunWithPickedParty(play);
-			play.Run("key Escape", "call SaveManager.ProgressOneSave");
+			Play play = Play.Stage(() =>
+			{
+				SaveManager.NowData.TryNum = 1;
+				SaveManager.NowData.TutorialEnd = true;
+				PlayData.TSavedata.StageNum = 5;
+			});
 			Assert.True(File.Exists(Path.Combine(play.SaveDir, "Save0.sav")));
-			play.Run("call Misc.UIInst Menus/EarlyEnd", "call EarlyEnd.Clear", "wait 1");
+			play.Walk(StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is TileTypes.Monster).Pos);
+			play.Win();
+			play.Run("key E", "wait 1");
+			play.Use(GameDataEditor.GDEItemKeys.FieldObject_F1_Mansion);
+			play.Win();
+			play.Run("click GetAll", "wait 1", "click ReturnArk/Button", "wait 3");
+			Assert.Equal(GameDataEditor.GDEItemKeys.Stage_Stage4_Camp, StageSystem.instance.StageData.Key);
+			play.Steer(UnityEngine.Object.FindObjectOfType<EarlyEnd>().transform.position);
+			play.Run("key E", "wait 1");
 			Assert.False(File.Exists(Path.Combine(play.SaveDir, "Save0.sav")));
 			Assert.Equal(2, TryNum(play));
 			Assert.Contains("GameOverUI(Clone)/Clear/ClearTime: End Time", play.Run("show GameOverUI"));

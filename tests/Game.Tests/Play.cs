@@ -64,6 +64,19 @@ namespace Game.Tests
 			return Run("key E", "wait 1.5", "show");
 		}
 
+		// Wins the battle under way: its enemies are brought to 1 HP and each card played kills (the battle's own job).
+		public void Win()
+		{
+			Run("wait 5");
+			for (int i = 0; i < 6 && Run("show BattleMap").Contains("BattleMap/"); i++)
+			{
+				foreach (BattleEnemy enemy in BattleSystem.instance.EnemyList)
+					enemy.Info.Hp = 1;
+				Run("key 1", "wait 0.5", "key E", "wait 4");
+			}
+			Run("wait 3");
+		}
+
 		// Runs the commands, one a line, and gives back what the game and the player printed.
 		public string Run(params string[] lines)
 		{
