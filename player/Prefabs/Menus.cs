@@ -18,7 +18,6 @@ namespace PlayerHost.Prefabs
         public const string GameOver = "Menus/GameOverUI";
         public const string LoopMap = "Menus/LoopMap";
         public const string Endless = "Menus/EndlessScene";
-        public const string EarlyEnd = "Menus/EarlyEnd";
         public const string FirstEnding = "Menus/FirstEnding";
         public const string ClockTower = "Menus/ClockTower";
         public const string Dream = "FieldMaps/Map_Dream1_Map";
@@ -121,13 +120,6 @@ namespace PlayerHost.Prefabs
                 endless.LastScene = last;
             });
 
-            // The endings: placed with Misc.UIInst (PositionSave names the parent).
-            EngineLoop.RegisterPrefab(EarlyEnd, go =>
-            {
-                Place(go, "MainUICanvas");
-                go.AddComponent<global::EarlyEnd>();
-            });
-
             // Hope mode's level-down window (UIManager.HopemodeLevelDownUI): its button lowers HopeModeLevel.
             EngineLoop.RegisterPrefab(HopeModeLevelDown, go =>
             {
@@ -150,6 +142,7 @@ namespace PlayerHost.Prefabs
                 unknown.NowUseText = Scenes.Text(unknown.Content.gameObject, "Text");
             });
 
+            // The endings: placed with Misc.UIInst (PositionSave names the parent).
             EngineLoop.RegisterPrefab(FirstEnding, go =>
             {
                 Place(go, "MainUICanvas");
