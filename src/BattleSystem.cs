@@ -1147,8 +1147,8 @@ public class BattleSystem : MonoBehaviour
     }
 
     /// <summary>
-    /// A new round: the enemies pick their casts, the player team refills AP and draws, and the
-    /// turn hooks run.
+    /// A new round: the player team refills AP and draws, the turn hooks run, and the enemies pick
+    /// their casts once the hand is drawn and marked.
     /// </summary>
     private IEnumerator PlayerTurn()
     {
@@ -1156,11 +1156,6 @@ public class BattleSystem : MonoBehaviour
         AllyTeam.MyTurn();
         // The round's number: 1 for the first (the team's refill above reads 0 there); the enemies pick by it.
         TurnNum++;
-        EnemyTeam.NewTurn();
-        foreach (IP_PlayerTurn_EnemyAfter ip_PlayerTurn_EnemyAfter in IReturn<IP_PlayerTurn_EnemyAfter>())
-        {
-            ip_PlayerTurn_EnemyAfter.PlayerTurn_EnemyAfter();
-        }
         foreach (IP_PlayerTurn ip_PlayerTurn in IReturn<IP_PlayerTurn>())
         {
             ip_PlayerTurn.Turn();
@@ -1171,6 +1166,11 @@ public class BattleSystem : MonoBehaviour
         foreach (IP_PlayerTurn_1 ip_PlayerTurn_ in IReturn<IP_PlayerTurn_1>())
         {
             ip_PlayerTurn_.Turn1();
+        }
+        EnemyTeam.NewTurn();
+        foreach (IP_PlayerTurn_EnemyAfter ip_PlayerTurn_EnemyAfter in IReturn<IP_PlayerTurn_EnemyAfter>())
+        {
+            ip_PlayerTurn_EnemyAfter.PlayerTurn_EnemyAfter();
         }
         yield return StartCoroutine(WaitEffects(false));
         EnemyCheck = false;
@@ -1298,7 +1298,10 @@ public class BattleSystem : MonoBehaviour
             if (StageSystem.instance != null)
             {
                 StageSystem.instance.ClearBoss = true;
-                StageSystem.instance.BossTile?.TileEventObject?.Useless();
+                if (StageSystem.instance.BossTile != null && StageSystem.instance.BossTile.TileEventObject != null)
+                {
+                    StageSystem.instance.BossTile.TileEventObject.Useless();
+                }
             }
             // The boss of the last stage ends the run as a clear: the clear counts and the characters' unlocks.
             List<GDEStageData> stages = new GDEStageListData(GDEItemKeys.StageList_NomalStage).Stages;

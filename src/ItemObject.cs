@@ -5,7 +5,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The icon of one item in an inventory slot (prefab Prefebs/SmallUI/Item, made by
 /// InventoryManager.ItemUpdateFromInven). Left drag moves the item to another slot (ItemSlot)
-/// or a drop area; right click uses it; Shift + right click throws one away. Pointing at it shows
+/// or a drop area; right click uses it; Ctrl + right click throws one away. Pointing at it shows
 /// its tooltip.
 /// </summary>
 public class ItemObject : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerClickHandler, IPointerEnterHandler, IPointerExitHandler

@@ -46,9 +46,7 @@ public class LoopScript : UI
         // The base date is only a carrier for the elapsed run time; only hour, minute and second
         // are shown, so runs of 24 hours or more wrap around.
         Time = new DateTime(2100, 1, 2, 0, 0, 0);
-        // Stopwatch ElapsedTicks equal TimeSpan ticks only when the timer frequency is 10 MHz; on
-        // other platforms the shown time is scaled by that ratio.
-        Time += new TimeSpan(PlayData.RunPlayTime.ElapsedTicks);
+        Time += PlayData.RunPlayTime.Elapsed;
         // The counter is raised before the labels are built, so loopnum shows the attempt just
         // ended and loopnumplus the one about to start; with LoopNum 1 and TryNum now 3 they read
         // 3 and 4.
@@ -106,7 +104,7 @@ public class LoopScript : UI
         // normal game-over display.
         ClearAni.Play("GameClearEarlyAc");
         Time = new DateTime(2100, 1, 2, 0, 0, 0);
-        Time += new TimeSpan(PlayData.RunPlayTime.ElapsedTicks);
+        Time += PlayData.RunPlayTime.Elapsed;
         SaveManager.NowData.TryNum++;
         File.Delete(SaveManager.savemanager.DataPath2_Steam);
 
@@ -171,7 +169,7 @@ public class LoopScript : UI
     public void QuickRestart()
     {
         Time = new DateTime(2100, 1, 2, 0, 0, 0);
-        Time += new TimeSpan(PlayData.RunPlayTime.ElapsedTicks);
+        Time += PlayData.RunPlayTime.Elapsed;
         SaveManager.NowData.TryNum++;
         loopnum.text = (SaveManager.NowData.LoopNum + SaveManager.NowData.TryNum - 1).ToString();
         loopnumplus.text = (SaveManager.NowData.LoopNum + SaveManager.NowData.TryNum).ToString();
@@ -188,7 +186,7 @@ public class LoopScript : UI
     public void FirstEndingRestart()
     {
         Time = new DateTime(2100, 1, 2, 0, 0, 0);
-        Time += new TimeSpan(PlayData.RunPlayTime.ElapsedTicks);
+        Time += PlayData.RunPlayTime.Elapsed;
         SaveManager.NowData.TryNum++;
 
         // The story is only moved forward from 0; later progress is left alone so the ending is
@@ -211,7 +209,7 @@ public class LoopScript : UI
     public void EndingRestart_Nomal()
     {
         Time = new DateTime(2100, 1, 2, 0, 0, 0);
-        Time += new TimeSpan(PlayData.RunPlayTime.ElapsedTicks);
+        Time += PlayData.RunPlayTime.Elapsed;
         SaveManager.NowData.TryNum++;
       
         loopnum.text = (SaveManager.NowData.LoopNum + SaveManager.NowData.TryNum - 1).ToString();

@@ -7,8 +7,8 @@ namespace PlayerHost.Prefabs
 {
     /// <summary>
     /// The battle prefabs: the ally battle characters (GDECharacterData.BattleChar), the enemy body every enemy is
-    /// built on and each enemy's BattleObject (GDEEnemyData.BattleObject), and the hand's skill button; only the parts
-    /// the battle code reads, and the texts that show HP, casts and cards.
+    /// built on and each enemy's BattleObject (GDEEnemyData.BattleObject), the hand's skill button, a buff's icon and the
+    /// Reaper's mark window; only the parts the battle code reads, and the texts that show HP, casts, cards and stacks.
     /// </summary>
     public static class Battle
     {
@@ -38,6 +38,19 @@ namespace PlayerHost.Prefabs
                 go.AddComponent<CardAniView>();
                 Scenes.Child(go, "Card");
             });
+            // A buff's icon under its holder (the game data's GUI_BuffIcon): the picture, its timer, the border and the
+            // stack count.
+            EngineLoop.RegisterPrefab("GameobjectDatas/GUI_BuffIcon_Gameobject", go =>
+            {
+                BuffObject icon = go.AddComponent<BuffObject>();
+                icon.Icon = Scenes.Child(go, "Icon").AddComponent<Image>();
+                icon.IconTimer = Scenes.Child(go, "IconTimer").AddComponent<Image>();
+                icon.Border = Scenes.Child(go, "Border").AddComponent<Image>();
+                icon.StackText = Scenes.Child(go, "StackText").AddComponent<Text>();
+            });
+            // The Reaper's mark window, moved to the member whose card holds the mark (the game data's GUI_ReaperBattleUI).
+            EngineLoop.RegisterPrefab("GameobjectDatas/GUI_ReaperBattleUI_Gameobject", go =>
+                go.AddComponent<ReaperBattleUI>().MainObject = Scenes.Child(go, "MainObject"));
             // The paths the game data names for the ally and enemy prefabs.
             foreach ((string _, string path) in PrefabBuilders.DataPaths("Character", "BattleChar"))
                 EngineLoop.RegisterPrefab(path, Ally);

@@ -104,10 +104,10 @@ namespace PlayerHost.Prefabs
                 Scenes.OnClick(Scenes.Child(type, "ConvertTab"), select, nameof(SelectAnvilType.ChangeToConvert));
             });
             // The windows whose items lie in their Align: the relic chest's shows them only once the chest is opened (Use).
-            Action<GameObject, Component> aligned = (go, w) =>
+            Action<GameObject, InventoryManager> aligned = (go, w) =>
             {
                 Scenes.Set(w, "ButtonsUI", Buttons(go));
-                Scenes.Set(w, "Align", Scenes.Child(go, "Align"));
+                w.Align = Scenes.Child(go, "Align");
                 Parts(go, w);
             };
             Window<EnchantEvent>(EnchantWindow, aligned);

@@ -17,7 +17,6 @@ namespace PlayerHost.Prefabs
         public const string HexTilePath = "Field/HexTile";
         public const string MiniHexPath = "Field/MiniHex";
         public const string TeleportEffect = "Field/TeleportEffect";
-        public const string StageStartTeleportEffect = "Field/StageStartTeleportEffect";
 
         // The field object of each FieldObject key: the event component, the method its TargetEvent calls, and the
         // parts of that component the key's object has (its window, its talks: player/Prefabs/Events.cs).
@@ -60,9 +59,8 @@ namespace PlayerHost.Prefabs
         {
             EngineLoop.RegisterPrefab(HexTilePath, HexTile);
             EngineLoop.RegisterPrefab(MiniHexPath, MiniHex);
-            // The teleport light (a warp, the return to the Ark) and the stage start's: a root with its light.
-            foreach (string path in new[] { TeleportEffect, StageStartTeleportEffect })
-                EngineLoop.RegisterPrefab(path, go => Scenes.Child(go, "Light").AddComponent<DLight>());
+            // The teleport light (a warp, the return to the Ark): a root with its light.
+            EngineLoop.RegisterPrefab(TeleportEffect, go => Scenes.Child(go, "Light").AddComponent<DLight>());
             foreach ((string _, string path) in PrefabBuilders.DataPaths("Stage", "Tile_Iso"))
                 EngineLoop.RegisterPrefab(path, TileSet);
             string[] objectFields = { "Object", "Object2", "Object3", "Object4" };
@@ -85,7 +83,6 @@ namespace PlayerHost.Prefabs
         {
             stage.HexTilePrefab = Resources.Load<GameObject>(HexTilePath);
             stage.TeleportEffect = Resources.Load<GameObject>(TeleportEffect);
-            stage.StageStartTeleportEffect = Resources.Load<GameObject>(StageStartTeleportEffect);
             // The stage's name, shown as a stage starts.
             GameObject title = Scenes.Child(stage.gameObject, "StageTitle");
             stage.MainStageTitleText = title.AddComponent<TMPro.TextMeshProUGUI>();

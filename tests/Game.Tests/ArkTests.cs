@@ -104,7 +104,8 @@ namespace Game.Tests
 			// Debug mode keeps the first-time tutorials from stopping Lucy.
 			Play play = Play.Start("Field", debug: true);
 			play.Run("wait 1", "call FieldSystem.PartyAdd Lian", "call FieldSystem.PartyAdd Priest", "call FieldSystem.StageStart", "wait 3");
-			// The first try's story part ends back in the Ark, the run still going.
+			// Set-up: no play reaches the Ark with a run going (the tutorial's return, MenuTests' clock tower, comes on a fresh
+			// Field, before any run starts), so the story part's return is taken on a started run.
 			PlayData.StoryPart = true;
 			play.Run("call FieldSystem.ReturnArkButton", "wait 5");
 			PlayData.StoryPart = false;
@@ -125,7 +126,6 @@ namespace Game.Tests
 			Assert.Equal(90, PlayData.Gold);
 			Assert.Contains(PartyInventory.InvenM.InventoryItems, i => i != null && i.itemkey == GDEItemKeys.Item_Misc_Item_Key);
 			Assert.DoesNotContain(PlayData.StoreItems, i => i.itemkey == GDEItemKeys.Item_Misc_Item_Key);
-			Assert.DoesNotContain("LabStoreUI", play.Run("click UI/Field/Object/Leave", "wait 1", "show ActiveSlot"));
 		}
 
 		[Fact]

@@ -26,7 +26,7 @@ namespace Game.Tests
 			Assert.Contains("BattleMap/AllyPos/Lian/HP: 40/40", shown);
 			Assert.Contains("BattleMap/AllyPos/Azar/HP: 30/30", shown);
 			Assert.Contains("BattleMap/MonsterPos/E_Slime/EnemyUI/HP: 13", shown);
-			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 4", shown);
+			Assert.Contains("E_Slime/EnemyUI/Cast0/Turn: 1", shown);
 			Assert.Contains("SkillWindow/SkillButton(Clone)/Card/Name: DefultSkill 0", shown);
 			Assert.Contains("BattleActWindow/MP: 99999", shown);
 			// The first hand: two cards, and one more per ally.
@@ -80,7 +80,7 @@ namespace Game.Tests
 			Assert.DoesNotContain("Card/Name: DefultSkill 1", discarded);
 			Assert.Equal(3, discarded.Split("/Card/Name:").Length - 1);
 
-			string basic = play.Run("key F1", "wait 0.5", "key E", "wait 4", "show");
+			string basic = play.Run("key F1", "wait 0.5", "key E", "wait 8", "show");
 			Assert.Contains("E_Slime/EnemyUI/HP: 4", basic);
 			Assert.Contains("BattleActWindow/TrashNum: 0", basic);
 
@@ -93,7 +93,7 @@ namespace Game.Tests
 		public void TheHandKeepsDrawingAfterTheDeckEmpties()
 		{
 			Play play = Battle("TestQueue");
-			string shown = play.Run("key 1", "wait 0.5", "key E", "wait 4", "key Q", "wait 8", "show BattleActWindow");
+			string shown = play.Run("key 1", "wait 0.5", "key E", "wait 8", "key Q", "wait 8", "show BattleActWindow");
 			Assert.Contains("BattleActWindow/DeckNum: 0", shown);
 			Assert.Contains("BattleActWindow/TrashNum: 0", shown);
 			Assert.Equal(4, shown.Split("/Card/Name:").Length - 1);
@@ -136,20 +136,16 @@ namespace Game.Tests
 			Assert.Contains(SaveManager.NowData.statistics.BossKills, b => b.BossKey == "TestQueue_WeakBoss" && b.KillNum == 1);
 			Assert.False(PlayData.TSavedata.GameClear);
 
-			play.Run("click GetAll", "wait 1");
+			// The last stage's boss on hope mode's expert difficulty counts a hope expert clear apart from the plain expert one
+			// (the plain clear: MenuTests' final camp).
 			PlayData.TSavedata.StageNum = 5;
-			play.Run("call FieldSystem.BattleStart TestQueue_WeakBoss TestMap", "wait 5", "key 1", "wait 0.5", "key E", "wait 6");
-			Assert.Contains(SaveManager.NowData.statistics.BossKills, b => b.BossKey == "TestQueue_WeakBoss" && b.KillNum == 2);
-			Assert.True(PlayData.TSavedata.GameClear);
-			// The clear counts for each member of the party, by difficulty; expert in hope mode apart from the plain expert clear.
-			Statistics_Character lian = SaveManager.NowData.statistics.GetCharData("Lian");
-			Assert.Equal((1, 0, 0), (lian.NomalClear, lian.ExpertClear, lian.HopeExpertClear));
-			Assert.Equal(0, SaveManager.NowData.statistics.GetCharData("Azar").NomalClear);
-
 			SaveManager.NowData.GameOptions.Difficulty = 2;
 			SaveManager.NowData.GameOptions.CasualMode = true;
 			play.Run("click GetAll", "wait 1", "call FieldSystem.BattleStart TestQueue_WeakBoss TestMap", "wait 5", "key 1", "wait 0.5", "key E", "wait 6");
-			Assert.Equal((1, 0, 1), (lian.NomalClear, lian.ExpertClear, lian.HopeExpertClear));
+			Assert.Contains(SaveManager.NowData.statistics.BossKills, b => b.BossKey == "TestQueue_WeakBoss" && b.KillNum == 2);
+			Assert.True(PlayData.TSavedata.GameClear);
+			Statistics_Character lian = SaveManager.NowData.statistics.GetCharData("Lian");
+			Assert.Equal((0, 0, 1), (lian.NomalClear, lian.ExpertClear, lian.HopeExpertClear));
 		}
 
 		// Issue 5: the enemy's skill carries S_Heal100Per, whose hit heals the target by 100% of its max HP.
@@ -212,7 +208,7 @@ namespace Game.Tests
 		{
 			Play play = Play.Stage(() => PlayData.TSavedata.StageNum = 2);
 			play.Walk(Nearest().Pos);
-			Assert.Contains("Text2: Common Rest", play.Run("wait 5", "key Q", "wait 1.5", "show Text2"));
+			Assert.Contains("Text2: Common Rest", play.Run("wait 5", "key Q", "wait 8", "key Q", "wait 1.5", "show Text2"));
 
 			play = Play.Stage(() =>
 			{
@@ -222,6 +218,45 @@ namespace Game.Tests
 			play.Use(GDEItemKeys.FieldObject_F1_Mansion);
 			Assert.Equal(GDEItemKeys.EnemyQueue_Queue_S2_BombClown, PlayData.BattleQueue);
 			Assert.Contains("MonsterPos/S2_Pierrot_Ballon/EnemyUI", play.Run("wait 4", "key Q", "wait 8", "show MonsterPos"));
+		}
+
+		// A buff stacked on a character shows its icon under it with the count: Control's S_Control_3, played twice, marks the
+		// enemy twice (the mark stacks up to three).
+		[Fact]
+		public void AStackedBuffShowsItsIconAndCountUnderItsHolder()
+		{
+			Play play = Play.Start("Field");
+			play.Run("call FieldSystem.PartyAdd Control", "wait 1");
+			PlayData.TSavedata.Party[0].Skills = new List<GDESkillData> { new GDESkillData("S_Control_3"), new GDESkillData("S_Control_3") };
+			string shown = play.Run("call FieldSystem.BattleStart TestQueue TestMap", "wait 5", "key 1", "wait 0.5", "key E", "wait 5", "show Buffs");
+			Assert.Contains("E_Slime/EnemyUI/Buffs/GUI_BuffIcon_Gameobject(Clone)/Icon", shown);
+			Assert.DoesNotContain("StackText: ", shown);
+			Assert.Contains("E_Slime/EnemyUI/Buffs/GUI_BuffIcon_Gameobject(Clone)/StackText: 2", play.Run("key 1", "wait 0.5", "key E", "wait 2", "show Buffs"));
+		}
+
+		// Stage1_2's Golem, walked to and entered with E, marks a card of the hand once it is drawn and picks its third skill
+		// while a card holds the mark; the marked card thrown (Shift and its key), its cast is picked again.
+		[Fact]
+		public void TheGolemCastsItsThirdSkillWhileTheHandHoldsItsMark()
+		{
+			Play play = Play.Stage(() =>
+			{
+				PlayData.TSavedata.StageNum = 1;
+				GDEStageData stage = new GDEStageData(GDEItemKeys.Stage_Stage1_2);
+				stage.Bosses = new List<GDEEnemyQueueData> { new GDEEnemyQueueData("Q_Golem") };
+				stage.Set_Bosses();
+				stage.EnemyNum = 0;
+			});
+			play.Walk(StageSystem.instance.Map.EventTileList.First(t => t.Info.Type is TileTypes.Boss).Pos);
+			play.Run("key E", "wait 6");
+			Assert.Equal("Q_Golem", PlayData.BattleQueue);
+			Assert.Contains(BattleSystem.instance.EnemyCastSkills, c => c.skill.MySkill.KeyID == GDEItemKeys.Skill_S_Golem_3);
+			int marked = BattleSystem.instance.AllyTeam.Skills.FindIndex(s => s.ExtendedFind("Extended_Golem_P_0") != null);
+			play.Run("hold LeftShift", "key " + (marked + 1), "release LeftShift", "wait 2");
+			Assert.DoesNotContain(BattleSystem.instance.EnemyCastSkills, c => c.skill.MySkill.KeyID == GDEItemKeys.Skill_S_Golem_3);
+			// Its turn is a plain attack; the next hand is marked again and the Golem casts its third skill (its line).
+			Assert.DoesNotContain("Golem_1", play.Run("key Q", "wait 8", "show BattleTalkText"));
+			Assert.Contains("BattleTalkText(Clone)/Text: CharText/Enemy/Golem_1", play.Run("key Q", "wait 8", "show BattleTalkText"));
 		}
 
 		static MapTile Nearest()

@@ -79,7 +79,7 @@ namespace Game.Tests
 				"click TutorialObject(Clone)/Window/Next", "wait 0.5" }).Concat(ArkTests.ToStageDoor).ToArray());
 			Assert.True(SaveManager.NowData.GameOptions.CasualMode);
 			play.Run("call FieldSystem.BattleStart TestQueue_Boss TestMap", "wait 5");
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < 8 && play.Run("show GameOverUI") == ""; i++)
 				play.Run("key Q", "wait 8");
 			Assert.Contains("GameOverUI(Clone)/LoopNum", play.Run("show GameOverUI"));
 

@@ -123,7 +123,7 @@ namespace Game.Tests
 			team.Add(Skill.TempSkill(GameDataEditor.GDEItemKeys.Skill_S_DebugSkill, team.AliveChars[0], team), true);
 			play.Run("wait 0.5");
 			// The debug skill is the last card: play it on the marked enemy.
-			string offered = play.Run("key " + team.Skills.Count, "wait 0.5", "key E", "wait 4", "show SelectSkillList");
+			string offered = play.Run("key " + team.Skills.Count, "wait 0.5", "key E", "wait 10", "show SelectSkillList");
 			Assert.Contains("Card/Name: Mement 0", offered);
 			play.Run("click Mement 0", "wait 1");
 			Assert.Contains(team.Skills, s => s.MySkill.KeyID == "S_Mement_0");

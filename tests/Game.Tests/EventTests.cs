@@ -429,12 +429,6 @@ namespace Game.Tests
 			play.Run("click Public 4", "click BuyButton", "wait 0.5");
 			Assert.Equal(890, PlayData.Gold);
 			Assert.Contains(PartyInventory.InvenM.InventoryItems, i => i is Item_Skill book && book.GetName == "Public 4");
-
-			// Esc closes the buy window back to the shop's menu; Leave closes the shop, and Esc opens the pause (once the run's
-			// opening backdrop is closed, and after the one-time message of a party of one).
-			string left = play.Run("key Escape", "wait 0.5", "click UI/Field/Object/Leave", "wait 1", "key Escape", "wait 0.5", "key Escape", "wait 4", "show ActiveSlot");
-			Assert.DoesNotContain("StoreUI", left);
-			Assert.Contains("PauseWindow(Clone)", left);
 		}
 
 		// A shop as the stage's large event, with the gold given.

@@ -126,44 +126,26 @@ namespace Game.Tests
 			Assert.DoesNotContain("RewardUI", play.Run("show RewardUI"));
 		}
 
-		// The Witch won, her mansion is used up: E by it starts no second battle. The next-stage button, up once the stage is
-		// clear, is off in the battles after.
+		// The stage's boss won clears the stage: the next-stage button shows; the Witch's mansion is used up (E by it starts no
+		// second battle) and the button is off in the battles after. It takes the party to the camp, whose exit leads on to
+		// the next stage.
 		[Fact]
-		public void TheWonBossStaysBeatenAndTheNextStageButtonIsOffInBattles()
+		public void TheBossWonClearsTheStageAndTheWayOnLeadsThroughTheCampToTheNextStage()
 		{
 			Play play = Play.Stage(() => new GDEStageData(GDEItemKeys.Stage_Stage1_1).EnemyNum = 1);
 			play.Use(GDEItemKeys.FieldObject_F1_Mansion);
 			Assert.Equal(GDEItemKeys.EnemyQueue_Queue_Witch, PlayData.BattleQueue);
+			Assert.Equal("", play.Run("show ReturnArk"));
 			play.Win();
-			Assert.Contains("ReturnArk/Button", play.Run("click GetAll", "wait 1", "show ReturnArk"));
+			Assert.True(StageSystem.instance.ClearMap);
+			Assert.Contains("ReturnArk/Button/Text: UI/Field/MoveNextStage", play.Run("click GetAll", "wait 1", "show ReturnArk"));
 			Assert.Equal("", play.Run("key E", "wait 5", "show BattleMap"));
 
 			play.Walk(Find<TileTypes.Monster>().Pos);
 			Assert.Contains("BattleMap/MonsterPos/", play.Run("wait 5", "show MonsterPos"));
 			Assert.Equal("", play.Run("show ReturnArk"));
-		}
-
-		// The stage's boss won clears the stage: the next-stage button shows and takes the party to the camp, whose exit
-		// leads on to the next stage.
-		[Fact]
-		public void TheBossWonClearsTheStageAndTheWayOnLeadsThroughTheCampToTheNextStage()
-		{
-			Play play = Play.Stage(() =>
-			{
-				GDEStageData stage = new GDEStageData(GDEItemKeys.Stage_Stage1_1);
-				stage.EnemyNum = 0;
-				stage.Bosses = new System.Collections.Generic.List<GDEEnemyQueueData> { new GDEEnemyQueueData("TestQueue_WeakBoss") };
-				stage.Set_Bosses();
-			});
-			play.Walk(Find<TileTypes.Boss>().Pos);
-			Assert.DoesNotContain("ReturnArk/Button", play.Run("key E", "wait 5", "show ReturnArk"));
-			Assert.Equal("TestQueue_WeakBoss", PlayData.BattleQueue);
-			// In the seeded run the boss dodges the first card and falls to the second.
-			play.Run("key 1", "wait 0.5", "key E", "wait 4", "key 1", "wait 0.5", "key E", "wait 6", "click GetAll", "wait 1");
-			Assert.True(StageSystem.instance.ClearMap);
-			Assert.Contains("ReturnArk/Button/Text: UI/Field/MoveNextStage", play.Run("show ReturnArk"));
-
-			play.Run("click ReturnArk/Button", "wait 3");
+			play.Win();
+			play.Run("click GetAll", "wait 1", "click ReturnArk/Button", "wait 3");
 			Assert.Equal(1, PlayData.TSavedata.StageNum);
 			Assert.Equal(GDEItemKeys.Stage_Stage_Camp, StageSystem.instance.StageData.Key);
 			play.Steer(UnityEngine.Object.FindObjectOfType<Camp>().transform.Find("Exit").position);

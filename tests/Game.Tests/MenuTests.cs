@@ -114,7 +114,7 @@ namespace Game.Tests
 		public void TheFirstEscapeWithOneLivingMemberShowsAMessageBeforeThePause()
 		{
 			Play play = Play.Stage();
-			// The stage's tutorial picture closes with the first Escape.
+			// The run's opening backdrop (SimpleImageUI) closes with the first Escape.
 			string message = play.Run("key Escape", "wait 0.5", "key Escape", "wait 2.5", "show ActiveSlot");
 			Assert.Contains("UnknownText(Clone)/Content/Text: System/Unknown/Reti", message);
 			Assert.DoesNotContain("PauseWindow", message);
@@ -294,14 +294,24 @@ namespace Game.Tests
 			play.Win();
 			play.Run("key E", "wait 1");
 			play.Use(GameDataEditor.GDEItemKeys.FieldObject_F1_Mansion);
+			// The Reaper's battle holds its mark's window.
+			Assert.Contains("GUI_ReaperBattleUI_Gameobject(Clone)/MainObject", play.Run("wait 5", "show ReaperBattleUI"));
 			play.Win();
+			// The last stage's boss clears the run: a clear counts for each member of the party, by difficulty.
+			Assert.True(PlayData.TSavedata.GameClear);
+			Statistics_Character lian = SaveManager.NowData.statistics.GetCharData("Lian");
+			Assert.Equal((1, 0, 0), (lian.NomalClear, lian.ExpertClear, lian.HopeExpertClear));
+			Assert.Equal(0, SaveManager.NowData.statistics.GetCharData("Azar").NomalClear);
 			play.Run("click GetAll", "wait 1", "click ReturnArk/Button", "wait 3");
 			Assert.Equal(GameDataEditor.GDEItemKeys.Stage_Stage4_Camp, StageSystem.instance.StageData.Key);
 			play.Steer(UnityEngine.Object.FindObjectOfType<EarlyEnd>().transform.position);
+			System.TimeSpan run = PlayData.RunPlayTime.Elapsed;
 			play.Run("key E", "wait 1");
 			Assert.False(File.Exists(Path.Combine(play.SaveDir, "Save0.sav")));
 			Assert.Equal(2, TryNum(play));
-			Assert.Contains("GameOverUI(Clone)/Clear/ClearTime: End Time", play.Run("show GameOverUI"));
+			// The run's time (the stopwatch's, not its ticks taken for 100 ns ones).
+			string time = play.Run("show ClearTime").Split("End Time\\n")[1].Trim();
+			Assert.InRange(System.TimeSpan.Parse(time), run - System.TimeSpan.FromSeconds(1), run + System.TimeSpan.FromSeconds(5));
 			// Keys are not read in the first four seconds.
 			play.Run("key Space", "wait 1");
 			Assert.Contains("GameOverUI(Clone)/Clear", play.Run("show GameOverUI(Clone)/Clear"));

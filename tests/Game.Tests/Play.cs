@@ -64,7 +64,8 @@ namespace Game.Tests
 			return Run("key E", "wait 1.5", "show");
 		}
 
-		// Wins the battle under way: its enemies are brought to 1 HP and each card played kills (the battle's own job).
+		// A set-up shortcut for the jobs after a battle, not a battle's play (BattleTests plays those): wins the battle under
+		// way, its enemies brought to 1 HP so each card played kills.
 		public void Win()
 		{
 			Run("wait 5");
