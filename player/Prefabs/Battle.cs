@@ -35,8 +35,11 @@ namespace PlayerHost.Prefabs
             // The card that flies between the deck and the hand.
             EngineLoop.RegisterPrefab(CardView, go =>
             {
-                go.AddComponent<CardAniView>();
+                CardAniView card = go.AddComponent<CardAniView>();
                 Scenes.Child(go, "Card");
+                // Its flight out of the deck (CardOut) or into it (CardIn) ends by destroying it.
+                card.Ani = ClipEvents.End(go, "CardOut", card, nameof(CardAniView.SelfDestroy));
+                ClipEvents.End(go, "CardIn", card, nameof(CardAniView.SelfDestroy));
             });
             // A buff's icon under its holder (the game data's GUI_BuffIcon): the picture, its timer, the border and the
             // stack count.

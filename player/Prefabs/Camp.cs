@@ -37,6 +37,8 @@ namespace PlayerHost.Prefabs
             {
                 go.AddComponent<RectTransform>();
                 BattleText text = go.AddComponent<BattleText>();
+                // BattleTextOut ends on BattleText_Off, whose end destroys the bubble.
+                text.Ani = ClipEvents.End(go, "BattleText_Off", text, nameof(BattleText.SelfDestroy));
                 text.Ptext = Scenes.Child(go, "Text").AddComponent<PrintText>();
                 text.Ptext.gameObject.AddComponent<TextMeshProUGUI>();
             });

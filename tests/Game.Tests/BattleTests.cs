@@ -255,8 +255,12 @@ namespace Game.Tests
 			play.Run("hold LeftShift", "key " + (marked + 1), "release LeftShift", "wait 2");
 			Assert.DoesNotContain(BattleSystem.instance.EnemyCastSkills, c => c.skill.MySkill.KeyID == GDEItemKeys.Skill_S_Golem_3);
 			// Its turn is a plain attack; the next hand is marked again and the Golem casts its third skill (its line).
-			Assert.DoesNotContain("Golem_1", play.Run("key Q", "wait 8", "show BattleTalkText"));
-			Assert.Contains("BattleTalkText(Clone)/Text: CharText/Enemy/Golem_1", play.Run("key Q", "wait 8", "show BattleTalkText"));
+			Assert.DoesNotContain("Golem_1", play.Run("key Q", "wait 2", "show BattleTalkText"));
+			Assert.Contains("BattleTalkText(Clone)/Text: CharText/Enemy/Golem_1", play.Run("wait 6", "key Q", "wait 2", "show BattleTalkText"));
+			// The line closes after its hold, and no card of the draw is left flying over the deck.
+			string shown = play.Run("wait 6", "show BattleTalkText", "show Deck");
+			Assert.DoesNotContain("BattleTalkText", shown);
+			Assert.DoesNotContain("CardView(Clone)", shown);
 		}
 
 		static MapTile Nearest()
