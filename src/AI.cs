@@ -181,10 +181,10 @@ public class AI
             IP_TargetAI targetai = skill_Extended as IP_TargetAI;
             if (targetai != null)
             {
-                list = targetai.TargetAI(this.BChar);
-                if (list != null && list.Count != 0)
+                System.Collections.Generic.List<BattleChar> targets = targetai.TargetAI(this.BChar);
+                if (targets != null && targets.Count != 0)
                 {
-                    return list;
+                    return targets;
                 }
             }
         }
