@@ -9,7 +9,7 @@ public class AI_Boss_Reaper : AI
 {
     public override Skill SkillSelect(int ActionCount)
     {
-        if (ActionCount == 1)
+        if (ActionCount == 0)
         {
             return BChar.Skills[0];
         }
