@@ -363,8 +363,11 @@ public class SkillExtended_ShadowPriest_1 : SkillExtended_ShadowPriest
         List<BattleChar> AliveChar = new List<BattleChar>();
         AliveChar.AddRange(SP.TargetChar[0].MyTeam.AliveChars);
         AliveChar.Remove(SP.TargetChar[0]);
-        // With no other living ally Target may be absent, so BuffAdd here depends on another enemy
-        // surviving.
+        // With no other living ally there is no target, so nothing is added.
+        if (AliveChar.Count == 0)
+        {
+            return;
+        }
         BattleChar Target = AliveChar.Random();
         for(int i = 0; i < SP.SkillData.MySkill.Effect_Target.Buffs.Count; i++)
         {
@@ -378,7 +381,7 @@ public class SkillExtended_ShadowPriest_1 : SkillExtended_ShadowPriest
     public override void SkillUseSingle(Skill SkillD, List<BattleChar> Targets)
     {
         // Using a charge adds the spreading buff to this cast's target effects.
-        if (MainThurible.ChargeNow >= 1)
+        if (MainThurible != null && MainThurible.ChargeNow >= 1)
         {
             MainThurible.ChargeNow--;
             BuffTag Tag = new BuffTag();
@@ -575,6 +578,10 @@ public class SkillExtended_ShadowPriest_6 : SkillExtended_ShadowPriest
         List<BattleChar> AliveChar = new List<BattleChar>();
         AliveChar.AddRange(SP.TargetChar[0].MyTeam.AliveChars);
         AliveChar.Remove(SP.TargetChar[0]);
+        if (AliveChar.Count == 0)
+        {
+            return;
+        }
         BattleChar Target = AliveChar.Random();
 
         for (int i = 0; i < SP.SkillData.MySkill.Effect_Target.Buffs.Count; i++)
@@ -717,6 +724,10 @@ public class S_ShadowPriest_9 : SkillExtended_ShadowPriest
     public override void SkillUseSingle(Skill SkillD, List<BattleChar> Targets)
     {
         // All charges are spent at once, and each gives one delayed follow-up attack.
+        if (MainThurible == null)
+        {
+            return;
+        }
         int Num = MainThurible.ChargeNow;
         MainThurible.ChargeNow = 0;
         for(int i = 0; i < Num; i++)
