@@ -186,6 +186,11 @@ public class AStar
         StartNode.Pos = Start;
         StartNode.GHF(End);
         OpenList.Add(StartNode);
+        if (Start.x == End.x && Start.y == End.y)
+        {
+            Finded = true;
+            NowNode = StartNode;
+        }
     }
     public void SimpleStart(Vector2 Start, Vector2 End, MapTile[,] Tile)
     {
