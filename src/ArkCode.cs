@@ -278,7 +278,7 @@ public class ArkCode : MonoBehaviour
         yield return new WaitForSeconds(0.1f);
         MasterAudio.PlaySound("Ambi_LabAmbi");
         UIManager.inst.LetterBoxOn = true;
-        UIManager.inst.FadeBlack_In(1f);
+        StartCoroutine(UIManager.inst.FadeBlack_In(1f));
         UI BackWindow = UIManager.InstantiateActive(UIManager.inst.SimpleImageUI).GetComponent<UI>();
         BackWindow.GetComponent<Image>().color = Color.black;
 
