@@ -90,6 +90,10 @@ public class B_Mboss2_1_P2 : Buff, IP_SkillUse_PlayerTeam, IP_DeadAfter, IP_Play
     public void DeadAfter()
     {
         // On death, every stack moves to the first living ally.
+        if (BattleSystem.instance.AllyTeam.AliveChar_GetInstance().Count == 0)
+        {
+            return;
+        }
         for (int i = 0; i < StackNum; i++)
         {
             BattleSystem.instance.AllyTeam.AliveChar_GetInstance()[0].BuffAdd(GameDataEditor.GDEItemKeys.Buff_B_Mboss2_1_P2, BChar, false, 0, false, -1, false);
