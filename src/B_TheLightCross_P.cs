@@ -5,11 +5,11 @@ using UnityEngine;
 /// Cross passive: mirrors hit damage back at the attacker, and when the cross dies each ally is
 /// offered a pass skill.
 /// </summary>
-public class B_TheLightCross_P : Buff, IP_Dead
+public class B_TheLightCross_P : Buff, IP_Dead, IP_DamageTake
 {
 
     /// <summary>
-    /// Not declared through IP_DamageTake here, so the system may not call it. When it does run,
+    /// Declared through IP_DamageTake, so the system calls it on each hit. When it does run,
     /// the damage sent back is capped at the cross's current HP.
     /// </summary>
     public void DamageTake(BattleChar User, int Dmg, bool Cri, ref bool resist, bool NODEF = false, bool NOEFFECT = false)
