@@ -81,7 +81,7 @@ public class B_TheLight_P_0 : Buff, IP_HealChange, IP_Dead,IP_PlayerTurn_1
             {
                 if (a.Master == BChar &&
                     a.MySkill.KeyID != GameDataEditor.GDEItemKeys.Skill_S_S_TheLight_P_1 &&
-                    a.ExtendedFind("SkillExtended_TheLight_P") == null)
+                    a.ExtendedFind(GameDataEditor.GDEItemKeys.SkillExtended_TheLight_Ex_P) == null)
                 {
                     a.ExtendedAdd(Skill_Extended.DataToExtended(GameDataEditor.GDEItemKeys.SkillExtended_TheLight_Ex_P));
                 }
