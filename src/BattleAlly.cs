@@ -217,7 +217,7 @@ public class BattleAlly : BattleChar
 		}
 		foreach (BuffObject item in list)
 		{
-			UnityEngine.Object.Destroy(item);
+			UnityEngine.Object.Destroy(item.gameObject);
 		}
 		// Field buffs already in Buffs are matched by reference. Any others are bound to this
 		// character and added once.
