@@ -2045,10 +2045,7 @@ public class BattleChar : MonoBehaviour
                 }
 
                 stackBuff.UseState = UseState;
-                if (!flag2)
-                {
-                    buff2.StackInfo.Add(stackBuff);
-                }
+                buff2.StackInfo.Add(stackBuff);
 
                 // A restacked buff is re-initialised and Awake runs again, but BuffOneAwake does
                 // not.
