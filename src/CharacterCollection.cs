@@ -28,8 +28,8 @@ public class CharacterCollection : MonoBehaviour
             GDECharacterData CD = new GDECharacterData(i);
             CharacterList.Add(CD);
         }
-        // Always builds 10 entries, so fewer than 10 characters throws an out-of-range error.
-        for (int i = 0; i < 10; i++)
+        // Builds one entry for each character in the list.
+        for (int i = 0; i < CharacterList.Count; i++)
         {
             var m = Instantiate(CharacterPrefab, Align.transform);
             // The prefab needs a child at 0 which has its own child at 0 to hold the face.

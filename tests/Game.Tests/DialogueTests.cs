@@ -119,13 +119,13 @@ namespace Game.Tests
 			Assert.DoesNotContain(GameDataEditor.GDEItemKeys.Character_SilverStein, SaveManager.NowData.unlockList.UnlockCharacter);
 		}
 
-		// The collection opens from its button and lists ten characters of the game data; its tab is chosen with a click.
+		// The collection opens from its button and lists every character of the game data (17); its tab is chosen with a click.
 		[Fact]
 		public void CharacterCollectionListsCharacters()
 		{
 			Play play = Field(true);
 			string shown = play.Run("wait 1", "click CollectionsButton", "wait 0.5", "click Collections/Category", "show CharacterCollection");
-			Assert.Equal(10, shown.Split('\n').Count(l => l.Contains("CharacterCard(Clone)/Name: ")));
+			Assert.Equal(17, shown.Split('\n').Count(l => l.Contains("CharacterCard(Clone)/Name: ")));
 			Assert.Contains("CharacterCard(Clone)/Name: Azar", shown);
 			Assert.Equal(TMPro.FontStyles.Bold, UnityEngine.Object.FindObjectOfType<Collections>().CategoryText[0].fontStyle);
 			Assert.Equal("", play.Run("click Collections/Close", "show Collections/"));
