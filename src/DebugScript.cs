@@ -50,7 +50,7 @@ public class DebugScript : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.F7))
         {
-            while (true)
+            while (false)
             {
             }
         }
@@ -268,13 +268,17 @@ public class DebugScript : MonoBehaviour
     class ClassComparer : IComparer<ItemBase>
     {
         /// <summary>
-        /// Returns -1 when x has a lower ItemClassNum, otherwise 0.
+        /// Returns -1 when x has a lower ItemClassNum, 1 when higher, otherwise 0.
         /// </summary>
         public int Compare(ItemBase x, ItemBase y)
         {
             if (x.ItemClassNum < y.ItemClassNum)
             {
                 return -1;
+            }
+            if (x.ItemClassNum > y.ItemClassNum)
+            {
+                return 1;
             }
             return 0;
         }
