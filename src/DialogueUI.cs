@@ -248,7 +248,7 @@ public class DialogueUI : MonoBehaviour
                             {
                                 char[] chars = { 't', ']' };
                                 string[] vs = datastr.Split(chars, 3);
-                                Delaytime = float.Parse(vs[1]);
+                                Delaytime = float.Parse(vs[1], System.Globalization.CultureInfo.InvariantCulture);
 
                                 tdelay = true;
                             }
@@ -288,7 +288,7 @@ public class DialogueUI : MonoBehaviour
                                 string[] sParse3 = datastr.Split(SPAR3, 3, StringSplitOptions.None);
                                 DelayTimeUse = true;
                                 
-                                DelayTimeChange = float.Parse(sParse3[1]);
+                                DelayTimeChange = float.Parse(sParse3[1], System.Globalization.CultureInfo.InvariantCulture);
 
                             }
                             
