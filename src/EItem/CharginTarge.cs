@@ -11,7 +11,7 @@ namespace EItem
             PlusStat.hit = 3;
         }
         /// <summary>
-        /// Damage bonus is set only during battle while Strength is on; nothing resets it when
+        /// Damage bonus is set only during battle while Strength is on; it is reset when
         /// Strength turns off.
         /// </summary>
         public override void FixedUpdate()
@@ -22,6 +22,10 @@ namespace EItem
                 if (BChar.GetStat.Strength)
                 {
                     PlusPerStat.Damage = 15;
+                }
+                else
+                {
+                    PlusPerStat.Damage = 0;
                 }
             }
         }
