@@ -18,7 +18,7 @@ namespace EItem
         {
             base.FixedUpdate();
             // The hand must hold at least 4 skills, and the fourth must be non-null.
-            if (BattleSystem.instance.AllyTeam.Skills.Count >= 4)
+            if (BattleSystem.instance != null && BattleSystem.instance.AllyTeam.Skills.Count >= 4)
             {
                 if (BattleSystem.instance.AllyTeam.Skills[3] != null)
                 {
