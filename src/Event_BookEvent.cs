@@ -82,9 +82,9 @@ public class Event_BookEvent : MonoBehaviour
                 SkillList.Add(Skilldata);
             }
         }
-        // Each pick is removed from the pool so the three offers are distinct; this assumes the
-        // pool holds at least three skills.
-        for (int i = 0; i < 3; i++)
+        // Each pick is removed from the pool so the three offers are distinct; fewer are offered
+        // when the pool holds less than three skills.
+        for (int i = 0; i < 3 && SkillList.Count > 0; i++)
         {
             GDESkillData Skill_data = SkillList.Random();
             SkillList.Remove(Skill_data);
