@@ -17,10 +17,10 @@ public class Extended_LucyD_4 : Skill_Extended, IP_SkillUse_User_After
 
 	public void SkillUseAfter(Skill SkillD)
 	{
-		List<Skill> skills = this.MySkill.Master.MyTeam.Skills;
+		List<Skill> skills = new List<Skill>(this.MySkill.Master.MyTeam.Skills);
 		for (int i = 0; i < skills.Count; i++)
 		{
-			// Takes the used skill out of the hand list, so it cannot be the card that gets
+			// Takes the used skill out of a copy of the hand list, so it cannot be the card that gets
 			// deleted.
 			if (skills[i] == SkillD)
 			{
