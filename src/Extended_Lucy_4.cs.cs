@@ -23,7 +23,7 @@ public class Extended_Lucy_4 : Skill_Extended
 		}
 		// Kept as a field because Del needs the offered set to know which cards to throw away.
 		this.Buttons = new List<Skill>();
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < 3 && list.Count > 0; i++)
 		{
 			Skill skill = list.Random<Skill>();
 			list.Remove(skill);
