@@ -14,6 +14,7 @@ public class Extended_Public_32 : Skill_Extended
 	{
 		base.SkillUseSingle(SkillD, Targets);
 		// The bonus base damage applies only to enemies of the Paros category.
+		this.SkillBasePlus.Target_BaseDMG = 0;
 		if (!Targets[0].Info.Ally && Targets[0].Info.EnemyCate == GDEItemKeys.EnemyCategory_ECategory_Paros)
 		{
 			this.SkillBasePlus.Target_BaseDMG = BattleChar.CalculationResult(this.BChar.Info.get_stat.atk, 40, 0);
