@@ -66,7 +66,7 @@ public class FirstEndingCode : MonoBehaviour
                         {
                             char[] splitWord2 = { 't', ']' };
                             string[] parsedText2 = text.Split(splitWord2, 3);
-                            Delaytime = float.Parse(parsedText2[1]);
+                            Delaytime = float.Parse(parsedText2[1], System.Globalization.CultureInfo.InvariantCulture);
                             tdelay = true;
                         }
                         // [longN] sets the delay for every following character until [lend] or
@@ -76,7 +76,7 @@ public class FirstEndingCode : MonoBehaviour
                             string[] splitWord2 = { "long", "]" };
                             string[] parsedText2 = text.Split(splitWord2, 3, System.StringSplitOptions.None);
                             DelayTimeUse = true;
-                            DelayTimeChange = float.Parse(parsedText2[1]);
+                            DelayTimeChange = float.Parse(parsedText2[1], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         if (text.Contains("lend"))
                         {
@@ -107,7 +107,7 @@ public class FirstEndingCode : MonoBehaviour
 
                 // A newline after the first character always pauses 0.5 s, whatever the current
                 // delay.
-                if (TextIndex >= 1 && MaxText[TextIndex] == '\n')
+                if (TextIndex >= 1 && TextIndex < MaxText.Length && MaxText[TextIndex] == '\n')
                 {
                     // Next advances from its own scheduled value rather than Time.time, so a late
                     // frame does not slow the overall pace.
