@@ -129,11 +129,11 @@ public class Extended_Joey_6 : Skill_Extended
         {
             // The extension added depends on whether this skill can select the enemy dummy or the
             // ally dummy.
-            if (BattleSystem.IsSelect(BattleSystem.instance.EnemyTeam.DummyCharEnemy, MySkill) == true)
+            if (BattleSystem.IsSelect(BattleSystem.instance.EnemyTeam.DummyCharEnemy, skill) == true)
             {
                 skill.ExtendedAdd_Battle(Skill_Extended.DataToExtended(GDEItemKeys.SkillExtended_Joey_Ex_1));
             }
-            else if (BattleSystem.IsSelect(BattleSystem.instance.AllyTeam.DummyChar, MySkill) == true)
+            else if (BattleSystem.IsSelect(BattleSystem.instance.AllyTeam.DummyChar, skill) == true)
             {
                 skill.ExtendedAdd_Battle(Skill_Extended.DataToExtended(GDEItemKeys.SkillExtended_Joey_Ex_2));
             }
