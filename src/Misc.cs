@@ -108,7 +108,7 @@ public class Misc
     }
     public static bool NullCheck(IGDEData Data)
     {
-        if (Data != null || Data.Key != "null"  || Data.Key != string.Empty)
+        if (Data == null || Data.Key == "null"  || Data.Key == string.Empty)
         {
             return true;
         }
