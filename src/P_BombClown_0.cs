@@ -34,7 +34,8 @@ public class P_BombClown_0 : Buff, IP_PlayerTurn_1, IP_SkillUse_Target, IP_BossB
         // The crowd sound is allowed once per player turn.
         BattleSystem.instance.GetBattleValue<BV_S2_BombClownBombNum>().CrowdSound = false;
         // Marks the card currently in slot 0 of the hand with AutoDelete = 1.
-        BattleSystem.instance.AllyTeam.Skills[0].AutoDelete = 1;
+        if (BattleSystem.instance.AllyTeam.Skills.Count > 0)
+            BattleSystem.instance.AllyTeam.Skills[0].AutoDelete = 1;
         
         BombAdd();
     }
