@@ -126,6 +126,8 @@ public class P_Lian : Passive_Char, IP_Hit, IP_Dodge
 				// The first matching skill in hand is the one used, in hand order.
 				this.CounterAttack = true;
 				Skill skill = list2[0];
+				int dmgPer = skill.MySkill.Effect_Target.DMG_Per;
+				int cri = skill.MySkill.Effect_Target.CRI;
 				if (skill.MySkill.KeyID == GDEItemKeys.Skill_S_Lian_1)
 				{
 					this.CounterAttack = false;
@@ -135,8 +137,8 @@ public class P_Lian : Passive_Char, IP_Hit, IP_Dodge
 				}
 				else
 				{
-					// This writes into the skill's data, so the 60 percent cut carries into later
-					// uses of the same skill.
+					// This writes into the skill's data; the original value is put back once the
+					// counter has resolved.
 					skill.MySkill.Effect_Target.DMG_Per = (int)Misc.PerToNum((float)skill.MySkill.Effect_Target.DMG_Per, 60f);
 					skill.MySkill.Effect_Target.CRI = 15;
 				}
@@ -145,6 +147,7 @@ public class P_Lian : Passive_Char, IP_Hit, IP_Dodge
 				// before.
 				BattleSystem.DelayInput(this.Wait());
 				BattleSystem.DelayInput(BattleSystem.instance.ForceAction(skill, target, true, false, true, null));
+				BattleSystem.DelayInput(this.RestoreDmgPer(skill, dmgPer, cri));
 				BattleSystem.DelayInput(this.CounterAfter());
 			}
 			return;
@@ -161,6 +164,13 @@ public class P_Lian : Passive_Char, IP_Hit, IP_Dodge
 	{
 		this.CounterAttack = false;
 		this.Cri = false;
+		yield return null;
+	}
+
+	private IEnumerator RestoreDmgPer(Skill skill, int dmgPer, int cri)
+	{
+		skill.MySkill.Effect_Target.DMG_Per = dmgPer;
+		skill.MySkill.Effect_Target.CRI = cri;
 		yield return null;
 	}
 
