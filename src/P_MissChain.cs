@@ -658,6 +658,8 @@ public class S_MissChain_10 : MissChainPBase
                     BA.Heal(BChar, Target_Heal);
                 }
             }
+
+            FireUse();
         }
         else
         {
