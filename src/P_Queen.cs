@@ -473,7 +473,7 @@ public class B_Queen_3_T : Buff
             int HealNum = 0;
             foreach (StackBuff SB in StackInfo)
             {
-                HealNum += (int)(SB.UseState.GetStat.reg * 0.5f);
+                HealNum += (int)(SB.UseState.GetStat.reg * 0.3f);
             }
             BChar.Heal(BattleSystem.instance.AllyTeam.DummyChar, HealNum);
         }
