@@ -450,11 +450,11 @@ namespace Potions
             {
                 if (CharInfo.Equip[i] != null)
                 {
-                    // A random combine-equip item is drawn only to test for duplicates. If the
+                    // A random item of the slot's class is drawn. If the
                     // hero already wears that item, this slot stays unchanged.
-                    var targetItem = ItemBase.GetItem(PlayData.GetEquipRandom(Misc.RandomDropToClass(new GDERandomDropData(GDEItemKeys.RandomDrop_RD_CombineEquip))));
+                    var targetItem = ItemBase.GetItem(PlayData.GetEquipRandom(CharInfo.Equip[i].ItemClassNum));
                     if (CharInfo.Equip.Find((ItemBase a) => a != null && a.itemkey == targetItem.itemkey) == null)
-                        CharInfo.Equip[i] = ItemBase.GetItem(PlayData.GetEquipRandom(CharInfo.Equip[i].ItemClassNum));
+                        CharInfo.Equip[i] = targetItem;
                     else
                         continue;
                 }
