@@ -46,7 +46,9 @@ public class PrintText : MonoBehaviour
     //대사 전달
     public void TextInput(string inText)
     {
-        // Text already shown is not cleared here, so a new line continues from the old text.
+        // Text already shown is cleared here, so a new line starts from the beginning.
+        if (TextUI != null)
+            TextUI.text = string.Empty;
         TextString = inText;
         TextNum = 0;
         OutEnd = false;
