@@ -85,6 +85,11 @@ public class SkillExtended_Phoenix_0 : Skill_Extended
             }
         }
 
+        if (Temp == null)
+        {
+            yield break;
+        }
+
         yield return new WaitForSecondsRealtime(0.5f);
         BChar.ParticleOut(Skill.TempSkill(GDEItemKeys.Skill_S_Phoenix_0_1, BChar, BChar.MyTeam), Temp);
     }
