@@ -71,7 +71,7 @@ public class S_TW_Blue_7 : Skill_Extended
         }
         else
         {
-            if (BattleSystem.instance.AllyList.Count == 1)
+            if (BattleSystem.instance.AllyTeam.AliveChars.Count == 1)
             {
                 //無
             }
@@ -87,10 +87,10 @@ public class S_TW_Blue_7 : Skill_Extended
                         Num = i;
                     }
                 }
-                List<BattleAlly> A = BattleSystem.instance.AllyList;
+                List<BattleChar> A = BattleSystem.instance.AllyTeam.AliveChars;
                 List<BattleChar> C = new List<BattleChar>();
-                // Ally neighbours wrap around both ends. The index comes from AliveChars, but the
-                // neighbours are taken from AllyList.
+                // Ally neighbours wrap around both ends. The index and the neighbours both come
+                // from AliveChars.
                 if (Num != 0)
                 {
                     C.Add(A[Num - 1]);
