@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using System.Security.Cryptography;
 using System.Xml.Serialization;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -483,6 +484,7 @@ public class SaveManager : MonoBehaviour
             try
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new SaveDataBinder();
                 FileStream f;
 
                 f = File.Open(DataPath_Steam, FileMode.Open);
@@ -572,6 +574,21 @@ public class SaveManager : MonoBehaviour
             
             }
 
+        }
+    }
+
+    private sealed class SaveDataBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            Type check = (type != null && type.IsArray) ? type.GetElementType() : type;
+            if (check != null && (check.Assembly == typeof(SaveData).Assembly || check.IsPrimitive || check == typeof(string)
+                || check == typeof(List<string>) || check == typeof(List<bool>) || check == typeof(List<int>)))
+            {
+                return type;
+            }
+            throw new SerializationException("Unexpected type in save data: " + typeName);
         }
     }
 
