@@ -19,9 +19,10 @@ public class SingleTextBox : MonoBehaviour
     void Start()
     {
         TextUI = transform.GetChild(0).GetComponent<Text>();
-        // Text placed on the child in the editor is the default; Init called before Start is
-        // overwritten here.
-        TextString = TextUI.text;
+        // Text placed on the child in the editor is the default; text passed to Init before Start
+        // is kept.
+        if (TextString == string.Empty)
+            TextString = TextUI.text;
         TextUI.text = string.Empty;
     }
     void Update()
