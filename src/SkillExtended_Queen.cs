@@ -158,7 +158,7 @@ public class S_Queen_13 : Skill_Extended
         {
             if (BC != Targets[0])
             {
-                BC.Heal(BChar, 80);
+                BC.Heal(BChar, (int)(BChar.GetStat.reg * 0.8f));
             }
         }
         Targets[0].BuffAdd(GDEItemKeys.Buff_B_Queen_13_T, BChar);
