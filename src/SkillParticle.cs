@@ -63,11 +63,11 @@ public class SkillParticle: MonoBehaviour
         TargetChar.AddRange(Target);
         SkillData = skill;
         SkillKey = skill.MySkill.KeyID;
-        for (int index = 0; index < Target.Count; index++)
+        for (int index = 0; index < TargetChar.Count; index++)
         {
-            if (Target[index]==null||Target[index].IsDead)
+            if (TargetChar[index]==null||TargetChar[index].IsDead)
             {
-                Target.RemoveAt(index);
+                TargetChar.RemoveAt(index);
                 index--;
             }
         }
@@ -106,8 +106,7 @@ public class SkillParticle: MonoBehaviour
         if (!NonEffect&&Dodge.Count==0)
         foreach (var target in TargetChar)
         {
-            if (!target.IsDead)
-                Dodge.Add(target.DodgeCheck(this));
+            Dodge.Add(!target.IsDead && target.DodgeCheck(this));
         }
         // With no hit times, all effects and kill checks happen on the first fixed step, which
         // counts as the last hit.
