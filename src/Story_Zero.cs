@@ -37,7 +37,7 @@ public class Story_Zero : MonoBehaviour
         yield return new WaitForSecondsRealtime(3);
         // The fade must finish before the back window is deleted, so the delete happens under a
         // black screen.
-        yield return StartCoroutine(UIManager.inst.FadeBlack_Out(0.5f));
+        yield return UIManager.inst.StartCoroutine(UIManager.inst.FadeBlack_Out(0.5f));
         // 창 끄기
         back.Delete();
 
