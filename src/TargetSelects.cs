@@ -171,9 +171,9 @@ public class TargetSelects : MonoBehaviour
                 if (targets[i].GetStat.Vanish == false)
                 {
                     MultySelect.Add(Instantiate(TargetSelect).GetComponent<TargetSelect>());
-                    MultySelect[i].gameObject.transform.SetParent(ThisObject.transform);
-                    Misc.UIInit(MultySelect[i].gameObject);
-                    MultySelect[i].Init(targets[i].GetTopPos(), true, null);
+                    MultySelect[MultySelect.Count - 1].gameObject.transform.SetParent(ThisObject.transform);
+                    Misc.UIInit(MultySelect[MultySelect.Count - 1].gameObject);
+                    MultySelect[MultySelect.Count - 1].Init(targets[i].GetTopPos(), true, null);
                     if (i == 0)
                     {
                         MultySelect[i].MainScript = targets[i];
@@ -185,9 +185,9 @@ public class TargetSelects : MonoBehaviour
                 if (targets[i].GetStat.Vanish == false)
                 {
                     MultySelect.Add(Instantiate(TargetSelect).GetComponent<TargetSelect>());
-                    MultySelect[i].gameObject.transform.SetParent(TargetSelect3D.transform);
-                    Misc.UIInit(MultySelect[i].gameObject);
-                    MultySelect[i].Init(targets[i].GetTopPos(), true, null);
+                    MultySelect[MultySelect.Count - 1].gameObject.transform.SetParent(TargetSelect3D.transform);
+                    Misc.UIInit(MultySelect[MultySelect.Count - 1].gameObject);
+                    MultySelect[MultySelect.Count - 1].Init(targets[i].GetTopPos(), true, null);
                     if (i == 0)
                     {
                         MultySelect[i].MainScript = targets[i];
@@ -210,9 +210,9 @@ public class TargetSelects : MonoBehaviour
             if (BattleSystem.instance.AllyList[i].GetStat.Vanish == false)
             {
                 MultySelect.Add(Instantiate(TargetSelect).GetComponent<TargetSelect>());
-                MultySelect[i].gameObject.transform.SetParent(ThisObject.transform);
-                Misc.UIInit(MultySelect[i].gameObject);
-                MultySelect[i].Init(BattleSystem.instance.AllyList[i].GetTopPos(), true, null);
+                MultySelect[MultySelect.Count - 1].gameObject.transform.SetParent(ThisObject.transform);
+                Misc.UIInit(MultySelect[MultySelect.Count - 1].gameObject);
+                MultySelect[MultySelect.Count - 1].Init(BattleSystem.instance.AllyList[i].GetTopPos(), true, null);
                 if (i == 0)
                 {
                     MultySelect[i].MainScript = BattleSystem.instance.AllyList[i];
@@ -225,12 +225,12 @@ public class TargetSelects : MonoBehaviour
             if (BattleSystem.instance.EnemyList[i].GetStat.Vanish == false)
             {
                 MultySelect.Add(Instantiate(TargetSelect).GetComponent<TargetSelect>());
-                MultySelect[i].gameObject.transform.SetParent(TargetSelect3D.transform);
-                Misc.UIInit(MultySelect[i].gameObject);
-                MultySelect[i].Init(BattleSystem.instance.EnemyList[i].GetTopPos(), true, null);
+                MultySelect[MultySelect.Count - 1].gameObject.transform.SetParent(TargetSelect3D.transform);
+                Misc.UIInit(MultySelect[MultySelect.Count - 1].gameObject);
+                MultySelect[MultySelect.Count - 1].Init(BattleSystem.instance.EnemyList[i].GetTopPos(), true, null);
                 if (i == 0)
                 {
-                    MultySelect[i].MainScript = BattleSystem.instance.EnemyList[i];
+                    MultySelect[MultySelect.Count - 1].MainScript = BattleSystem.instance.EnemyList[i];
                 }
             }
         }
