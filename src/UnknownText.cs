@@ -120,6 +120,10 @@ public class UnknownText : UI
 
 					int num1 = MaxText.IndexOf(']', TextIndex);
 					MaxText = MaxText.Remove(TextIndex, num1 - TextIndex + 1);
+					if (TextIndex >= MaxText.Length)
+					{
+						break;
+					}
 				}
 			}
 
