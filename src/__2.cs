@@ -120,7 +120,7 @@ public class P_S4_Guard : Buff, IP_Hit, IP_PlayerTurn
     {
         if (StackNum > 1)
         {
-            for (int i = 0; i < StackNum - 1; i++)
+            for (int i = StackNum - 1; i > 0; i--)
             {
                 SelfStackDestroy();
             }
