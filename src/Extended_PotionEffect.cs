@@ -30,9 +30,9 @@ public class Extended_transformatin : Extended_PoitionIdentify
             {
                 if (Targets[0].Info.Equip[i] != null)
                 {
-                    var targetItem = ItemBase.GetItem(PlayData.GetEquipRandom(Misc.RandomDropToClass(new GDERandomDropData(GDEItemKeys.RandomDrop_RD_CombineEquip))));
+                    var targetItem = ItemBase.GetItem(PlayData.GetEquipRandom(Targets[0].Info.Equip[i].ItemClassNum));
                     if (Targets[0].Info.Equip.Find((ItemBase a) => a != null && a.itemkey == targetItem.itemkey) == null)
-                        Targets[0].Info.Equip[i] = ItemBase.GetItem(PlayData.GetEquipRandom(Targets[0].Info.Equip[i].ItemClassNum));
+                        Targets[0].Info.Equip[i] = targetItem;
                     else continue;
                 }
             }
