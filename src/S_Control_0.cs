@@ -65,7 +65,7 @@ public class S_Control_0 : Skill_Extended
         }
         else
         {
-            if (BattleSystem.instance.AllyList.Count == 1)
+            if (BattleSystem.instance.AllyTeam.AliveChars.Count == 1)
             {
                 Skill SkillD2 = Skill.TempSkill(GDEItemKeys.Skill_S_Control_0_0, BChar, BChar.MyTeam);
                 SkillD2.AllExtendeds[0].IsDamage = true;
@@ -75,8 +75,7 @@ public class S_Control_0 : Skill_Extended
             else
             {
                 int mypos = 0;
-                // The index comes from AliveChars but neighbours are read from AllyList, so the
-                // two lists are taken to share order.
+                // The index and the neighbours both come from AliveChars.
                 for (int i = 0; i < BattleSystem.instance.AllyTeam.AliveChars.Count; ++i)
                 {
                     if (BattleSystem.instance.AllyTeam.AliveChars[i] == Targets[0])
@@ -85,7 +84,7 @@ public class S_Control_0 : Skill_Extended
                     }
                 }
 
-                var EnemyList = BattleSystem.instance.AllyList;
+                var EnemyList = BattleSystem.instance.AllyTeam.AliveChars;
 
                 List<BattleChar> HitList = new List<BattleChar> ();
 
