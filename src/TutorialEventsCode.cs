@@ -146,7 +146,7 @@ public class TutorialEventsCode : MonoBehaviour
     {
         // Joey is expected at Party[1] after this call, and the lines below depend on that.
         FieldSystem.PartyAdd(GDEItemKeys.Character_Joey);
-        UIManager.inst.FadeBlack_In(2f);
+        StartCoroutine(UIManager.inst.FadeBlack_In(2f));
         PlayData.TSavedata.LucySkills.Add(GDEItemKeys.Skill_S_Lucy_0);
         PlayData.TSavedata.Party[1].BasicSkill = new GDESkillData(GDEItemKeys.Skill_S_Joey_0);
         // The skill list is cleared before adding, so running this twice leaves two skills, not
