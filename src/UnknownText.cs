@@ -115,7 +115,7 @@ public class UnknownText : UI
 					{
 						char[] chars = { 't', ']' };
 						string[] vs = datastr.Split(chars, 3);
-						Delaytime = float.Parse(vs[1]);
+						Delaytime = float.Parse(vs[1], System.Globalization.CultureInfo.InvariantCulture);
 					}
 
 					int num1 = MaxText.IndexOf(']', TextIndex);
