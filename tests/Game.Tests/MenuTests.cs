@@ -261,6 +261,26 @@ namespace Game.Tests
 			Assert.Equal("", play.Run("show FirstEnding"));
 		}
 
+		// Where the system writes decimals with a comma, the ending's delay tags are still read and its text typed out whole.
+		[Fact]
+		public void TheFirstEndingTypesItsTextUnderACommaDecimalCulture()
+		{
+			Play play = FieldAfterTries(1);
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("fr-FR");
+			try
+			{
+				play.Run("wait 3");
+				play.Run(ClockTowerToTop);
+				play.Run("key Q", "release E", "wait 2.5");
+				Assert.Contains("MainText: The clock stops.\\nTime runs on.", play.Run("wait 4", "show FirstEnding(Clone)/MainText"));
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+			}
+		}
+
 		[Fact]
 		public void ClockTowerAfterTheFirstEndingRestartsTheLoop()
 		{
@@ -296,6 +316,9 @@ namespace Game.Tests
 			play.Use(GameDataEditor.GDEItemKeys.FieldObject_F1_Mansion);
 			// The Reaper's battle holds its mark's window.
 			Assert.Contains("GUI_ReaperBattleUI_Gameobject(Clone)/MainObject", play.Run("wait 5", "show ReaperBattleUI"));
+			// Its first action of a turn is its skill 0.
+			play.Run("wait 10");
+			Assert.Equal(GameDataEditor.GDEItemKeys.Skill_S_Boss_Reaper_0, BattleSystem.instance.EnemyCastSkills[0].skill.MySkill.KeyID);
 			play.Win();
 			// The last stage's boss clears the run: a clear counts for each member of the party, by difficulty.
 			Assert.True(PlayData.TSavedata.GameClear);

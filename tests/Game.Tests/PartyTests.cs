@@ -39,6 +39,10 @@ namespace Game.Tests
 			shown = play.Run("rclick " + Lian + "Equip/InventorySlot(Clone)/LongSword", "wait 0.2", "show");
 			Assert.Contains(Lian + "Stat: 6\\n1\\n0%\\n90%\\n0%\\n5%\\n0%", shown);
 			Assert.Contains("PartyInventory/Align/InventorySlot(Clone)/LongSword", shown);
+
+			// An item whose tick reads the battle's hand, worn while the sheet stands out of battle, raises no error.
+			play.Run("call FieldSystem.ItemAdd Dooooooom", "wait 0.1", "rclick PartyInventory/Align/InventorySlot(Clone)/Dooooooom", "wait 0.1");
+			Assert.DoesNotContain("Exception", play.Run("click System/Item/Equip_On : Lian", "wait 1"));
 		}
 
 		[Fact]
