@@ -1,81 +1,56 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
+using Dialogical.ParameterSets;
+using Object = UnityEngine.Object;
 
 namespace Dialogical
 {
-    [System.Serializable]
-	public class DialogueBaseOption : ScriptableObject
-	{
-		public static readonly Vector2 initialBaseOptionSize = new Vector2(18f, 22f);
-        public static bool inConnectingMode; //Show lines to the mouse position or not
-        public static DialogueBaseOption lastSelection; //only not null when connection connection is intialized
-
-		private static DialogueBaseOption _selectedOption; //option that was selected last or a new one wich was added from last selection
-		/// <summary>
-		/// Clearing the selection by any path also ends connecting mode, so the line to the mouse
-		/// stops drawing.
-		/// </summary>
-		public static DialogueBaseOption selection
-		{ 
-			get { return _selectedOption; }
-			set 
-			{ 
-				_selectedOption = value;
-				// when _selectedOption is set to null withouth going thru the context menu, we need to kick it out of connectig mode
-				if (_selectedOption == null)
-				{
-					DialogueBaseOption.inConnectingMode = false;
-				}
-			}
-		}
-
-		[SerializeField]
-		public Rect backgroundRect; //where to draw whole the Option selecttable.
-		[SerializeField]
-		public InstantiableNode target;
-        [SerializeField]
-		protected BaseNode _parent;
-        [SerializeField]
-		protected Rect _nodeConnectorRect; //where to draw the round botton connector thingy
-
-		protected NodeGraphics _nodeOptionGraphics;
-		
-		public bool showRedMarker;
-		public Rect redMarkerRect;
-
-        protected int currentLanguageIndex;
-
-
-		public DialogueBaseOption()
-		{
-            // A new option starts at 18 by 22 with an empty connector rect until it is laid out.
-            this.backgroundRect = new Rect(0, 0, initialBaseOptionSize.x, initialBaseOptionSize.y);
-			this._nodeConnectorRect = new Rect(0, 0, 0, 0);
-		}
-	} 
-
-    
-    [System.Serializable]
-	public class DialogueChoiceNode : InstantiableNode
-	{
-		
-	}
-
-    [System.Serializable]
-    public class DialogueChoiceOption : DialogueBaseOption
+    /// <summary>
+    /// <para><b>Text</b> field represent list of speech for selected language.</para>
+    /// </summary>
+    [Serializable]
+    public class DialogueNode : InstantiableNode
     {
-       
-        public static readonly Vector2 initialNodeOptionSize = new Vector2(190f, 20f);
-
-        [SerializeField]
-        public Dialogical.ParameterSets.DialogueParameterSetBase conditionParameterSet;
+        /// <summary>
+        /// Each node gets a random id when created; links use this id instead of object references.
+        /// </summary>
+        [SerializeField] private long _guid = Helpers.GetRandomLong();
+        // Dialogue Text [[Language][Speach]]
+        [SerializeField] public List<string> Text = new List<string>();
+        
+        /// <summary>
+        /// The index is not range-checked here.
+        /// </summary>
+        [SerializeField] public int NameIndex;
+        
+        [SerializeField] public List<AudioClip> Audio = new List<AudioClip>();
 
         /// <summary>
-        /// The result is read from Dialogue.lastCheckPassed, so a handler fails this option by
-        /// setting it false. An empty condition makes the option unconditioned and eligible for
-        /// random choice.
+        /// Expected to run parallel to Audio, one delay per clip.
         /// </summary>
-        [SerializeField]
-        public string condition = string.Empty;// condition to check before that node can continue (could be a funct name on a listening GameObject, must not have a return type)
+        [SerializeField] public List<float> AudioDelay = new List<float>();
 
+        [SerializeField] public List<DialogueEvent> Events1 = new List<DialogueEvent>();
+
+        [SerializeField] public DialogueParameterSetBase globalEventParameterSet;
+        [SerializeField] public string globalEvent = string.Empty;
+
+        // Face chip, standing image, etc.
+        [SerializeField] public Sprite FaceChip;
+        [SerializeField] public Sprite Standing;
+        
+        [SerializeField] public DialogueParameterSetBase localEventParameterSet;
+        [SerializeField] public string localEvent = string.Empty;
+        
+        /// <summary>
+        /// Auto-choice delay and the option index picked when it expires.
+        /// </summary>
+        [SerializeField] public float autoChoiceDelay = 0;
+        [SerializeField] public int autoChoiceIndex = 0;
+
+        // GUID instead referencing nodes directly
+        public long guid { get { return _guid; } }
     }
+
 }
