@@ -148,7 +148,7 @@ namespace Game.Tests
 			Assert.Equal((0, 0, 1), (lian.NomalClear, lian.ExpertClear, lian.HopeExpertClear));
 		}
 
-		// Issue 5: the enemy's skill carries S_Heal100Per, whose hit heals the target by 100% of its max HP.
+		// The enemy's skill carries S_Heal100Per, whose hit heals the target by 100% of its max HP.
 		[Fact]
 		public void ASkillExtensionChangesTheTargetsHpAsItSays()
 		{
