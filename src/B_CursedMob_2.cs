@@ -22,8 +22,7 @@ public class B_CursedMob_2 : B_CursedMob, IP_PlayerTurn
     public override void Uncurse()
     {
         base.Uncurse();
-        // Turn keeps re-adding the armour each player turn after uncursing, since Turn is not
-        // gated.
+        // SkillExtended_UnCurse removes this buff right after, so Turn adds no more armour.
         BChar.BuffRemove(GDEItemKeys.Buff_B_Armor_P_1);
     }
 

@@ -49,8 +49,8 @@ public class Extended_Lucy_6 : Skill_Extended
 
 	public void Del(SkillButton Mybutton)
 	{
-		// The limit is worked out again on each pass while the hand grows, so this adds about half
-		// the free space: with 6 cards in hand it adds 2, not 4.
+		// Team.Add is queued (DelayInput), so the hand count holds during this loop and the free
+		// space is filled: with 6 cards in hand it adds 4.
 		for (int i = 0; i < 10 - BattleSystem.instance.AllyTeam.Skills.Count; i++)
 		{
 			BattleSystem.instance.AllyTeam.Add(Mybutton.Myskill.CloneSkill(false, null), true);

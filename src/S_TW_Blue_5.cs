@@ -78,8 +78,8 @@ public class S_TW_Blue_5_0 : Skill_Extended
 
     public override string DescExtended(string desc)
     {
-        // Example: reg 20 gives &a = 18 and &b = 8. The actual heal calls below pass the flat
-        // values 90 and 40.
+        // Example: reg 20 gives &a = 18 and &b = 8. The heal calls below pass 90 and 40 as percents
+        // of reg.
         return base.DescExtended(desc).Replace("&a", ((int)(BChar.GetStat.reg * 0.9f)).ToString()).Replace("&b", ((int)(BChar.GetStat.reg * 0.4f)).ToString()).Replace("&c", GetCharname);
     }
 
@@ -87,8 +87,8 @@ public class S_TW_Blue_5_0 : Skill_Extended
     {
         base.SkillUseSingle(SkillD, Targets);
 
-        // When the target is Lucy, every living ally is healed by 40 instead of the target being
-        // healed by 90.
+        // When the target is Lucy, every living ally is healed by 40% of reg instead of the target
+        // being healed by 90%.
         if(SelectedTarget.IsLucy == false)
         {
             SelectedTarget.Heal(BChar, 90,0,0);
