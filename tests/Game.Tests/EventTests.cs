@@ -228,6 +228,19 @@ namespace Game.Tests
 			Assert.Equal("Lucy", new GDESkillData(PlayData.TSavedata.LucySkills.Last()).User);
 		}
 
+		// Late in a run, when the run has taken all but two of Lucy's skills, the shrine offers the two left.
+		[Fact]
+		public void BookShrineOffersTheLucySkillsLeftWhenFewerThan3Are()
+		{
+			Play play = Run(1000, "O_L_Book");
+			System.Collections.Generic.List<string> taken = PlayData.TSavedata.LucySkillList_Legendary;
+			taken.AddRange(PlayData.ALLSKILLLIST.Where(s => s.Category.Key == GDEItemKeys.SkillCategory_LucySkill && s.User == "Lucy"
+				&& SaveManager.IsUnlock(s) && !taken.Contains(s.Key)).Select(s => s.Key).Skip(2).ToList());
+			play.Use("O_L_Book");
+			play.Run("click UI/Field/Object/Book/Use (1000 System/Gold)", "wait 0.2");
+			Assert.Equal(2, play.Run("show SelectSkillList").Split('\n').Count(l => l.Contains("/Card/Name:")));
+		}
+
 		// The statue's talk (with the Ark's second vending upgrade): two character skill books for a rare one, a skill of a
 		// member's own for 400 gold, and a charge of the necklace; each once.
 		[Fact]
