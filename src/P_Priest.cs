@@ -783,7 +783,7 @@ public class Extended_Priest_10 : PriestPBase
 
         List<BattleChar> e = BattleSystem.instance.GetGlobalChar();
 
-        // Heals every character in battle except the first target, enemies included, by a flat 60.
+        // Heals every character in battle except the first target, enemies included, by 60% of reg.
         e.Remove(Targets[0]);
 
         foreach (var a in e)
