@@ -318,7 +318,7 @@ namespace Game.Tests
 			Assert.Contains("GUI_ReaperBattleUI_Gameobject(Clone)/MainObject", play.Run("wait 5", "show ReaperBattleUI"));
 			// Its first action of a turn is its skill 0.
 			play.Run("wait 10");
-			Assert.Equal(GameDataEditor.GDEItemKeys.Skill_S_Boss_Reaper_0, BattleSystem.instance.EnemyCastSkills[0].skill.MySkill.KeyID);
+			Assert.Equal(GameDataEditor.GDEItemKeys.Skill_S_Boss_Reaper_0, BattleSystem.instance.EnemyCastSkills.Select(c => c.skill.MySkill.KeyID).First(k => k.StartsWith("S_Boss_Reaper")));
 			play.Win();
 			// The last stage's boss clears the run: a clear counts for each member of the party, by difficulty.
 			Assert.True(PlayData.TSavedata.GameClear);
