@@ -156,12 +156,11 @@ namespace Scrolls
                     if (!(mapTile.Info.Type is TileTypes.Boss) && !(mapTile.Info.Type is TileTypes.MiniBoss) && !(mapTile.Info.Type is TileTypes.Monster) && !(mapTile.Info.Type is TileTypes.HiddenWall))
                     {
                         teleportStone.Use(mapTile.Pos);
-                        break;
+                        return true;
                     }
                 }
-                // After that, up to 150 random road tiles are tried, keeping 2 tiles clear of the
-                // map edge. Both loops can teleport in one use, and if every try fails the scroll
-                // is still spent.
+                // Else up to 150 random road tiles are tried, keeping 2 tiles clear of the map
+                // edge. If every try fails the scroll is still spent.
                 for (int i = 0; i < 150; i++)
                 {
                     MapTile mapTile = StageSystem.instance.Map.MapObject[((int)UnityEngine.Random.Range(2f, (float)StageSystem.instance.Map.Size.x - 2f)), ((int)UnityEngine.Random.Range(2f, (float)StageSystem.instance.Map.Size.y - 2f))];

@@ -132,6 +132,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void TheTeleportScrollMovesThePartyOnceToAnEventTile()
+		{
+			Play play = Play.Party();
+			play.Run("call FieldSystem.ItemAdd Scroll_Teleport", "rclick " + Slot + "Scroll_Teleport", "wait 0.5");
+			// It lands on the event tile, or on the tile under it when that tile is not stood on; no road tile after.
+			UnityEngine.Vector2 at = StageSystem.instance.PlayerPos;
+			Assert.Contains(StageSystem.instance.Map.EventTileList, t => t.Pos == at || t.Pos == at + UnityEngine.Vector2.up);
+		}
+
+		[Fact]
 		public void RelicsWorkFromTheirThreeSlotsAndTakeNothingElse()
 		{
 			Play play = Play.Party();
