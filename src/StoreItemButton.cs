@@ -107,6 +107,7 @@ public class StoreItemButton : MonoBehaviour, IPointerEnterHandler, IPointerExit
         if (SaveManager.NowData.TimeMoney >= BuyTest.GetUnlockPrice)
         {
             SaveManager.NowData.TimeMoney -= BuyTest.GetUnlockPrice;
+            SaveManager.NowData.unlockList.UnlockItems.Add(Item.itemkey);
 
             ChangeSoldOut();
 
