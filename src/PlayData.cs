@@ -91,8 +91,8 @@ public class PlayData
 
     /// <summary>
     /// Negative results clamp to 0, so spending more gold than owned leaves 0. For example, 20 - 50
-    /// gives 0. The gain animation plays only if the stored value actually changed, and it needs
-    /// PartyInventory.Ins to exist.
+    /// gives 0. The gain animation plays only if the stored value actually changed and
+    /// PartyInventory.Ins exists.
     /// </summary>
     public static int Gold
     {
@@ -103,7 +103,7 @@ public class PlayData
             TSavedata._Gold = value;
             if (TSavedata._Gold <= 0)
                 TSavedata._Gold = 0;
-            if (before != TSavedata._Gold)
+            if (before != TSavedata._Gold && PartyInventory.Ins != null)
                 PartyInventory.Ins.GoldAni.Play("GetGold");
 
         }
@@ -124,7 +124,7 @@ public class PlayData
             TSavedata._Soul = value;
             if (TSavedata._Soul <= 0)
                 TSavedata._Soul = 0;
-            if (before != TSavedata._Soul)
+            if (before != TSavedata._Soul && PartyInventory.Ins != null)
                 PartyInventory.Ins.SoulAni.Play("GetGold");
         }
         get
