@@ -257,11 +257,8 @@ public class BattleTeam
                 // if we dont find any, then we instantiate it
                 PlayData.BattleDummyObject = new GameObject("BattleDummyObject");
                 PlayData.BattleDummyObject.AddComponent<BattleAlly>();
-                // DummyCharAlly is fetched only when the object is newly created. If
-                // PlayData.BattleDummyObject already exists and this team's DummyCharAlly is still
-                // null, the lines below throw.
-                DummyCharAlly = PlayData.BattleDummyObject.GetComponent<BattleAlly>() as BattleAlly;
             }
+            DummyCharAlly = PlayData.BattleDummyObject.GetComponent<BattleAlly>() as BattleAlly;
 
             // initialize the dummy for the field only
             DummyCharAlly.enabled = false;
